@@ -1,0 +1,7 @@
+using UnityEngine;
+using DG.Tweening;
+
+public class AnimationCercle2 : MonoBehaviour
+{
+
+}

@@ -1,0 +1,7 @@
+using UnityEngine.UI;
+using Edelweiss.Coroutine;
+using UnityEngine;
+
+public class CarteGraphDos : MonoBehaviour {
+
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class FClonageLGPrefab : FContentPrefab
+{
+    //This class is attached on the prefab of clonagelg
+}

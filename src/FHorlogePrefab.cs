@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class FHorlogePrefab : FContentPrefab
+{
+    //This class is attached on the prefab base in order to initialize it
+}

@@ -1,0 +1,2971 @@
+using DG.Tweening;
+using Pathfinding;
+using Pathfinding.RVO;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Analytics;
+
+public class LyokoGuide : LyokoElement
+{
+	public bool unitésEnPlus;
+
+	public bool paralysie;
+
+	public bool devirtR_Started;
+
+	public static int universalCounter;
+
+	public static bool debugLyokoGuideV = true;
+
+	public static bool verifContinuelleON = false;
+
+	public static List<LyokoGuide> liste = new List<LyokoGuide>();
+
+	public static List<LyokoGuide> listeRecyclable = new List<LyokoGuide>();
+
+	public static List<LyokoGuide> listeFMD = new List<LyokoGuide>();
+
+	public int idUnique;
+
+	public CampEnum camp = CampEnum.neutre;
+
+	public bool attendsBattleTurn = true;
+
+	public CombatScene currentCombatScene;
+
+	public int AP = 8;
+
+	public int PV = 100;
+
+	public string polymorphisme = string.Empty;
+
+	public bool isAttacking;
+
+	public float DEF = 1f;
+
+	public float ATT = 1f;
+
+	public int blocageATT;
+
+	public bool ModeDefense;
+
+	public bool attaquerTour;
+
+	public int attaquerTourIDuniv = -1;
+
+	public bool attaquerCoeur;
+
+	public bool defendreTour;
+
+	public int defendreTourIDuniv = -1;
+
+	public string harcelerWhichLG = string.Empty;
+
+	public bool enCreationDestruction = true;
+
+	public bool enDestruction;
+
+	public bool enChute = true;
+
+	public int secondeAvChute;
+
+	public int milisecondeAvChute;
+
+	public MainTimer T_AttaquerTour = new MainTimer(200);
+
+	public MainTimer T_Harcelement = new MainTimer(150);
+
+	public MainTimer T_chute = new MainTimer(30);
+
+	public MainTimer T_SuperVitesse = new MainTimer(0);
+
+	public MainTimer T_regainPV = new MainTimer(5);
+
+	public Entree toucheEntree;
+
+	public GameObject graph;
+
+	public GameObject Mpoint;
+
+	public MiniCarte Mcarte;
+
+	public GameObject McarteSYMB;
+
+	public AIPath AI;
+
+	public Collider triggerCollider;
+
+	public RVOController rvoController;
+
+	public LgTypes lgType;
+
+	public LgTransitions lgTransition;
+
+	public string pposition;
+
+	public bool enDeplacement;
+
+	public bool InTour;
+
+	public bool UpTour;
+
+	private bool INlimite;
+
+	private bool ATclef;
+
+	private bool ATskid;
+
+	private bool AT_interfaceCarthage;
+
+	public LyokoElement objectif;
+
+	public LyokoElement objectifAlternatif;
+
+	public List<LyokoElement> objectiveSaveBeforeBattle;
+
+	public LyokoGuide nestedIN;
+
+	public LyokoGuide _currentVehicule;
+
+	public ActionsOvervehicule _currentVehiculeAction;
+
+	public bool en_combatEnCours;
+
+	public bool inTransporteur;
+
+	public bool inSkidbladnir;
+
+	private UnityEngine.Color32 currentLineColor;
+
+	public int id_UNIV_tourEntrable = -1;
+
+	public int saveIDtourTemp = -1;
+
+	public bool isRetrievingData;
+
+	public int numero_Ca = -1;
+
+	public LineRenderer lineR;
+
+	public bool recyclable;
+
+	public GameObject chuteBlipFX;
+
+	public static Vector3 virtOffset = new Vector3(0f, 5f, 0f);
+
+	public Color32 baseColor;
+
+	public Color32 sameWithAlpha;
+
+	private float superVitesseJauge = 100f;
+
+	public static LyokoGuide diffVirtInfo_lastVirt;
+
+	public List<LyokoGuide> nestedLG = new List<LyokoGuide>();
+
+	public List<LyokoGuide> listeEntitiesProx = new List<LyokoGuide>();
+
+	public int[] chargementAtkSCS = new int[3];
+
+	public void debugLyokoGuide(params object[] rest)
+	{
+		if (debugLyokoGuideV)
+		{
+			string text = string.Empty;
+			object[] array = rest;
+			foreach (object obj in array)
+			{
+				text = text + obj.ToString() + " ";
+			}
+			Debug.Log((object)("--LGuide--" + nom + ":" + text));
+		}
+	}
+
+	private void Start()
+	{
+		elementType = ElementTypes.LyokoGuide;
+		rvoController.lgLink = this;
+		chuteBlipFX.SetActive(false);
+	}
+
+	public static void razAll()
+	{
+		liste.Clear();
+		listeRecyclable.Clear();
+		listeFMD.Clear();
+		diffVirtInfo_lastVirt = null;
+		verifContinuelleON = false;
+	}
+
+	public CombatScene getCurrentBattle()
+	{
+		return currentCombatScene;
+	}
+
+	public static LyokoGuide getByID(int a)
+	{
+		return liste[a];
+	}
+
+	public void Update()
+	{
+	}
+
+	public static LyokoGuide create(string REF_string = "", CRDManager CRD_Extract = null, int NBcopies = 0, bool autoLocateForLg = true)
+	{
+		if (!Application.isEditor)
+		{
+			string eventName = "createLyokoGuide";
+			Dictionary<string, object> dictionary = new Dictionary<string, object>();
+			dictionary.Add("nom", REF_string);
+			dictionary.Add("territoire", CRD_Extract.getTerritoire().Nom);
+			dictionary.Add("NBcopies", NBcopies);
+			Analytics.CustomEvent(eventName, (IDictionary<string, object>)dictionary);
+		}
+		if ((Object)CRD_Extract.getTour() == (Object)null)
+		{
+			foreach (Tour listeTour in CRD_Extract.getTerritoire().listeTours)
+			{
+				if (listeTour.isCollidingWith(CRD_Extract.getXYZvirt()))
+				{
+					CRD_Extract = CRDManager.c(CRD_Extract.getTerritoire(), listeTour.ID_de_secteur + 1);
+					Debug.Log((object)("create " + REF_string + ": erreur le perso arrive dans la tour, coordonnées redirigées à l'exterieur de la tour"));
+					break;
+				}
+			}
+		}
+		RefLyokoLife refLyokoLife = RefLyokoLife.get(REF_string);
+		LyokoGuide lyokoGuide = null;
+		if (refLyokoLife.nom == "meduse")
+		{
+			VarG.meduseFonction.uniqueCree = true;
+		}
+		else
+		{
+			if (refLyokoLife.nom == "gardien")
+			{
+				VarG.gardienFonction.uniqueCree = true;
+			}
+			else if (refLyokoLife.nom == "kolosse")
+			{
+				VarG.kolosseFonction.uniqueCree = true;
+			}
+		}
+		if (listeRecyclable.Count >= 1)
+		{
+			LyokoGuide lyokoGuide2 = listeRecyclable[0];
+			lyokoGuide2.remplacer(REF_string, CRD_Extract, NBcopies);
+			lyokoGuide = lyokoGuide2;
+			return lyokoGuide;
+		}
+		GameObject gameObject = Object.Instantiate(Resources.Load("Autres/LyokoGuidePrefab")) as GameObject;
+		LyokoGuide component = gameObject.GetComponent<LyokoGuide>();
+		OptimizationManager.LyokoGuideToOptim(component);
+		component.determiner(REF_string, CRD_Extract, NBcopies);
+		lyokoGuide = component;
+		return lyokoGuide;
+	}
+
+	public void remplacer(string REF_string, CRDManager CRD_Extract, int NBcopies = 0, bool autoLocateForLg = true)
+	{
+		determiner(REF_string, CRD_Extract, NBcopies, autoLocateForLg);
+	}
+
+	public Vector3 getCrdToVirt()
+	{
+		LyokoGuide component = GetComponent<LyokoGuide>();
+		if ((bool)(Object)nestedIN)
+		{
+			component = nestedIN;
+		}
+		RaycastHit hitInfo = default(RaycastHit);
+		Vector3 zero = Vector3.zero;
+		bool flag = true;
+		foreach (Vector3 offset in VirtTargetConfig.offsetList)
+		{
+			if (Physics.Raycast(base.gameObject.transform.position + offset + Vector3.up * 5f, Vector3.down, out hitInfo, 50f, LayerMask.GetMask("territoireVmap", "terrainSurvol")))
+			{
+				Debug.DrawLine(base.gameObject.transform.position + offset + Vector3.up * 5f, hitInfo.point, Color.green, 10f);
+				flag = true;
+				foreach (LyokoGuide item in liste)
+				{
+					if (!item.recyclable && (Object)item.getTerritoire() == (Object)getTerritoire())
+					{
+						if ((int)Vector3.Distance(hitInfo.point, item.transform.position) < 2)
+						{
+							flag = false;
+							break;
+						}
+						if ((int)Vector3.Distance(hitInfo.point - LyokoGuide.virtOffset, item.transform.position) < 2)
+						{
+							flag = false;
+							break;
+						}
+						if ((int)Vector3.Distance(hitInfo.point + LyokoGuide.virtOffset, item.transform.position) < 2)
+						{
+							flag = false;
+							break;
+						}
+					}
+				}
+				if (flag)
+				{
+					zero = getTerritoire().transform.InverseTransformPoint(hitInfo.point);
+					break;
+				}
+			}
+			else
+			{
+				Debug.DrawLine(base.gameObject.transform.position + offset + Vector3.up * 5f, Vector3.down * 50f, Color.grey, 7f);
+			}
+		}
+		if (!flag)
+		{
+			bool flag2 = true;
+			for (int i = 0; i < 1000; i++)
+			{
+				flag2 = true;
+				zero = new Vector3((float)Mathf.FloorToInt((float)Random.Range(-400, 400)), 0f, (float)Mathf.FloorToInt((float)Random.Range(-250, 250)));
+				foreach (Tour listeTour in getTerritoire().listeTours)
+				{
+					if (listeTour.isActivatedBy("xana") && listeTour.isInNoVirt(getTerritoire().transform.TransformPoint(zero)))
+					{
+						flag2 = false;
+						break;
+					}
+				}
+				if (flag2)
+				{
+					Debug.Log((object)("randomVirt found after " + i + " attempts"));
+					break;
+				}
+			}
+			zero += Vector3.up * 400f;
+		}
+		Debug.DrawLine(component.gameObject.transform.position + Vector3.up * 30f, getTerritoire().transform.TransformPoint(zero), Color.red, 5f);
+		foreach (Tour listeTour2 in component.getTerritoire().listeTours)
+		{
+			if (listeTour2.isCollidingWith(component.transform))
+			{
+				zero = listeTour2.getCrdToVirt();
+				break;
+			}
+		}
+		return zero;
+	}
+
+	public Vector3 getPosToVirt()
+	{
+		if ((bool)(Object)nestedIN)
+		{
+			return nestedIN.graph.transform.localPosition;
+		}
+		return graph.transform.localPosition;
+	}
+
+	private void determiner(string REF_string, CRDManager CRD_Extract, int NBcopies = 0, bool autoLocateForLg = true)
+	{
+		enCreationDestruction = true;
+		if ((bool)(Object)Mcarte)
+		{
+			Mcarte.gameObject.transform.rotation = Quaternion.identity;
+		}
+		RefLyokoLife refLyokoLife = RefLyokoLife.get(REF_string);
+		universalCounter++;
+		idUnique = universalCounter;
+		autoSet_EndReachDistance();
+		graph = base.gameObject;
+		nom = refLyokoLife.nom;
+		nomTraduit = refLyokoLife.nomTraduit;
+		setTerritoire(CRD_Extract.getTerritoire());
+		graph.layer = getTerritoire().graph.layer;
+		graph.transform.SetParent(getTerritoire().graph.transform);
+		if (isVehicule() || refLyokoLife.canFly)
+		{
+			rvoController.vol = true;
+		}
+		else
+		{
+			rvoController.vol = false;
+			confirmerChute();
+		}
+		StopCoroutine("CoroutineAnimDisparition");
+		if (recyclable)
+		{
+			recyclable = false;
+			listeRecyclable.Remove(this);
+		}
+		else
+		{
+			listeFMD.Add(this);
+		}
+		enDeplacement = false;
+		set_superVitesse(100f);
+		T_SuperVitesse.Start();
+		listeEntitiesProx.Clear();
+		if (LyokoGuerrier.isLyokoGuerrier(nom))
+		{
+			lgType = LgTypes.LyokoGuerrier;
+			if (LyokoGuerrier.getByName(nom).controleXana)
+			{
+				camp = CampEnum.xana;
+			}
+			else
+			{
+				camp = CampEnum.jeremie;
+			}
+			foreach (Scanner scanner in Scanner.liste)
+			{
+				if (nom == scanner.id_int)
+				{
+					scanner.vider();
+					break;
+				}
+			}
+			VarG.virtliste.Add(nom);
+			if ((Object)refLyokoLife.UHD != (Object)null)
+			{
+				refLyokoLife.add3D_UHD(this);
+			}
+			ActionsF.transition.updateCasesNoms();
+		}
+		else if (Overvehicule.isOvervehicule(nom))
+		{
+			lgType = LgTypes.Overv;
+			camp = CampEnum.jeremie;
+			_currentVehiculeAction = ActionsOvervehicule.getByName(nom);
+			Overvehicule.getByName(nom).add3D_UHD(this);
+			Overvehicule.getByName(nom).materialisation = true;
+		}
+		else if (nom == "clone_aelita")
+		{
+			lgType = LgTypes.LyokoGuerrier;
+			camp = CampEnum.neutre;
+		}
+		else
+		{
+			lgType = LgTypes.Monstre;
+			camp = CampEnum.xana;
+		}
+		liste.Add(this);
+		AI.speed = refLyokoLife.vitesse;
+		Debug.Log((object)("create " + nom + " " + CRD_Extract.getXYZloc() + " " + CRD_Extract.getXYZvirt() + " " + getTerritoire().transform.TransformPoint(CRD_Extract.getXYZvirt())));
+		if (lgType == LgTypes.Overv)
+		{
+			rvoController.vol = true;
+			rvoController.Teleport(getTerritoire().transform.TransformPoint(CRD_Extract.getXYZvirt()));
+		}
+		else
+		{
+			rvoController.Teleport(getTerritoire().transform.TransformPoint(CRD_Extract.getXYZvirt() + virtOffset));
+		}
+		graph.SetActive(true);
+		if (nom == "clone_polymorphe")
+		{
+			polymorpher("aelita");
+		}
+		PV = 100;
+		AP = 8;
+		DEF = RefLyokoLife.get(nom).defense;
+		ATT = RefLyokoLife.get(nom).attaque;
+		verifApparence();
+		if (hasComCarte())
+		{
+			debugLyokoGuide("a déjà une carte com");
+		}
+		base.name = "lyokoGuide_" + nom;
+		for (int i = 0; i < NBcopies; i++)
+		{
+			LyokoGuide lyokoGuide = create(nom, CRD_Extract);
+			Grouping.grouper(this, lyokoGuide);
+		}
+		StartCoroutine("CoroutineAnimApparition");
+		int num = 0;
+		if (camp == CampEnum.xana)
+		{
+			foreach (LyokoGuide item in liste)
+			{
+				if (!item.recyclable && (Object)item.getTerritoire() == (Object)CRD_Extract.getTerritoire() && item.camp == CampEnum.xana)
+				{
+					num++;
+				}
+			}
+			if (num > 6)
+			{
+				Debug.LogError((object)("Nombre max de monstre par territoire surpassé! ajoute malgré tout : " + nom + ", territoire : " + getTerritoire().Nom));
+			}
+		}
+		else if (camp == CampEnum.jeremie && lgType == LgTypes.LyokoGuerrier)
+		{
+			diffVirtInfo_lastVirt = this;
+		}
+		if (autoLocateForLg && (lgType == LgTypes.LyokoGuerrier || lgType == LgTypes.Overv))
+		{
+			ActionsF.carteVirtuelle.execution(false);
+			ActionsF.carteVirtuelle.locstart(CRDManager.c(nom));
+		}
+	}
+
+	public void enableRVO()
+	{
+		if ((Object)nestedIN == (Object)null && !(bool)(Object)_currentVehicule)
+		{
+			rvoController.enabled = true;
+		}
+	}
+
+	public IEnumerator CoroutineAnimApparition()
+	{
+		if (InTour)
+		{
+			rvoController.enabled = false;
+		}
+		else
+		{
+			enableRVO();
+			Mcarte.setBackOriginalPos(0.1f);
+		}
+		Color spriteColor = Mpoint.GetComponent<SpriteRenderer>().color;
+		Color btnColor = Mcarte.GetComponent<SpriteRenderer>().color;
+		Color lineColor = lineR.material.GetColor("_Color");
+		float newAlpha = 0f;
+		int i = 0;
+		while (i <= 12)
+		{
+			newAlpha = ((i != 12) ? Random.Range(0.1f, 0.9f) : 1f);
+			spriteColor.a = newAlpha;
+			btnColor.a = newAlpha;
+			lineColor.a = newAlpha;
+			Mpoint.GetComponent<SpriteRenderer>().color = spriteColor;
+			Mcarte.GetComponent<SpriteRenderer>().color = btnColor;
+			lineR.material.SetColor("_Color", lineColor);
+			yield return new WaitForSeconds(0.09f);
+			i++;
+		}
+		rvoController.gravity = true;
+		enCreationDestruction = false;
+		StopCoroutine("CoroutineAnimApparition");
+	}
+
+	public IEnumerator CoroutineAnimDisparition()
+	{
+		Mcarte.transform.SetParent(base.transform);
+		Mcarte.setBackOriginalPos(0.2f);
+		Color spriteColor = Mpoint.GetComponent<SpriteRenderer>().color;
+		Color btnColor = Mcarte.GetComponent<SpriteRenderer>().color;
+		Color lineColor = lineR.material.GetColor("_Color");
+		if (!InTour)
+		{
+			Mcarte.setBackOriginalPos(0.1f);
+		}
+		if (enChute)
+		{
+			base.gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+			base.gameObject.SetActive(false);
+		}
+		else
+		{
+			float newAlpha = 0f;
+			int i = 0;
+			while (i <= 12)
+			{
+				newAlpha = ((i != 12) ? Random.Range(0.1f, 0.7f) : 0f);
+				spriteColor.a = newAlpha;
+				btnColor.a = newAlpha;
+				lineColor.a = newAlpha;
+				Mpoint.GetComponent<SpriteRenderer>().color = spriteColor;
+				Mcarte.GetComponent<SpriteRenderer>().color = btnColor;
+				lineR.material.SetColor("_Color", lineColor);
+				yield return new WaitForSeconds(0.09f);
+				i++;
+			}
+			base.gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+			base.gameObject.SetActive(false);
+		}
+		StopCoroutine("CoroutineAnimDisparition");
+		rvoController.gravity = false;
+		if (nom == "odd")
+		{
+			rvoController.vol = true;
+		}
+		else
+		{
+			rvoController.vol = false;
+		}
+	}
+
+	public bool attendsCombat()
+	{
+		return en_combatEnCours == false;
+	}
+
+	public static void updateTimers()
+	{
+		if (verifContinuelleON)
+		{
+			for (int i = 0; i < liste.Count; i++)
+			{
+				liste[i].updateTimer();
+			}
+		}
+	}
+
+	public void checkHarcelement()
+	{
+		if (camp == CampEnum.xana && !recyclable && (Object)nestedIN == (Object)null && !enChute && !en_combatEnCours && !isInTransition())
+		{
+			if (defendreTour || attaquerTour)
+			{
+				List<LyokoGuide> allLgProx = GetAllLgProx(LgTypes.Monstre);
+				foreach (LyokoGuide item in allLgProx)
+				{
+					if (this != item && camp == CampEnum.xana && !recyclable && nestedLG.Count == 0 && nestedLG.Count == 0 && nestedIN == null && !enChute && !en_combatEnCours && !isInTransition() && ((item.defendreTourIDuniv == defendreTourIDuniv && defendreTour && item.defendreTour) || (item.attaquerTourIDuniv == attaquerTourIDuniv && attaquerTour && item.attaquerTour)))
+					{
+						Grouping.grouper(this, item);
+					}
+				}
+			}
+		}
+		if (!(camp == CampEnum.xana) || !(!recyclable) || (Object)nestedIN != (Object)null || enChute || en_combatEnCours || isInTransition())
+		{
+			return;
+		}
+		if (harcelerWhichLG != string.Empty)
+		{
+			if (LyokoGuerrier.getByName(harcelerWhichLG).isVirt())
+			{
+				LyokoGuide guide = LyokoGuerrier.getByName(harcelerWhichLG).getGuide();
+				if (guide.camp == camp || (Object)guide.territoire != (Object)territoire)
+				{
+					debugLyokoGuide(nom, "arrete d'harceler", harcelerWhichLG);
+					stopHarcelement();
+				}
+			}
+			else
+			{
+				debugLyokoGuide(nom, "arrete d'harceler", harcelerWhichLG);
+				stopHarcelement();
+			}
+		}
+		if ((attaquerTour || defendreTour) && !isMeduseGardienOccuper() && !(nom == "kolosse"))
+		{
+			foreach (LyokoGuerrier item2 in LyokoGuerrier.liste)
+			{
+				if (!item2.isVirt() || item2.isInconscient() || item2.controleXana)
+				{
+					continue;
+				}
+				LyokoGuide guide2 = item2.getGuide();
+				if (guide2.paralysie || guide2.enChute || !((Object)getTerritoire() == (Object)guide2.getTerritoire()))
+				{
+					continue;
+				}
+				if ((int)Vector3.Distance(base.transform.position, guide2.transform.position) < 600)
+				{
+					if (((nom == "megatank" || nom == "tarentule") && nestedLG.Count >= 1) || ((nom == "manta" || nom == "krabe" || nom == "block") && nestedLG.Count >= 2) || ((nom == "frolion" || nom == "kankrelat" || nom == "rampant") && nestedLG.Count >= 3))
+					{
+						if (nestedLG.Count >= 3)
+						{
+							LyokoGuide lyokoGuide = nestedLG[0];
+							LyokoGuide lyokoGuide2 = nestedLG[1];
+							Grouping.degrouper(lyokoGuide);
+							Grouping.degrouper(lyokoGuide2);
+							Grouping.grouper(lyokoGuide, lyokoGuide2);
+							debugLyokoGuide("degroupage et regroupage réussi en 2/2");
+							lyokoGuide.ordonnerHarcelement(guide2.nom);
+						}
+						else
+						{
+							LyokoGuide lyokoGuide3 = nestedLG[0];
+							Grouping.degrouper(lyokoGuide3);
+							debugLyokoGuide("degroupage réussi! un monstre qui se trouvait dans un groupe attaquant ou défendant une tour s'est dégrouper pour attaquer un LG proche");
+							lyokoGuide3.ordonnerHarcelement(guide2.nom);
+						}
+					}
+				}
+				else
+				{
+					debugLyokoGuide("LG trop loin pour être harcelé par un défenseur ou attaqeur de tour qui se splitterait en deux");
+				}
+			}
+		}
+		if (!defendreTour || enDeplacement)
+		{
+			return;
+		}
+		List<LyokoGuide> list = new List<LyokoGuide>();
+		foreach (LyokoGuerrier item3 in LyokoGuerrier.liste)
+		{
+			if (item3.isVirt() && !item3.getGuide().paralysie && !item3.controleXana && !item3.isInconscient() && !item3.getGuide().en_combatEnCours && !item3.getGuide().enChute && (Object)getTerritoire() == (Object)item3.getGuide().getTerritoire() && !(Vector3.Distance(Tour.getByID(defendreTourIDuniv).transform.position, item3.getGuide().transform.position) > 50f))
+			{
+				if (item3.nom == "aelita")
+				{
+					list.Clear();
+					list.Add(item3.getGuide());
+					break;
+				}
+				list.Add(item3.getGuide());
+			}
+		}
+		if (list.Count <= 0)
+		{
+			return;
+		}
+		for (int j = 0; j < list.Count; j++)
+		{
+			bool flag = false;
+			foreach (LyokoGuide item4 in liste)
+			{
+				if (item4.harcelerWhichLG == list[j].nom)
+				{
+					flag = true;
+					debugLyokoGuide("LG enought harcelement > pas besoin d'un groupe de défenseurs de tours qui se détacherait");
+					break;
+				}
+			}
+			if (!flag)
+			{
+				ordonnerHarcelement(list[j]);
+			}
+		}
+	}
+
+	public bool hasTowerProximity()
+	{
+		return id_UNIV_tourEntrable != -1;
+	}
+
+	public void updateTimer()
+	{
+		if (!enCreationDestruction && !recyclable && !enDestruction)
+		{
+			if (T_regainPV.incrementReach() && VarG.difficultyLEVEL != 2)
+			{
+				if (VarG.difficultyLEVEL == 0)
+				{
+					if (PV < 100)
+					{
+						PV += 5;
+						if (hasComCarte())
+						{
+							ActionsComCarte.getByID(numero_Ca).AnimregainPV();
+						}
+						if (PV > 100)
+						{
+							PV = 100;
+						}
+					}
+				}
+				else if (PV < 50)
+				{
+					PV += 5;
+					if (hasComCarte())
+					{
+						ActionsComCarte.getByID(numero_Ca).AnimregainPV();
+					}
+					if (PV > 50)
+					{
+						PV = 50;
+					}
+				}
+			}
+			if (lgType == LgTypes.Overv)
+			{
+				if (rvoController.distanceSol == 99999f && rvoController.distanceSolDoubleCheck == 99999f)
+				{
+					rvoController.gravity = false;
+				}
+				else
+				{
+					rvoController.gravity = true;
+				}
+			}
+			if (rvoController.distanceSolDoubleCheck > 3f && rvoController.gravity && !isInTransition() && !rvoController.vol)
+			{
+				confirmerChute();
+			}
+			else if (!enCreationDestruction && rvoController.distanceSol < 0.2f)
+			{
+				annulerChute();
+			}
+			if (lgType == LgTypes.LyokoGuerrier && T_SuperVitesse.incrementReach())
+			{
+				upSuperVitesseValues();
+			}
+			if (listeEntitiesProx.Count > 0)
+			{
+				for (int num = listeEntitiesProx.Count - 1; num >= 0; num--)
+				{
+					if ((bool)(Object)listeEntitiesProx[num] && listeEntitiesProx[num].recyclable)
+					{
+						listeEntitiesProx.Remove(listeEntitiesProx[num]);
+					}
+				}
+			}
+			bool flag = false;
+			foreach (Tour listeTour in getTerritoire().listeTours)
+			{
+				if (Vector3.Distance(base.transform.position, listeTour.transform.position) < 25f)
+				{
+					id_UNIV_tourEntrable = listeTour.ID_universel;
+					saveIDtourTemp = id_UNIV_tourEntrable;
+					flag = true;
+					break;
+				}
+			}
+			if (!flag)
+			{
+				id_UNIV_tourEntrable = -1;
+				saveIDtourTemp = -1;
+			}
+			if ((Object)nestedIN == (Object)null || isVehicule() || camp == CampEnum.xana)
+			{
+				bool flag2 = false;
+				for (int num2 = 0; num2 < liste.Count; num2++)
+				{
+					LyokoGuide lyokoGuide = liste[num2];
+					if (!(this != lyokoGuide) || lyokoGuide.recyclable || !((Object)lyokoGuide.getTerritoire() == (Object)getTerritoire()))
+					{
+						listeEntitiesProx.Remove(lyokoGuide);
+						continue;
+					}
+					if (!listeEntitiesProx.Contains(lyokoGuide) && Vector3.Distance(base.transform.position, lyokoGuide.transform.position) < 12f)
+					{
+						listeEntitiesProx.Add(lyokoGuide);
+					}
+					if (!listeEntitiesProx.Contains(lyokoGuide))
+					{
+						continue;
+					}
+					if (Vector3.Distance(base.transform.position, lyokoGuide.transform.position) <= 12f)
+					{
+						if (camp != CampEnum.xana && lyokoGuide.camp == CampEnum.xana && !en_combatEnCours && !((Object)lyokoGuide.nestedIN != (Object)null))
+						{
+							bool flag3 = true;
+							foreach (ActionsCombat item in ActionsCombat.liste)
+							{
+								if (!item.recyclable && Vector3.Distance(base.transform.position, item.graph.battleZone.transform.position) < item.graph.battleZone.transform.localScale.x)
+								{
+									flag3 = false;
+									break;
+								}
+							}
+							if (flag3)
+							{
+								flag2 = true;
+								collideWithMonster(lyokoGuide);
+							}
+						}
+					}
+					else
+					{
+						listeEntitiesProx.Remove(lyokoGuide);
+					}
+				}
+				if (!flag2 && !en_combatEnCours && !InTour && !isInTransition() && !enChute)
+				{
+					bool flag4 = false;
+					if ((bool)(Object)_currentVehicule)
+					{
+						if (!_currentVehicule.InTour && !_currentVehicule.isInTransition())
+						{
+							flag4 = true;
+						}
+					}
+					else if (isVehicule() && nestedLG.Count > 0)
+					{
+						if (!nestedLG[0].en_combatEnCours)
+						{
+							flag4 = true;
+						}
+					}
+					else
+					{
+						flag4 = true;
+					}
+					if (flag4)
+					{
+						foreach (ActionsCombat item2 in ActionsCombat.liste)
+						{
+							if (!item2.recyclable && Vector3.Distance(base.transform.position, item2.graph.battleZone.transform.position) < item2.graph.battleZone.transform.localScale.x)
+							{
+								Debug.Log((object)(nom + " en_combatEnCours " + en_combatEnCours));
+								item2.graph.combatScene.addBattleGuide(this, true);
+							}
+							break;
+						}
+					}
+				}
+			}
+		}
+		if (camp == CampEnum.xana && !en_combatEnCours && (Object)nestedIN == (Object)null)
+		{
+			checkHarcelement();
+		}
+		if (T_chute.IsRunning())
+		{
+			if (lgType == LgTypes.LyokoGuerrier)
+			{
+				if (Physics.Raycast(base.gameObject.transform.localPosition + Vector3.up * 50f, Vector3.down, 200f, LayerMask.GetMask("territoireVmap", "terrainFix")))
+				{
+					if (chuteBlipFX.activeSelf)
+					{
+						chuteBlipFX.SetActive(false);
+					}
+				}
+				else if (!chuteBlipFX.activeSelf)
+				{
+					chuteBlipFX.SetActive(true);
+				}
+			}
+		}
+		else if (!isInTransition())
+		{
+			if (AI.TargetReached || (Object)AI.target == (Object)null || !(Vector3.Distance(graph.transform.localPosition, rvoController.lastPosition) > 3f))
+			{
+				enDeplacement = false;
+			}
+			else
+			{
+				enDeplacement = true;
+			}
+		}
+		if (T_chute.IsRunning() || lgType == LgTypes.Overv)
+		{
+			if (base.transform.localPosition.y < getTerritoire().mer.transform.localPosition.y)
+			{
+				Debug.Log((object)("transform.localPosition.y " + base.transform.localPosition.y));
+				Debug.Log((object)("territoire.mer.transform.localPosition.y " + getTerritoire().mer.transform.localPosition.y));
+				rvoController.gravity = false;
+				Debug.Log((object)("lyokoGuide > dévirtualisation par Chute" + graph.gameObject.layer));
+				ChuteFX.create(base.transform.localPosition, getTerritoire(), graph.gameObject.layer);
+				if (lgType == LgTypes.LyokoGuerrier)
+				{
+					devirtR(true);
+				}
+				else
+				{
+					devirtualiser();
+				}
+			}
+		}
+		if (!en_combatEnCours && (Object)objectif != (Object)null && lgType != LgTypes.Monstre && (Object)nestedIN == (Object)null && objectif.elementType == ElementTypes.LyokoGuide)
+		{
+			LyokoGuide component = objectif.GetComponent<LyokoGuide>();
+			if (!component.enDestruction && !component.recyclable)
+			{
+				if (getTerritoire().tType == TypesTerritoire.virtuel && (Object)component.getTerritoire() != (Object)getTerritoire() && component.getTerritoire().tType == TypesTerritoire.virtuel)
+				{
+					if (!(bool)(Object)objectifAlternatif)
+					{
+						if (getTerritoire().listeTours[0].getPassageNom() == component.getTerritoire().Nom)
+						{
+							setObjectif(getTerritoire().listeTours[0], true);
+						}
+						else if (getTerritoire().listeTours[9].getPassageNom() == component.getTerritoire().Nom)
+						{
+							setObjectif(getTerritoire().listeTours[9], true);
+						}
+						else
+						{
+							deleteObjectif();
+						}
+					}
+				}
+				else if ((bool)(Object)objectifAlternatif)
+				{
+					deleteObjectifAlternatif(true);
+				}
+				if (InTour && !(bool)(Object)objectifAlternatif && ((Object)component.getTerritoire() != (Object)getTerritoire() || !component.InTour || component.id_UNIV_tourEntrable != id_UNIV_tourEntrable))
+				{
+					sortir_tour();
+					Debug.Log((object)("objectif " + objectif.nom));
+				}
+				if ((Object)component.getTerritoire() == (Object)getTerritoire() && component.InTour && !InTour && component.id_UNIV_tourEntrable == id_UNIV_tourEntrable && !isInTransition())
+				{
+					stopMove(false);
+					entrer_tour();
+				}
+			}
+			else
+			{
+				deleteObjectif();
+			}
+			if ((Object)objectifAlternatif != (Object)null && objectifAlternatif.elementType == ElementTypes.Tour)
+			{
+				Tour component2 = objectifAlternatif.GetComponent<Tour>();
+				if (AI.TargetReached || (InTour && component2.ID_universel == id_UNIV_tourEntrable))
+				{
+					Debug.Log((object)(nom + " targetReached " + objectif.nom));
+					if ((bool)(Object)objectifAlternatif)
+					{
+						Debug.Log((object)(nom + " targetAlternatifReached " + objectifAlternatif.nom));
+					}
+					if (!isInTransition())
+					{
+						if (InTour)
+						{
+							changerTerritoire();
+							deleteObjectifAlternatif(true);
+						}
+						else
+						{
+							stopMove(false);
+							entrer_tour();
+						}
+					}
+				}
+			}
+		}
+	}
+
+	public bool isInTransition()
+	{
+		return lgTransition != LgTransitions.nothing;
+	}
+
+	private void collideWithMonster(LyokoGuide lgTest)
+	{
+		Debug.Log((object)("*****************" + nom + " collideWithMonster " + lgTest.nom));
+		if (lgTest.en_combatEnCours || InTour || enCreationDestruction || isInTransition() || inTransporteur || inSkidbladnir || PV <= 0 || enChute || paralysie || lgTest.InTour || lgTest.enChute || lgTest.enCreationDestruction || lgTest.isInTransition() || (Object)lgTest.nestedIN != (Object)null)
+		{
+			return;
+		}
+		if (lgType == LgTypes.Overv)
+		{
+			if (nestedLG.Count > 0)
+			{
+				ActionsCombat.battleCollide(this, lgTest);
+			}
+		}
+		else
+		{
+			if (lgType != LgTypes.LyokoGuerrier || LyokoGuerrier.getByName(nom).isInconscient())
+			{
+				return;
+			}
+			if (lgTest.nom == "meduse" && !VarG.meduseFonction.T_utilisePouvoir.IsRunning() && VarG.meduseFonction.LGunderControl == null)
+			{
+				if (nom == "clone_aelita")
+				{
+					lgTest.devirtualiser();
+					ActionsF.clonageLG.endClone(false);
+				}
+				else if ((bool)(Object)_currentVehicule)
+				{
+					descendre_vehicule();
+				}
+				else
+				{
+					if (Camps.xana.detruireTerritoire_Par_Xanatification)
+					{
+						VarG.meduseFonction.modePouvoir = 1;
+						if (nom != "aelita" && (Object)getTerritoire() != (Object)VarG.carthage)
+						{
+							debugLyokoGuide("aucun lyokoguerrier n'est controlable pour détruire le territoire");
+							debugLyokoGuide(">>la méduse xanatifie donc dans le seul but d'envoyer les lyokoguerriers attaquer le territoire");
+						}
+					}
+					else if (VarG.meduseFonction.forceVolMemoireAdn)
+					{
+						VarG.meduseFonction.modePouvoir = 0;
+					}
+					else if (VarG.meduseFonction.forceXanatification)
+					{
+						VarG.meduseFonction.modePouvoir = 1;
+					}
+					else if (nom == "aelita" && !VarG.aelita.hasDevirtMortelle())
+					{
+						VarG.meduseFonction.modePouvoir = 0;
+					}
+					else
+					{
+						VarG.meduseFonction.modePouvoir = 1;
+					}
+					VarG.meduseFonction.setLGcontrol(this);
+				}
+			}
+			else if (lgTest.nom == "gardien")
+			{
+				if (lgTest.en_combatEnCours)
+				{
+					return;
+				}
+				if (nom == "clone_aelita" && VarG.gardienFonction.utilisePouvoir && VarG.gardienFonction.LGunderControl == VarG.aelita)
+				{
+					lgTest.devirtualiser();
+					ActionsF.clonageLG.endClone(false);
+				}
+				else if (!VarG.gardienFonction.utilisePouvoir && nom != "clone_aelita")
+				{
+					descendre_vehicule();
+					VarG.gardienFonction.setLGcontrol(this);
+				}
+				if (nom == "aelita" && VarG.gardienFonction.utilisePouvoir && VarG.gardienFonction.LGunderControl != VarG.aelita)
+				{
+					lgTest.devirtualiser();
+				}
+			}
+			else if (nom == "clone_aelita")
+			{
+				debugLyokoGuide("clone_aelita ne peut survivre à un ennemi de type non-meduse, destruction immediate", nom);
+				ActionsF.clonageLG.endClone(false);
+			}
+			else
+			{
+				LyokoGuerrier lyokoGuerrier = LyokoGuerrier.getByName(nom);
+				if (lgTest.nom == "meduse")
+				{
+					VarG.meduseFonction.stopperPouvoir();
+				}
+				if (lyokoGuerrier.get_ADN_state() == 1 && lgTest.nom == "meduse")
+				{
+					debugLyokoGuide(nom + " ne peut s'engager en combat avec meduse car est confus");
+				}
+				else
+				{
+					Debug.Log((object)(lgTest.nom + " n'est pas en chute et se fait donc attaquer : en chute : " + lgTest.enChute));
+					ActionsCombat.battleCollide(this, lgTest);
+				}
+			}
+		}
+	}
+
+	public float getSuperVitesseJauge()
+	{
+		return superVitesseJauge;
+	}
+
+	public void set_superVitesse(float a)
+	{
+		superVitesseJauge = a;
+		if (superVitesseJauge <= 0f)
+		{
+			superVitesseJauge = 0f;
+		}
+	}
+
+	public void upSuperVitesseValues()
+	{
+		if ((bool)(Object)_currentVehicule)
+		{
+			AI.speed = RefLyokoLife.get(_currentVehicule.nom).vitesse;
+			AI.turningSpeed = RefLyokoLife.get(_currentVehicule.nom).vitesse;
+			if (superVitesseJauge < 100f)
+			{
+				if (InTour)
+				{
+					superVitesseJauge += 5f;
+				}
+				else
+				{
+					superVitesseJauge += 1f;
+				}
+				if (superVitesseJauge > 100f)
+				{
+					set_superVitesse(100f);
+				}
+			}
+		}
+		else
+		{
+			AI.speed = superVitesseJauge * 0.07f + 7f;
+			AI.turningSpeed = superVitesseJauge * 0.07f + 7f;
+			if (enDeplacement)
+			{
+				if (superVitesseJauge > 0f)
+				{
+					superVitesseJauge -= 1f;
+				}
+				if (superVitesseJauge < 0f)
+				{
+					set_superVitesse(0f);
+				}
+			}
+			else if (superVitesseJauge < 100f)
+			{
+				if (InTour)
+				{
+					superVitesseJauge += 3f;
+				}
+				else
+				{
+					superVitesseJauge += 1f;
+				}
+				if (superVitesseJauge > 100f)
+				{
+					set_superVitesse(100f);
+				}
+			}
+		}
+	}
+
+	public bool isAtSkid()
+	{
+		return ATskid;
+	}
+
+	public bool isAt_interfaceCarthage()
+	{
+		return AT_interfaceCarthage;
+	}
+
+	public bool isAtClef()
+	{
+		return ATclef;
+	}
+
+	public bool isAtLimite()
+	{
+		return INlimite;
+	}
+
+	public void polymorpher(string nomPolymorphat)
+	{
+		polymorphisme = nomPolymorphat;
+		if (en_combatEnCours)
+		{
+			foreach (global::BattleGuide item in currentCombatScene.AllBattleGuides)
+			{
+				if (item.nom == "clone_polymorphe")
+				{
+					item.cg.polymorpher();
+					break;
+				}
+			}
+		}
+	}
+
+	public void activerClef()
+	{
+	}
+
+	public void recevoirDegats(int tauxDegats)
+	{
+		if (PV > 0)
+		{
+			PV -= tauxDegats;
+			if (PV <= 0)
+			{
+				PV = 0;
+				if (!isVehicule())
+				{
+					if (lgType == LgTypes.LyokoGuerrier)
+					{
+						devirtR();
+					}
+					else
+					{
+						devirtualiser();
+					}
+				}
+			}
+			if (hasComCarte())
+			{
+				ActionsComCarte.getByID(numero_Ca).AnimpertePV();
+			}
+		}
+		else
+		{
+			PV = 0;
+		}
+	}
+
+	public void paralyser(bool onOFF)
+	{
+		paralysie = onOFF;
+		if (paralysie)
+		{
+			if (lgType == LgTypes.LyokoGuerrier && VarG.gardienFonction.utilisePouvoir && VarG.gardienFonction.LGunderControl == LyokoGuerrier.getByName(nom) && PV > 50)
+			{
+				PV = 50;
+			}
+			stopMove();
+		}
+	}
+
+	public bool vehiculePossible(string a)
+	{
+		bool result = false;
+		return result;
+	}
+
+	public void annulerChute()
+	{
+		if (enChute)
+		{
+			if (lgType == LgTypes.LyokoGuerrier)
+			{
+				chuteBlipFX.SetActive(false);
+			}
+			T_chute.Stop();
+			enChute = false;
+			startMove();
+		}
+	}
+
+	public void confirmerChute()
+	{
+		if (!enChute && lgType != LgTypes.Overv)
+		{
+			if ((Object)ActionsF.carteVirtuelle.camStrategicRTS.FollowTarget == (Object)this)
+			{
+				GameScene.objectiveLine.SetNull();
+			}
+			stopMove();
+			enChute = true;
+			enDeplacement = false;
+			T_chute.Start();
+		}
+	}
+
+	public void deleteGraph_vehicule()
+	{
+	}
+
+	public void changerPassagerEnConducteur()
+	{
+		verifApparence();
+	}
+
+	public bool isConducteur()
+	{
+		if ((bool)(Object)_currentVehicule && _currentVehiculeAction.utilisateurListe.Count > 0 && _currentVehiculeAction.utilisateurListe[0] == nom)
+		{
+			return true;
+		}
+		return false;
+	}
+
+	public bool isPassager()
+	{
+		if ((bool)(Object)_currentVehicule && _currentVehiculeAction.utilisateurListe.Count > 0 && _currentVehiculeAction.utilisateurListe[0] != nom)
+		{
+			return true;
+		}
+		return false;
+	}
+
+	public bool isVehicule()
+	{
+		return Overvehicule.isOvervehicule(nom);
+	}
+
+	public string identifier_VehiculeMontable_Nom()
+	{
+		return string.Empty;
+	}
+
+	public bool hasMoreThan2Passager()
+	{
+		return false;
+	}
+
+	public bool hasPassager()
+	{
+		if (_currentVehiculeAction.utilisateurListe.Count > 1)
+		{
+			return true;
+		}
+		return false;
+	}
+
+	public void engager_combat(CombatScene CS)
+	{
+		if (en_combatEnCours)
+		{
+			return;
+		}
+		T_SuperVitesse.Stop();
+		en_combatEnCours = true;
+		debugLyokoGuide(nom + " engageCombat");
+		currentCombatScene = CS;
+		stopMove();
+		if ((bool)(Object)_currentVehicule && !_currentVehicule.en_combatEnCours)
+		{
+			_currentVehicule.stopMove();
+		}
+		autoSet_EndReachDistance();
+		objectiveSaveBeforeBattle = new List<LyokoElement>();
+		objectiveSaveBeforeBattle.Add(objectif);
+		objectiveSaveBeforeBattle.Add(objectifAlternatif);
+		rvoController.enabled = false;
+		Vector3 crd = CS.actionCombat.graph.battleZone.getCrdToMove(rvoController.vol);
+		if ((Object)nestedIN == (Object)null && crd != new Vector3(9999f, 9999f, 9999f))
+		{
+			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, crd, 2f, false), new TweenCallback(opposantsLookAt));
+		}
+	}
+
+	private void opposantsLookAt()
+	{
+		rvoController.lastPosition = base.transform.localPosition;
+		if (en_combatEnCours)
+		{
+			foreach (global::BattleGuide item in currentCombatScene.battleG_Opposants)
+			{
+				if (item.doExists() && !(bool)(Object)item.linkedGuide.nestedIN)
+				{
+					item.linkedGuide.lookAt(this);
+					break;
+				}
+			}
+		}
+	}
+
+	private void lookAt(LyokoGuide t)
+	{
+		if ((bool)(Object)t.nestedIN)
+		{
+			base.transform.rotation = Quaternion.LookRotation(t.nestedIN.transform.position - base.transform.position);
+		}
+		else
+		{
+			base.transform.rotation = Quaternion.LookRotation(t.transform.position - base.transform.position);
+		}
+		base.transform.rotation = new Quaternion(0f, base.transform.rotation.y, 0f, base.transform.rotation.w);
+	}
+
+	public void terminer_combat(int test_idUnique)
+	{
+		if (!recyclable && !enCreationDestruction && idUnique == test_idUnique)
+		{
+			enableRVO();
+			debugLyokoGuide(nom + " a fini son combat");
+			autoSet_EndReachDistance();
+			T_SuperVitesse.Start();
+			set_superVitesse(100f);
+			attendsBattleTurn = true;
+			isAttacking = false;
+			en_combatEnCours = false;
+			ModeDefense = false;
+			currentCombatScene = null;
+			blocageATT = 0;
+			if (objectiveSaveBeforeBattle.Count >= 1 && (bool)(Object)objectiveSaveBeforeBattle[0])
+			{
+				setObjectif(objectiveSaveBeforeBattle[0]);
+			}
+			if (objectiveSaveBeforeBattle.Count >= 2 && (bool)(Object)objectiveSaveBeforeBattle[1])
+			{
+				setObjectif(objectiveSaveBeforeBattle[1], true);
+			}
+			objectiveSaveBeforeBattle.Clear();
+			checkHarcelement();
+		}
+	}
+
+	public void autoSet_EndReachDistance()
+	{
+		LyokoElement lyokoElement = null;
+		if ((Object)objectifAlternatif != (Object)null)
+		{
+			lyokoElement = objectifAlternatif;
+		}
+		else if ((Object)objectif != (Object)null)
+		{
+			lyokoElement = objectif;
+		}
+		if ((Object)lyokoElement != (Object)null)
+		{
+			if (lyokoElement.elementType == ElementTypes.Tour)
+			{
+				AI.endReachedDistance = 10f;
+			}
+			if (en_combatEnCours)
+			{
+				if (lyokoElement.elementType == ElementTypes.LyokoGuide)
+				{
+					AI.endReachedDistance = 3f;
+				}
+			}
+			else if (lyokoElement.elementType == ElementTypes.LyokoGuide)
+			{
+				AI.endReachedDistance = 5f;
+			}
+		}
+		else
+		{
+			AI.endReachedDistance = 5f;
+		}
+	}
+
+	public void shutdown()
+	{
+		terminer_combat(idUnique);
+	}
+
+	public void devirtR(bool fromChute = false)
+	{
+		T_chute.Stop();
+		devirtR_Started = true;
+		debugLyokoGuide("DevirtR");
+		if (fromChute)
+		{
+			if (VarG.ModeMission)
+			{
+				GameScene.gameOver(MSG.getWord("lgPerdu"), true, false);
+			}
+			else
+			{
+				ActionsAnomalie.executionMultiple("lgPerdu");
+				MSG.aff("lgPerdu");
+				VarG.perdusliste.Add(nom);
+				if (devirtR_Started && lgType == LgTypes.LyokoGuerrier)
+				{
+					LyokoGuerrier.getByName(nom).setInDevirt(false, false, false, false);
+				}
+			}
+		}
+	}
+
+	public void startBattleTurn()
+	{
+		attendsBattleTurn = false;
+		if (hasComCarte())
+		{
+			int num = ActionsComCarte.identifier(nom);
+			ActionsComCarte.getByID(num).pushFront();
+			ActionsComCarte.getByID(num).AFFbattleMenu();
+		}
+	}
+
+	public void devirtualiser(bool confirmForLyokoGuerrier = false)
+	{
+		if (nom == "aelita")
+		{
+			ActionsF.visuelUHD.setVisual(false, false, true);
+		}
+		RefLyokoLife refLyokoLife = RefLyokoLife.get(nom);
+		if ((Object)refLyokoLife.UHD != (Object)null)
+		{
+			refLyokoLife.remove3D_UHD();
+		}
+		debugLyokoGuide("call_devirtualisation");
+		enDestruction = true;
+		if (LyokoGuerrier.isLyokoGuerrier(nom) && !confirmForLyokoGuerrier)
+		{
+			Debug.LogError((object)"devirtualisation appelée direct par un LG impossible. Passe par une fonction de type devirtR(); ou LyokoGuerrierName.setInDevirt(false, false, false);");
+		}
+		else
+		{
+			if (LyokoGuerrier.isLyokoGuerrier(nom))
+			{
+				LyokoGuerrier.getByName(nom).lastSavedPV = PV;
+				LyokoGuerrier.getByName(nom).lastSavedAP = AP;
+			}
+			if ((Object)diffVirtInfo_lastVirt == (Object)this)
+			{
+				diffVirtInfo_lastVirt = null;
+			}
+			if (isSelected())
+			{
+				ActionsF.carteVirtuelle.camStrategicRTS.EndFollow();
+			}
+			if (isVehicule())
+			{
+				ActionsOvervehicule.getByName(nom).dematerSuite();
+			}
+			Grouping.degrouper(this);
+			enCreationDestruction = true;
+			T_SuperVitesse.Stop();
+			T_regainPV.Stop();
+			listeEntitiesProx.Clear();
+			if (base.gameObject.activeSelf)
+			{
+				StartCoroutine("CoroutineAnimDisparition");
+			}
+			else
+			{
+				Debug.LogError((object)"on a contourner un truc et la devirt se produit deux fois, ce n'est pas normal");
+				base.gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
+				base.gameObject.SetActive(false);
+				rvoController.gravity = false;
+			}
+			debugLyokoGuide("devirtualisation " + nom);
+			annulerChute();
+			set_superVitesse(100f);
+			ActionsF.carteVirtuelle.stopCentrageFor(base.gameObject);
+			if (hasComCarte())
+			{
+				int num = ActionsComCarte.identifier(nom);
+				ActionsComCarte.getByID(num).fermer();
+			}
+			else
+			{
+				Debug.Log((object)(nom + " has no com card to close"));
+			}
+			if (VarG.meduseFonction.LGunderControl != null && VarG.meduseFonction.LGunderControl == LyokoGuerrier.getByName(nom))
+			{
+				VarG.meduseFonction.RAZ(false);
+			}
+			if (nom == "meduse")
+			{
+				VarG.meduseFonction.RAZ(false);
+			}
+			else if (nom == "gardien")
+			{
+				VarG.gardienFonction.RAZ(false);
+			}
+			else if (nom == "kolosse")
+			{
+				VarG.kolosseFonction.RAZ(false);
+			}
+			else if (nom == "koalamar")
+			{
+				VarG.kalamarFonction.RAZ(false);
+			}
+			else if (nom == "odd")
+			{
+				ActionsF.flecheLaser.appel_1_fois_par_virt = false;
+			}
+			foreach (CombatScene item in CombatScene.liste)
+			{
+				item.fixRemove(this);
+			}
+			polymorphisme = string.Empty;
+			paralysie = false;
+			terminer_combat(idUnique);
+			enDeplacement = false;
+			lgTransition = LgTransitions.nothing;
+			nom = string.Empty;
+			pposition = null;
+			setTerritoire(null);
+			isRetrievingData = false;
+			attendsBattleTurn = true;
+			deleteObjectif();
+			deleteObjectifAlternatif();
+			objectiveSaveBeforeBattle.Clear();
+			inTransporteur = false;
+			inSkidbladnir = false;
+			enChute = false;
+			isAttacking = false;
+			camp = CampEnum.neutre;
+			numero_Ca = -1;
+			ModeDefense = false;
+			InTour = false;
+			UpTour = false;
+			blocageATT = 0;
+			PV = 0;
+			AP = 0;
+			unitésEnPlus = false;
+			attaquerTour = false;
+			defendreTour = false;
+			attaquerCoeur = false;
+			harcelerWhichLG = string.Empty;
+			stopAttaqueTour();
+			defendreTourIDuniv = -1;
+			id_UNIV_tourEntrable = -1;
+			stopHarcelement();
+			currentCombatScene = null;
+			devirtR_Started = false;
+			_currentVehiculeAction = null;
+			_currentVehicule = null;
+			en_combatEnCours = false;
+			liste.Remove(this);
+			base.name = "lyokoguide_recyclable";
+			listeRecyclable.Add(this);
+			recyclable = true;
+			enDestruction = false;
+			enCreationDestruction = false;
+		}
+	}
+
+	public void monter_vehicule()
+	{
+		if (InTour)
+		{
+			MSG.aff("impomonterVehicule_carTour");
+		}
+		else if (!isInTransition())
+		{
+			LyokoGuide component = objectif.GetComponent<LyokoGuide>();
+			Debug.Log((object)(nom + " tente de monter sur " + component.nom));
+			if (ActionsOvervehicule.getByName(component.nom).utilisateurListe.Count <= 1)
+			{
+				bool flag = false;
+				for (int i = 0; i < liste.Count; i++)
+				{
+					LyokoGuide lyokoGuide = liste[i];
+					if (lyokoGuide != this && lyokoGuide.lgTransition == LgTransitions.vehicule && lyokoGuide._currentVehicule == component && ActionsOvervehicule.getByName(component.nom).utilisateurListe.Count > 0)
+					{
+						flag = true;
+						break;
+					}
+				}
+				if (!flag)
+				{
+					monter_vehiculeSuite();
+				}
+			}
+			else
+			{
+				Debug.Log((object)"trop d'utilisateurs");
+			}
+		}
+		else
+		{
+			MSG.aff("impomonterVehicule_carBougeTour");
+		}
+	}
+
+	private void monter_vehiculeSuite()
+	{
+		annulerChute();
+		_currentVehicule = (LyokoGuide)objectif;
+		_currentVehiculeAction = ActionsOvervehicule.getByName(_currentVehicule.nom);
+		Debug.Log((object)(nom + " MONTE SUR" + _currentVehicule.nom));
+		enDeplacement = true;
+		lgTransition = LgTransitions.vehicule;
+		rvoController.gravity = false;
+		rvoController.enabled = false;
+		_currentVehiculeAction.addLG(nom);
+		TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, _currentVehicule.transform.localPosition, 1f, false), new TweenCallback(monter_vehiculeEnd));
+	}
+
+	private void monter_vehiculeEnd()
+	{
+		Grouping.grouper(_currentVehicule, this);
+		setObjectif(null);
+		if (isPassager())
+		{
+			Debug.Log((object)(nom + "isPASSAGER - let's kill conductor objective"));
+			LyokoGuide lyokoGuide = getByName(_currentVehiculeAction.getConducteur());
+			if ((Object)lyokoGuide.objectifAlternatif == (Object)this)
+			{
+				lyokoGuide.setObjectif(null, true);
+			}
+			if ((Object)lyokoGuide.objectif == (Object)this)
+			{
+				lyokoGuide.setObjectif();
+			}
+			if ((Object)lyokoGuide._currentVehicule.objectifAlternatif == (Object)this)
+			{
+				lyokoGuide._currentVehicule.setObjectif(null, true);
+			}
+			if ((Object)lyokoGuide._currentVehicule.objectif == (Object)this)
+			{
+				lyokoGuide._currentVehicule.setObjectif();
+			}
+		}
+		ShortcutExtensions.DOLocalRotate(graph.transform, Vector3.zero, 1f, RotateMode.Fast);
+		graph.transform.rotation = Quaternion.Euler(Vector3.zero);
+		ShortcutExtensions.DOFade(lineR.material, 0f, 1f);
+		ShortcutExtensions43.DOFade(Mpoint.GetComponent<SpriteRenderer>(), 0f, 1f);
+		enDeplacement = false;
+		lgTransition = LgTransitions.nothing;
+	}
+
+	public void descendre_vehicule(bool direct = false)
+	{
+		if (!recyclable && (bool)(Object)_currentVehicule && lgTransition != LgTransitions.vehicule)
+		{
+			rvoController.enabled = false;
+			Mcarte.transform.SetParent(base.transform);
+			setObjectif(_currentVehicule.objectif);
+			bool tourD = false;
+			if (_currentVehicule.InTour)
+			{
+				Debug.Log((object)"descendreVehiculeWasInTour");
+				id_UNIV_tourEntrable = _currentVehicule.id_UNIV_tourEntrable;
+				entrer_tour(true);
+				tourD = true;
+			}
+			else
+			{
+				lgTransition = LgTransitions.vehicule;
+			}
+			if (InTour || tourD)
+			{
+				ShortcutExtensions.DOFade(lineR.material, 1f, 1f);
+			}
+			else
+			{
+				ShortcutExtensions.DOFade(lineR.material, 1f, 1f);
+				ShortcutExtensions43.DOFade(Mpoint.GetComponent<SpriteRenderer>(), 1f, 1f);
+			}
+			enDeplacement = true;
+			rvoController.resetLastPosAfterTransition = true;
+			Grouping.degrouper(this);
+			_currentVehiculeAction.removeLG(nom);
+			_currentVehiculeAction = null;
+			_currentVehicule = null;
+			if (enChute || lgTransition == LgTransitions.tour || lgTransition == LgTransitions.tourUp || tourD || direct)
+			{
+				descendre_vehiculeEnd(tourD);
+			}
+			else
+			{
+				TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, graph.transform.localPosition + new Vector3(Random.Range(-2, 2), 0f, Random.Range(-2, 2)), 0.2f, false), new TweenCallback(() => descendre_vehiculeEnd(tourD)));
+			}
+		}
+	}
+
+	private void descendre_vehiculeEnd(bool inTower = false)
+	{
+		rvoController.lastPosition = base.transform.localPosition;
+		enDeplacement = false;
+		if (lgTransition == LgTransitions.vehicule)
+		{
+			lgTransition = LgTransitions.nothing;
+		}
+		if (!inTower)
+		{
+			Mcarte.setBackOriginalPos2();
+		}
+		enableRVO();
+		rvoController.gravity = true;
+	}
+
+	public void monter_tour(bool direct = false)
+	{
+		if (InTour && !UpTour && !isInTransition())
+		{
+			if (!getTerritoire().isInDestruction)
+			{
+				if (isVehicule())
+				{
+					if (_currentVehiculeAction.getConducteur() != null)
+					{
+						getByName(_currentVehiculeAction.getConducteur()).descendre_vehicule(true);
+						monter_tourSuite(direct);
+					}
+				}
+				else
+				{
+					descendre_vehicule(true);
+					monter_tourSuite(direct);
+				}
+			}
+			else if (!direct)
+			{
+				MSG.aff("impoInDestruct");
+			}
+		}
+	}
+
+	private void monter_tourSuite(bool direct = false)
+	{
+		Debug.Log((object)("monterTourSuite direct: " + direct));
+		lgTransition = LgTransitions.tourUp;
+		if (direct)
+		{
+			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, Tour.getByID(id_UNIV_tourEntrable).transform.localPosition + Vector3.up * 10f, 0.01f, false), new TweenCallback(monter_tourEnd));
+		}
+		else
+		{
+			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, Tour.getByID(id_UNIV_tourEntrable).transform.localPosition + Vector3.up * 10f, 1f, false), new TweenCallback(monter_tourEnd));
+		}
+	}
+
+	private void monter_tourEnd()
+	{
+		lgTransition = LgTransitions.nothing;
+		UpTour = true;
+	}
+
+	public void descendre_tour(bool direct = false)
+	{
+		if (InTour && UpTour && !isInTransition())
+		{
+			descendre_tourSuite(direct);
+		}
+	}
+
+	private void descendre_tourSuite(bool direct = false)
+	{
+		Debug.Log((object)("descendreTourSuite direct: " + direct));
+		lgTransition = LgTransitions.tourUp;
+		if (direct)
+		{
+			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, Tour.getByID(id_UNIV_tourEntrable).transform.localPosition, 0.01f, false), new TweenCallback(descendre_tourEnd));
+		}
+		else
+		{
+			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, Tour.getByID(id_UNIV_tourEntrable).transform.localPosition, 1f, false), new TweenCallback(descendre_tourEnd));
+		}
+	}
+
+	private void descendre_tourEnd()
+	{
+		lgTransition = LgTransitions.nothing;
+		UpTour = false;
+	}
+
+	public void entrer_tour(bool direct = false, bool manual = false)
+	{
+		if (manual && (Object)objectif != (Object)null)
+		{
+			if (objectif.elementType == ElementTypes.LyokoGuide)
+			{
+				deleteObjectif();
+			}
+			if ((Object)objectif == (Object)Tour.getByID(id_UNIV_tourEntrable))
+			{
+				deleteObjectif();
+			}
+		}
+		if (InTour || (enDeplacement && !direct))
+		{
+			return;
+		}
+		if (getTerritoire().isInDestruction)
+		{
+			if (!direct && !manual)
+			{
+				MSG.aff("impoInDestruct");
+			}
+		}
+		else if (Tour.getByID(id_UNIV_tourEntrable).activation == "xana")
+		{
+			if (nom == "aelita")
+			{
+				descendre_vehicule(true);
+				entrer_tourSuite(direct);
+			}
+			else if (isVehicule() && VarG.aelita.isVirt() && VarG.aelita.getGuide()._currentVehicule == this)
+			{
+				VarG.aelita.getGuide().descendre_vehicule(true);
+				VarG.aelita.getGuide().entrer_tourSuite(direct);
+			}
+			else if (!manual)
+			{
+				MSG.aff("aelitaException");
+			}
+		}
+		else
+		{
+			entrer_tourSuite(direct);
+		}
+	}
+
+	private void entrer_tourSuite(bool direct = false)
+	{
+		Debug.Log((object)("entrerTourSuite direct: " + direct));
+		enDeplacement = true;
+		lgTransition = LgTransitions.tour;
+		triggerCollider.enabled = false;
+		AI.enabled = false;
+		rvoController.gravity = false;
+		StopCoroutine("CoroutineAnimApparition");
+		enCreationDestruction = false;
+		ShortcutExtensions43.DOFade(Mpoint.GetComponent<SpriteRenderer>(), 0f, 1f);
+		Mcarte.setPosInsideTower(0.6f, 0, true);
+		Color32 color = currentLineColor;
+		color.a = 0;
+		Color2 val = new Color2((Color)currentLineColor, (Color)currentLineColor);
+		Color2 val2 = new Color2((Color)currentLineColor, (Color)color);
+		ShortcutExtensions.DOColor(lineR, val, val2, 0.4f);
+		if (direct)
+		{
+			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, Tour.getByID(id_UNIV_tourEntrable).transform.localPosition, 0.01f, false), new TweenCallback(entrer_tourEnd));
+		}
+		else
+		{
+			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, Tour.getByID(id_UNIV_tourEntrable).transform.localPosition, 1f, false), new TweenCallback(entrer_tourEnd));
+		}
+	}
+
+	private void entrer_tourEnd()
+	{
+		rvoController.enabled = false;
+		if (hasComCarte())
+		{
+			ActionsComCarte.getByID(numero_Ca).chosenSMenu = SecondaryMenu.actions;
+			ActionsComCarte.getByID(numero_Ca).graph.menuPrincipal.desaffichage(false);
+			ActionsComCarte.getByID(numero_Ca).graph.menuSecondaire.affichage(false);
+		}
+		Color color = Mcarte.GetComponent<SpriteRenderer>().color;
+		color.a = 1f;
+		Mcarte.GetComponent<SpriteRenderer>().color = color;
+		enDeplacement = false;
+		lgTransition = LgTransitions.nothing;
+		InTour = true;
+		T_regainPV.Start();
+		if (isVehicule())
+		{
+			foreach (LyokoGuide item in nestedLG)
+			{
+				item.InTour = true;
+				item.T_regainPV.Start();
+			}
+		}
+	}
+
+	public void sortir_tour(bool direct = false, bool manual = false)
+	{
+		if (manual && (Object)objectif != (Object)null && objectif.elementType == ElementTypes.LyokoGuide)
+		{
+			deleteObjectif();
+		}
+		rvoController.enabled = false;
+		saveIDtourTemp = id_UNIV_tourEntrable;
+		isRetrievingData = false;
+		enDeplacement = true;
+		lgTransition = LgTransitions.tour;
+		InTour = false;
+		T_regainPV.Stop();
+		if (isVehicule())
+		{
+			foreach (LyokoGuide item in nestedLG)
+			{
+				item.InTour = false;
+				item.T_regainPV.Stop();
+			}
+		}
+		triggerCollider.enabled = true;
+		AI.enabled = true;
+		rvoController.gravity = true;
+		ShortcutExtensions43.DOFade(Mpoint.GetComponent<SpriteRenderer>(), 1f, 1f);
+		Debug.Log((object)(nom + " sort de la tour"));
+		Mcarte.setBackOriginalPos2();
+		Color2 val = new Color2((Color)currentLineColor, (Color)currentLineColor);
+		ShortcutExtensions.DOColor(lineR, val, val, 0.4f);
+		TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, Tour.getByID(id_UNIV_tourEntrable).getCrdToGoOut(), 1f, false), new TweenCallback(sortir_tourEnd));
+	}
+
+	private void sortir_tourEnd()
+	{
+		rvoController.lastPosition = base.transform.localPosition;
+		enableRVO();
+		if (hasComCarte())
+		{
+			ActionsComCarte.getByID(numero_Ca).graph.menuSecondaire.desaffichage(false);
+			ActionsComCarte.getByID(numero_Ca).graph.menuPrincipal.affichage(false);
+		}
+		enDeplacement = false;
+		lgTransition = LgTransitions.nothing;
+		id_UNIV_tourEntrable = saveIDtourTemp;
+	}
+
+	public void remonter_surface(bool direct = false)
+	{
+		deleteObjectif();
+		lgTransition = LgTransitions.surface;
+		enDeplacement = true;
+		triggerCollider.enabled = false;
+		AI.enabled = false;
+		rvoController.enabled = false;
+		Vector3 targetPos = Vector3.zero;
+		RaycastHit hitInfo = default(RaycastHit);
+		bool flag = true;
+		foreach (Vector3 offset in BackToSurfaceTargetConfig.offsetList)
+		{
+			if (Physics.Raycast(base.gameObject.transform.position + offset + Vector3.down * 4f, Vector3.up, out hitInfo, 500f, LayerMask.GetMask("territoireVmap", "terrainSurvol")))
+			{
+				Debug.DrawLine(base.gameObject.transform.position + offset + Vector3.down * 4f, hitInfo.point, Color.green, 10f);
+				flag = false;
+				targetPos = (Vector3)AstarPath.active.GetNearest(hitInfo.point).node.position;
+				Debug.Log((object)("SURFACE HIT POINT from BELOW " + targetPos));
+				break;
+			}
+			Debug.DrawLine(base.gameObject.transform.position + offset + Vector3.down * 4f, Vector3.up * 500f, Color.red, 7f);
+		}
+		if (flag)
+		{
+			foreach (Vector3 offset2 in BackToSurfaceTargetConfig.offsetList)
+			{
+				if (Physics.Raycast(base.gameObject.transform.position + offset2 + Vector3.up * 400f, Vector3.down, out hitInfo, 400f, LayerMask.GetMask("territoireVmap", "terrainSurvol")))
+				{
+					Debug.DrawLine(base.gameObject.transform.position + offset2 + Vector3.up * 400f, hitInfo.point, Color.green, 10f);
+					flag = false;
+					targetPos = (Vector3)AstarPath.active.GetNearest(hitInfo.point).node.position;
+					Debug.Log((object)("SURFACE HIT POINT from ABOVE" + targetPos));
+					break;
+				}
+				Debug.DrawLine(base.gameObject.transform.position + offset2 + Vector3.up * 400f, Vector3.down * 400f, Color.magenta, 7f);
+			}
+		}
+		Tour tour = null;
+		if (flag)
+		{
+			if ((Object)getTerritoire() == (Object)VarG.carthage)
+			{
+				targetPos = new Vector3(VarG.carthage.getEmplacementByName("interface").transform.position.x, VarG.carthage.getEmplacementByName("interface").transform.position.y, VarG.carthage.getEmplacementByName("interface").transform.position.z);
+			}
+			else
+			{
+				foreach (Tour listeTour in getTerritoire().listeTours)
+				{
+					if (!listeTour.isActivatedBy("xana"))
+					{
+						if ((Object)tour == (Object)null)
+						{
+							tour = listeTour;
+						}
+						else if (Vector3.Distance(base.transform.position, listeTour.transform.position) < Vector3.Distance(base.transform.position, tour.transform.position))
+						{
+							tour = listeTour;
+						}
+					}
+				}
+				if ((Object)tour != (Object)null)
+				{
+					targetPos = getTerritoire().transform.TransformPoint(tour.getCrdToGoOut());
+				}
+				else
+				{
+					Debug.LogWarning((object)"aucuneTourTrouvée pour remonter à la surface!!");
+				}
+			}
+		}
+		if (direct)
+		{
+			remonter_surfaceEnd(direct, targetPos);
+		}
+		else
+		{
+			ShortcutExtensions43.DOFade(Mpoint.GetComponent<SpriteRenderer>(), 0f, 1f);
+			Debug.Log((object)(nom + " remonte à la surface"));
+			Color32 color = currentLineColor;
+			color.a = 0;
+			Color2 val = new Color2((Color)currentLineColor, (Color)currentLineColor);
+			Color2 val2 = new Color2((Color)currentLineColor, (Color)color);
+			ShortcutExtensions.DOColor(lineR, val, val2, 0.4f);
+			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, base.transform.localPosition + new Vector3(0f, 10f, 0f), 2f, false), new TweenCallback(() => remonter_surfaceEnd(direct, targetPos)));
+		}
+	}
+
+	public void remonter_surfaceEnd(bool direct, Vector3 posTarget)
+	{
+		rvoController.lastPosition = base.transform.localPosition;
+		triggerCollider.enabled = true;
+		AI.enabled = true;
+		enDeplacement = false;
+		rvoController.gravity = true;
+		enableRVO();
+		lgTransition = LgTransitions.nothing;
+		if (!(bool)(Object)_currentVehicule)
+		{
+			rvoController.Teleport(posTarget);
+		}
+		if (!direct)
+		{
+			ShortcutExtensions43.DOFade(Mpoint.GetComponent<SpriteRenderer>(), 1f, 1f);
+			Mcarte.setBackOriginalPos2();
+			Color32 color = currentLineColor;
+			color.a = 0;
+			Color2 val = new Color2((Color)color, (Color)color);
+			Color2 val2 = new Color2((Color)currentLineColor, (Color)currentLineColor);
+			ShortcutExtensions.DOColor(lineR, val, val2, 0.4f);
+		}
+		Debug.Log((object)(nom + " est remonté à la surface"));
+	}
+
+	public void changerTerritoire(bool direct = false, bool manual = false, bool utiliseTunnel = false)
+	{
+		if (manual && (Object)objectif != (Object)null && objectif.elementType == ElementTypes.LyokoGuide)
+		{
+			deleteObjectif();
+		}
+		lgTransition = LgTransitions.territoire;
+		enDeplacement = true;
+		triggerCollider.enabled = false;
+		AI.enabled = false;
+		rvoController.gravity = false;
+		rvoController.enabled = false;
+		isRetrievingData = false;
+		if (direct)
+		{
+			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, Tour.getByID(id_UNIV_tourEntrable).transform.localPosition, 0.1f, false), new TweenCallback(() => changerTerritoireSuite(direct, utiliseTunnel)));
+		}
+		else
+		{
+			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, Tour.getByID(id_UNIV_tourEntrable).transform.localPosition + new Vector3(0f, -10f, 0f), 2f, false), new TweenCallback(() => changerTerritoireSuite(direct, utiliseTunnel)));
+		}
+	}
+
+	public void changerTerritoireSuite(bool direct = false, bool utiliseTunnel = false)
+	{
+		bool flag = false;
+		if ((Object)ActionsF.carteVirtuelle.camStrategicRTS.FollowTarget == (Object)base.transform)
+		{
+			ActionsF.carteVirtuelle.stopCentrage();
+			flag = true;
+		}
+		Tour t = Tour.getByID(id_UNIV_tourEntrable);
+		debugLyokoGuide("changementTerritoirepart1 tourOrigine" + t.ID_universel);
+		if (utiliseTunnel)
+		{
+			debugLyokoGuide("changementTerritoirepart2 tunnel vers ", ActionsF.carthageElementZoom.tunnelChoix.Nom);
+			setTerritoire(ActionsF.carthageElementZoom.tunnelChoix);
+		}
+		else
+		{
+			setTerritoire(t.getPassage().getTerritoire());
+			debugLyokoGuide("changementTerritoirepart2 :" + t.getPassage().getTerritoire().Nom);
+			rvoController.enabled = false;
+			graph.transform.SetParent(getTerritoire().graph.transform);
+			graph.layer = getTerritoire().graph.layer;
+			Debug.Log((object)("tourOrigine.getPassage().transform.localPosition" + t.getPassage().transform.localPosition));
+			if (direct)
+			{
+				rvoController.Teleport(t.getPassage().transform.position);
+			}
+			else
+			{
+				rvoController.Teleport(t.getPassage().transform.position + new Vector3(0f, -10f, 0f));
+			}
+		}
+		if (flag)
+		{
+			if (camp == CampEnum.jeremie)
+			{
+				ActionsF.carteVirtuelle.locstart(CRDManager.c(nom));
+			}
+			else
+			{
+				MSG.aff("trackLost");
+			}
+		}
+		if (direct)
+		{
+			changerTerritoireEnd();
+		}
+		else
+		{
+			Debug.Log((object)("this.graph.transform.localPosition" + graph.transform.localPosition));
+			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, t.getPassage().transform.localPosition, 2f, false), new TweenCallback(changerTerritoireEnd));
+		}
+	}
+
+	public void changerTerritoireEnd()
+	{
+		rvoController.lastPosition = base.transform.localPosition;
+		triggerCollider.enabled = true;
+		AI.enabled = true;
+		rvoController.gravity = true;
+		enableRVO();
+		lgTransition = LgTransitions.nothing;
+	}
+
+	public void agir_interface()
+	{
+		debugLyokoGuide("AGIT AVEC INTERFACE");
+	}
+
+	public void attente_ascenceur()
+	{
+		debugLyokoGuide("AGIT AVEC ascenceur");
+	}
+
+	public void agirTour(ActionTour code)
+	{
+		Tour tour = Tour.getByID(id_UNIV_tourEntrable);
+		if (tour.isKo())
+		{
+			MSG.aff("agirTourImpoIsKo");
+			return;
+		}
+		if (code == ActionTour.recupDonnees)
+		{
+			Debug.Log((object)"willRetrieveData");
+			isRetrievingData = true;
+			if (ActionsF.transition.etat != 1)
+			{
+				ActionsF.transition.execution(true);
+			}
+		}
+		if (code == ActionTour.codeEarth)
+		{
+			isRetrievingData = false;
+			if (tour.activation == "lyoko")
+			{
+				ActionsF.matAelita.lancer();
+			}
+			else if (tour.activation == "xana")
+			{
+				MSG.aff2(MSG.getWord("indispo") + ":" + MSG.getWord("tour") + " " + MSG.getWord("activ"));
+			}
+			else if (tour.activation == "jeremie")
+			{
+				MSG.aff2(MSG.getWord("indispo") + ":" + MSG.getWord("tour") + " " + MSG.getWord("activ"));
+			}
+			else if (tour.activation == "hopper")
+			{
+				MSG.aff2(MSG.getWord("indispo") + ":" + MSG.getWord("tour") + " " + MSG.getWord("activ"));
+			}
+		}
+		else if (code == ActionTour.codeLyoko)
+		{
+			isRetrievingData = false;
+			if (tour.activation == "xana")
+			{
+				MSG.aff2(nom + " " + MSG.getWord("adesactiver"));
+				if (!Application.isEditor)
+				{
+					string eventName = "desactivationTour";
+					Dictionary<string, object> dictionary = new Dictionary<string, object>();
+					dictionary.Add("tour_sector", (tour.ID_de_secteur + 1).ToString() + "_" + tour.getTerritoire().Nom);
+					dictionary.Add("territoire", tour.getTerritoire().Nom);
+					dictionary.Add("par", camp.ToString());
+					Analytics.CustomEvent(eventName, (IDictionary<string, object>)dictionary);
+				}
+				tour.desactiver("lyoko");
+			}
+			else if (tour.activation == "jeremie")
+			{
+				MSG.aff2(nom + " " + MSG.getWord("empecheXana"));
+			}
+		}
+		else if (code == ActionTour.destroySector && LyokoGuerrier.detruireTerritoirePossible && getTerritoire().Id <= 3)
+		{
+			isRetrievingData = false;
+			tour.getTerritoire().detruire(false, tour);
+			sortir_tour();
+		}
+	}
+
+	public bool hasComCarte()
+	{
+		maj_NumeroCAudio();
+		return numero_Ca != -1;
+	}
+
+	public override void OnMouseDownRaycast()
+	{
+		ActionsF.carteVirtuelle.centrer(this);
+	}
+
+	public void verifApparence()
+	{
+		if (lgType == LgTypes.LyokoGuerrier && LyokoGuerrier.getByName(nom).controleXana)
+		{
+			SetApparence("purple_1", "purple", "purple", "symbole_" + nom);
+		}
+		else if (camp == CampEnum.xana)
+		{
+			if (nom == "clone_polymorphe")
+			{
+				SetApparence("red_1", "red", "red", "symbole_" + polymorphisme);
+			}
+			else
+			{
+				int num = 1;
+				if ((bool)(Object)nestedIN)
+				{
+					foreach (LyokoGuide item in nestedIN.nestedLG)
+					{
+						if (item.nom == nom)
+						{
+							num++;
+						}
+					}
+				}
+				else if (nestedLG.Count > 0)
+				{
+					foreach (LyokoGuide item2 in nestedLG)
+					{
+						if (item2.nom == nom)
+						{
+							num++;
+						}
+					}
+				}
+				SetApparence("red_" + num, "xana", "red", "symbole_" + nom);
+			}
+		}
+		else if (nom == "clone_aelita")
+		{
+			SetApparence("yellow_1", "yellow", "yellow", "symbole_clone");
+		}
+		else if (nom == "aelita")
+		{
+			SetApparence("yellow_1", "yellow", "yellow", "symbole_aelita");
+		}
+		else if (Overvehicule.isOvervehicule(nom))
+		{
+			SetApparence("blue_1", "blue", "blue", "symbole_" + nom);
+		}
+		else if (nom == "hopper")
+		{
+			SetApparence("white_1", "white", "white", "symbole_hopper");
+		}
+		else if (nom == "jeremie")
+		{
+			SetApparence("green_1", "green", "green", "symbole_hopper");
+		}
+		else
+		{
+			SetApparence("green_1", "green", "green", "symbole_" + nom);
+		}
+	}
+
+	private void SetApparence(string bgColor, string point, string lineColor, string symboleName)
+	{
+		Mcarte.gameObject.GetComponent<SpriteRenderer>().sprite = SpriteSheet.getByName(GameScene.miniCartes_sp, bgColor);
+		if (symboleName == string.Empty)
+		{
+			McarteSYMB.SetActive(false);
+		}
+		else
+		{
+			McarteSYMB.SetActive(true);
+			McarteSYMB.GetComponent<SpriteRenderer>().sprite = SpriteSheet.getByName(GameScene.miniCartes_sp, symboleName);
+		}
+		Mpoint.GetComponent<SpriteRenderer>().sprite = SpriteSheet.getByName(GameScene.miniCartesPoints_sp, "MiniCartePoint_" + point);
+		if (lineColor == "red")
+		{
+			baseColor = GameScene.colorParameters.LGuideColorRed;
+		}
+		else if (lineColor == "yellow")
+		{
+			baseColor = GameScene.colorParameters.LGuideColorYellow;
+		}
+		else if (lineColor == "green")
+		{
+			baseColor = GameScene.colorParameters.LGuideColorGreen;
+		}
+		else if (lineColor == "purple")
+		{
+			baseColor = GameScene.colorParameters.LGuideColorPurple;
+		}
+		else if (lineColor == "white")
+		{
+			baseColor = GameScene.colorParameters.LGuideColorWhite;
+		}
+		else
+		{
+			baseColor = GameScene.colorParameters.LGuideColorBlue;
+		}
+		sameWithAlpha = baseColor;
+		if (InTour)
+		{
+			sameWithAlpha.a = 0;
+		}
+		lineR.SetColors((Color)baseColor, (Color)sameWithAlpha);
+		currentLineColor = baseColor;
+	}
+
+	public void stopMove(bool deleteTarget = true)
+	{
+		enDeplacement = false;
+		if (deleteTarget)
+		{
+			AI.target = null;
+		}
+		AI.canMove = false;
+		rvoController.locked = true;
+	}
+
+	public void startMove()
+	{
+		if ((Object)nestedIN == (Object)null)
+		{
+			AI.canMove = true;
+			enDeplacement = true;
+			rvoController.locked = false;
+		}
+	}
+
+	public void maj_NumeroCAudio()
+	{
+		numero_Ca = identifier_CAudio();
+	}
+
+	public int identifier_CAudio()
+	{
+		int result = -1;
+		if (nom != string.Empty && lgType == LgTypes.LyokoGuerrier)
+		{
+			for (int i = 0; i < ActionsComCarte.liste.Count; i++)
+			{
+				if (nom == ActionsComCarte.getByID(i).nom)
+				{
+					result = i;
+					break;
+				}
+			}
+		}
+		return result;
+	}
+
+	public static int identifierGuide(string a)
+	{
+		int result = 999;
+		for (int i = 0; i < liste.Count; i++)
+		{
+			if (getByID(i).nom == a)
+			{
+				result = i;
+				break;
+			}
+		}
+		return result;
+	}
+
+	public static LyokoGuide getByName(string a)
+	{
+		LyokoGuide result = null;
+		foreach (LyokoGuide item in liste)
+		{
+			if (item.nom == a)
+			{
+				result = item;
+				break;
+			}
+		}
+		return result;
+	}
+
+	public void attaquerTourLoop()
+	{
+	}
+
+	public void stopAttaqueTour()
+	{
+		attaquerTour = false;
+		attaquerTourIDuniv = -1;
+	}
+
+	public void stopDefenseTour()
+	{
+		defendreTour = false;
+		defendreTourIDuniv = -1;
+	}
+
+	public void ordonnerHarcelement(LyokoGuide lg_a_harceler)
+	{
+		if (!isMeduseGardienOccuper() && (Object)nestedIN == (Object)null)
+		{
+			debugLyokoGuide("s'est fait ordonné d'harceler" + lg_a_harceler);
+			stopAttaqueTour();
+			stopDefenseTour();
+			harcelerWhichLG = lg_a_harceler.nom;
+			setObjectif(lg_a_harceler);
+		}
+	}
+
+	public void ordonnerHarcelement(string lg_a_harceler)
+	{
+		if (!isMeduseGardienOccuper() && (Object)nestedIN == (Object)null)
+		{
+			debugLyokoGuide("s'est fait ordonné d'harceler" + lg_a_harceler);
+			stopAttaqueTour();
+			stopDefenseTour();
+			harcelerWhichLG = lg_a_harceler;
+			setObjectif(getByName(lg_a_harceler));
+		}
+	}
+
+	public bool isMeduseGardienOccuper()
+	{
+		return false;
+	}
+
+	public void ordonnerAttaqueCoeur()
+	{
+		if (!isMeduseGardienOccuper() && (Object)nestedIN == (Object)null)
+		{
+			stopHarcelement();
+			attaquerCoeur = true;
+		}
+	}
+
+	public void ordonnerDefenseTour(int numTour_IDuniv)
+	{
+		if (!isMeduseGardienOccuper() && (Object)nestedIN == (Object)null)
+		{
+			debugLyokoGuide(nom + "s'est fait ordonné de defendre la tour" + (numTour_IDuniv + 1));
+			stopHarcelement();
+			stopAttaqueTour();
+			defendreTourIDuniv = numTour_IDuniv;
+			defendreTour = true;
+			setObjectif(Tour.getByID(numTour_IDuniv));
+		}
+	}
+
+	public void ordonnerAttaqueTour(int numTour_IDuniv)
+	{
+		if (!isMeduseGardienOccuper() && (Object)nestedIN == (Object)null)
+		{
+			stopHarcelement();
+			stopDefenseTour();
+			attaquerTourIDuniv = numTour_IDuniv;
+			attaquerTour = true;
+			setObjectif(Tour.getByID(numTour_IDuniv));
+		}
+	}
+
+	public bool isLG_accessibleInCarthage(LyokoGuide lgHeros)
+	{
+		bool result = true;
+		return result;
+	}
+
+	public void stopHarcelement()
+	{
+		harcelerWhichLG = string.Empty;
+	}
+
+	public void getInTransporteur()
+	{
+		descendre_vehicule();
+		inTransporteur = true;
+		maj_NumeroCAudio();
+	}
+
+	public void getOutTransporteur(Territoire territoireTRP)
+	{
+		debugLyokoGuide("getOutTransporteur");
+		inTransporteur = false;
+		setTerritoire(territoireTRP);
+		maj_NumeroCAudio();
+		ActionsF.carteVirtuelle.locstart(CRDManager.c(territoireTRP.Nom));
+		ActionsF.carteVirtuelle.majAff_lyokoG();
+	}
+
+	public static List<LyokoGuide> GetAllFighters_FromIdenticBattle(LyokoGuide fightingLG, bool opposite)
+	{
+		List<LyokoGuide> list = new List<LyokoGuide>();
+		if ((bool)(Object)fightingLG.currentCombatScene)
+		{
+			CampEnum campEnum = CampEnum.xana;
+			campEnum = ((fightingLG.camp == CampEnum.xana && opposite) || (fightingLG.camp == CampEnum.jeremie && !opposite) ? CampEnum.jeremie : CampEnum.xana);
+			foreach (BattleGuide allBattleGuide in fightingLG.currentCombatScene.AllBattleGuides)
+			{
+				if (allBattleGuide.doExists() && allBattleGuide.camp == campEnum && allBattleGuide.linkedGuide != fightingLG && !Overvehicule.isOvervehicule(allBattleGuide.nom))
+				{
+					list.Add(allBattleGuide.linkedGuide);
+				}
+			}
+		}
+		return list;
+	}
+
+	public static List<LyokoGuide> GetAllLgIn(Territoire territoireSearched = null, LgTypes ofType = LgTypes.LyokoGuerrier, LyokoGuide thisLGuide = null, bool noSameGroup = false)
+	{
+		List<LyokoGuide> list = new List<LyokoGuide>();
+		foreach (LyokoGuide item in liste)
+		{
+			if (item == thisLGuide)
+			{
+				continue;
+			}
+			if (noSameGroup && ((bool)thisLGuide.nestedIN || thisLGuide.nestedLG.Count > 0))
+			{
+				if (thisLGuide.nestedIN != item && thisLGuide.nestedIN != item.nestedIN)
+				{
+					bool flag = false;
+					foreach (LyokoGuide item2 in thisLGuide.nestedLG)
+					{
+						if (item2 == item)
+						{
+							flag = true;
+						}
+					}
+					if (!flag && item.getTerritoire() == territoireSearched && item.lgType == ofType)
+					{
+						list.Add(item);
+					}
+				}
+				continue;
+			}
+			if (item.getTerritoire() == territoireSearched && item != thisLGuide && item.lgType == ofType)
+			{
+				list.Add(item);
+			}
+		}
+		return list;
+	}
+
+	public static int getTotalLG_AttaquantDefendantTours(Territoire tSearch, CampEnum side)
+	{
+		int num = 0;
+		foreach (LyokoGuide item in liste)
+		{
+			if ((Object)item.nestedIN == (Object)null && !item.recyclable && (item.attaquerTour || item.defendreTour) && item.getTerritoire() == tSearch && item.camp == side)
+			{
+				num = num + 1 + item.nestedLG.Count;
+			}
+		}
+		return num;
+	}
+
+	public static int getTotalLG_AttaquantCoeur(int numTour, LgTypes lgT, CampEnum side)
+	{
+		int num = 0;
+		foreach (LyokoGuide item in liste)
+		{
+			if ((Object)item.nestedIN == (Object)null && !item.recyclable && item.lgType == lgT && item.attaquerCoeur && item.camp == side)
+			{
+				num = num + 1 + item.nestedLG.Count;
+			}
+		}
+		return num;
+	}
+
+	public static int getTotalLG_AttaquantTour(int numTour, LgTypes lgT, CampEnum side)
+	{
+		int num = 0;
+		foreach (LyokoGuide item in liste)
+		{
+			if ((Object)item.nestedIN == (Object)null && !item.recyclable && item.lgType == lgT && item.attaquerTour && item.attaquerTourIDuniv == numTour && item.camp == side)
+			{
+				num = num + 1 + item.nestedLG.Count;
+			}
+		}
+		return num;
+	}
+
+	public static int getTotalLG_DefendantTour(int numTour, LgTypes lgT, CampEnum side)
+	{
+		int num = 0;
+		foreach (LyokoGuide item in liste)
+		{
+			if ((Object)item.nestedIN == (Object)null && !item.recyclable && item.lgType == lgT && item.defendreTour && item.defendreTourIDuniv == numTour && item.camp == side)
+			{
+				num = num + 1 + item.nestedLG.Count;
+			}
+		}
+		return num;
+	}
+
+	public static int getTotalLGtype_OnSector(Territoire tSearch, LgTypes lgT)
+	{
+		int num = 0;
+		foreach (LyokoGuide item in liste)
+		{
+			if ((Object)item.nestedIN == (Object)null && !item.recyclable && item.lgType == lgT && item.getTerritoire() == tSearch)
+			{
+				num = num + 1 + item.nestedLG.Count;
+			}
+		}
+		return num;
+	}
+
+	public List<LyokoGuide> GetAllLgProx(LgTypes ofType)
+	{
+		List<LyokoGuide> list = new List<LyokoGuide>();
+		foreach (LyokoGuide item in listeEntitiesProx)
+		{
+			if ((Object)item != (Object)this && item.lgType == ofType && !item.recyclable)
+			{
+				list.Add(item);
+			}
+		}
+		return list;
+	}
+
+	public bool verifierAP(int a)
+	{
+		int aPcost_byIndex = VarG.difficultyAtk[VarG.difficultyLEVEL].getAPcost_byIndex(a);
+		if (AP - aPcost_byIndex >= 0)
+		{
+			if (en_combatEnCours)
+			{
+				currentCombatScene.typeCombatSelection = a;
+				return true;
+			}
+			return false;
+		}
+		return false;
+	}
+
+	public void ajouterAP(int a)
+	{
+		if (lgType == LgTypes.LyokoGuerrier && hasComCarte() && AP < 8)
+		{
+			AP += a;
+			if (AP > 8)
+			{
+				AP = 8;
+			}
+			ActionsComCarte.getByID(numero_Ca).AnimregainAP();
+		}
+	}
+
+	public void soustraireAP(int a)
+	{
+		int aPcost_byIndex = VarG.difficultyAtk[VarG.difficultyLEVEL].getAPcost_byIndex(a);
+		AP -= aPcost_byIndex;
+	}
+
+	public bool verif_Devirt()
+	{
+		bool result = false;
+		for (int i = 0; i < VarG.devirtliste.Count; i++)
+		{
+			if (VarG.devirtliste[i] == nom)
+			{
+				result = true;
+				break;
+			}
+		}
+		if (!result && nom == string.Empty)
+		{
+			result = true;
+		}
+		if (devirtR_Started)
+		{
+			result = true;
+		}
+		return result;
+	}
+
+	public bool tourActiveProche()
+	{
+		bool result = false;
+		foreach (Tour listeToursActive in Tour.getListeToursActives())
+		{
+			if (id_UNIV_tourEntrable == listeToursActive.ID_universel)
+			{
+				result = true;
+				break;
+			}
+		}
+		return result;
+	}
+
+	public void setObjectif(LyokoElement a = null, bool alternatif = false)
+	{
+		if ((Object)a != (Object)null)
+		{
+			if ((Object)nestedIN == (Object)null)
+			{
+				bool flag = false;
+				if ((bool)(Object)a.GetComponent<LyokoGuide>())
+				{
+					if (!a.GetComponent<LyokoGuide>().recyclable)
+					{
+						flag = true;
+					}
+				}
+				else
+				{
+					flag = true;
+				}
+				if (flag)
+				{
+					if (alternatif)
+					{
+						objectifAlternatif = a;
+					}
+					else
+					{
+						objectif = a;
+					}
+					if ((bool)(Object)a)
+					{
+						AI.target = a.gameObject.transform;
+					}
+					else
+					{
+						AI.target = null;
+					}
+					startMove();
+					autoSet_EndReachDistance();
+				}
+				else if (alternatif)
+				{
+					objectifAlternatif = null;
+				}
+				else
+				{
+					deleteObjectif();
+				}
+			}
+		}
+		else if (alternatif)
+		{
+			objectifAlternatif = null;
+		}
+		else
+		{
+			deleteObjectif();
+		}
+	}
+
+	public void deleteObjectif()
+	{
+		if ((Object)objectif != (Object)null)
+		{
+			objectif = null;
+			stopMove();
+		}
+	}
+
+	private void deleteObjectifAlternatif(bool getBackOriginalObjectif = false)
+	{
+		if ((Object)objectifAlternatif != (Object)null)
+		{
+			objectifAlternatif = null;
+		}
+		if (getBackOriginalObjectif)
+		{
+			setObjectif(objectif);
+		}
+		else
+		{
+			deleteObjectif();
+		}
+	}
+
+	public bool msgAffichable()
+	{
+		return false;
+	}
+
+	public bool isInVouteCeleste()
+	{
+		return false;
+	}
+
+	public bool isAfterLabyrinthe()
+	{
+		return false;
+	}
+
+	public bool isInCouloirs()
+	{
+		return false;
+	}
+
+	public bool isInCoeur()
+	{
+		return false;
+	}
+
+	public bool isInArena()
+	{
+		return false;
+	}
+
+	public bool isDevantTunnel()
+	{
+		return false;
+	}
+
+	public bool isInZoneForVehicle()
+	{
+		return false;
+	}
+
+	public bool isInZoneForManta()
+	{
+		return false;
+	}
+
+	public bool testHitMur(Collider a)
+	{
+		return false;
+	}
+
+	public bool isInLabyrinthe(bool sansClef = false)
+	{
+		return false;
+	}
+
+	public bool isNextToInterface()
+	{
+		return false;
+	}
+
+	private void suiteHead(string a)
+	{
+	}
+
+	private void sentAvancement()
+	{
+	}
+}

@@ -1,0 +1,4 @@
+public class Neutre : Camps {
+  public Neutre () : base () {
+  }
+}

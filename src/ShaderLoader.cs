@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ShaderLoader : MonoBehaviour {
+	public Shader shaderCMB;
+	public Shader shaderMBC;
+	public Shader cmdx11;
+}

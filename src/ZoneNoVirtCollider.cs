@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ZoneNoVirtCollider : MonoBehaviour {
+
+    public bool isColliding;
+}

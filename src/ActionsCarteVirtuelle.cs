@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using SafeCoroutine;
 using UnityEngine;
 using UnityEngine.UI;
 using Random = UnityEngine.Random;

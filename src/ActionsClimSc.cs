@@ -1,5 +1,4 @@
 using DG.Tweening;
-using SafeCoroutine;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -103,7 +103,7 @@ public class ActionsLecteurCD : ActionsF {
 									"LOADING REBOOT ENHANCER PROGRAM...............................................................\n" +
 									graph.cdText.text;
 								if (GameScene.gProcedures.rvlp.isActivated()) {
-									MSG.aff2(MSG.getWord("indispo: " + MSG.getWord("procedure") + " " + MSG.getWName("rvlp") + " " + MSG.getWord("init")));
+									MSG.aff2(MSG.getWord("indispo") + ": " + MSG.getWord("procedure") + " " + MSG.getWName("rvlp") + " " + MSG.getWord("init"));
 								}
 								else {
 									ActionsF.reboot.lancer();

@@ -240,7 +240,7 @@ public class BattleGuide
             {
                 if (lgType == LgTypes.Perso)
                 {
-                    LyokoGuerrier.getByName(nom).setInDevirt(d: false, suggestChates: false, si: false, inBattle: false);
+                    LyokoGuerrier.getByName(nom).setInDevirt(false, false, false, false);
                 }
                 else {
                     linkedGuide.devirtualiser(false);

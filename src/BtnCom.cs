@@ -197,11 +197,11 @@ public class BtnCom : MonoBehaviour
 				acc.BTN(typeParentMenu,index , buttonAction,jaugeQTE.isGood());
 			}else
 			{
-				acc.BTN(typeParentMenu,index , buttonAction);
+				acc.BTN(typeParentMenu,index , buttonAction, false);
 			}
 		else 
 		{
-			acc.BTN(typeParentMenu,index , buttonAction);
+			acc.BTN(typeParentMenu,index , buttonAction, false);
 		}
 	}
 

@@ -134,7 +134,7 @@ public class MenuCom : MonoBehaviour {
 					if(acc.chosenSMenu == SecondaryMenu.combo)
 					{
 						
-						List<LyokoGuide> liste = LyokoGuide.GetAllFighters_FromIdenticBattle(acc.guideCibleOrVehicle);
+						List<LyokoGuide> liste = LyokoGuide.GetAllFighters_FromIdenticBattle(acc.guideCibleOrVehicle, false);
 						for(int i = 0; i < btnList.Count; i++)
 						{
 							if(i < liste.Count)
@@ -171,7 +171,7 @@ public class MenuCom : MonoBehaviour {
 						}
 						else
 						{
-							liste = LyokoGuide.GetAllFighters_FromIdenticBattle(acc.guideCible);
+							liste = LyokoGuide.GetAllFighters_FromIdenticBattle(acc.guideCible, false);
 						}
 						for(int i = 0; i < btnList.Count; i++)
 						{

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+// --------------------------------------------------------------
+// Scanner individuel
+// UK : the single scanner window
+// --------------------------------------------------------------
+
+public class ActionsScannerIndiv : ActionsF {
+	public FScannerIndivPrefab graph;
+
+	public ActionsScannerIndiv(string REFfcp = "", float crdX = 0f, float crdY = 0f, string Nfenetre = "unnamed", bool LYOKOCONNECTneed = false, int sizeX = 0, int sizeY = 0) : base(REFfcp, crdX, crdY, Nfenetre, LYOKOCONNECTneed, sizeX, sizeY) {
+	}
+
+	public override void initialisation(FContentPrefab fenetreGameObject) {
+		graph = fenetreGameObject.GetComponent<FScannerIndivPrefab>();
+	}
+}

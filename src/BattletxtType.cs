@@ -1,0 +1,9 @@
+public enum BattletxtType
+{
+	attackName,
+	critic,
+	combat,
+	victoire,
+	defaite,
+	egalite
+}

@@ -1,0 +1,6 @@
+public enum BtnLineAction
+{
+    Init,
+    Enter,
+    Click
+}

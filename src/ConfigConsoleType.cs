@@ -1,0 +1,6 @@
+// configuration de la console de code
+public enum ConfigConsoleType
+{
+    nothing,
+    rvlp
+}

@@ -1,0 +1,6 @@
+public enum OtherGames
+{
+    nothing,
+    lyokowanderer,
+    doctorwho
+}

@@ -1,0 +1,9 @@
+// programmes du lecteur CD
+public enum ProgramsTypes
+{
+    nothing,
+    mataelita,
+    reboot,
+    cloneaelita,
+    firewall
+}

@@ -1,0 +1,8 @@
+public enum TransitionType
+{
+    initMenu,
+    menuToGame,
+    gameToMenu,
+    gameToResultWin,
+    gameToResultGameOver
+}

@@ -1,0 +1,15 @@
+public enum TypeButtonAction
+{
+	nothing,
+	entrerTour,
+	sortirTour,
+	changeSector,
+	retrieveData,
+	codeLyoko,
+	codeEarth,
+	destroySector,
+	monterOverV,
+	descendreOverV,
+	remonterSurface,
+	sendVisual
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// Le sigle de XANA affiché dans la fenêtre du superscan.
+public class XanaSigle : MonoBehaviour
+{
+}

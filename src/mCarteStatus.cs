@@ -1,0 +1,7 @@
+// Position d'une mini-carte (MiniCarte) : à sa place, sélectionnée, rangée dans une tour.
+public enum mCarteStatus
+{
+	nothing,
+	selected,
+	tower
+}

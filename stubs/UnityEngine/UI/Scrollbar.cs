@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine.UI.Scrollbar: a scroll bar.
+namespace UnityEngine.UI
+{
+    public class Scrollbar : Selectable
+    {
+    }
+}

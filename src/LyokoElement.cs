@@ -15,6 +15,7 @@ public class LyokoElement : MonoBehaviour
 
 	public ElementTypes elementType;
 
+	[HideInInspector]
 	public Territoire territoire;
 
 	private bool mouseOver;

@@ -3,6 +3,7 @@ using UnityEngine;
 // La mini-carte d'une tour sur la carte virtuelle, aux couleurs du camp qui l'a activée.
 public class MiniCarteTour : MiniCarte
 {
+	[HideInInspector]
 	public Tour tour;
 
 	public void SetTour(Tour t)

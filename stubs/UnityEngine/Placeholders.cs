@@ -2,7 +2,8 @@
 // [SerializeField] fields (not [HideInInspector], which the editor cannot set) that is null and
 // whose type is an engine object gets a blank placeholder: a child object named after the field
 // (carrying the component the field wants), or a blank asset named after the field. A script
-// already being made higher up in the same chain is linked, not made again. A placeholder object
+// already being made higher up in the same chain is linked, not made again; a field of the
+// script's own kind stays null. A placeholder object
 // answers GetComponent of an engine component type with a blank one. The start can mark the
 // objects it builds with Placeholders.Mark.
 using System;
@@ -37,7 +38,8 @@ namespace UnityEngine
 
         static Object Make(MonoBehaviour owner, string name, Type t)
         {
-            if (t.IsAbstract) return null;
+            // A field of the owner's own kind (a link to another object like it) stays empty.
+            if (t.IsAbstract || t.IsInstanceOfType(owner)) return null;
             if (t == typeof(GameObject)) return Child(owner, name);
             if (typeof(Component).IsAssignableFrom(t))
             {

@@ -2,7 +2,8 @@
 // the game (or that name followed by "Prefab") gives a prefab: an object outside the scene
 // carrying that component with its placeholders (Instantiate puts a copy in the scene). Any other
 // path gives a blank placeholder object, or a blank asset of the asked type, named after the last
-// part. LoadAll reads the names listed in <app folder>/Resources/<path>.txt, one a line. Results
+// part. What a prefab holds beyond that (lists, children) comes from the set-up that the start
+// registers under the prefab's name in Resources.prefabSetups. LoadAll reads the names listed in <app folder>/Resources/<path>.txt, one a line. Results
 // are kept per path, as assets are.
 using System;
 using System.Collections.Generic;
@@ -16,6 +17,8 @@ namespace UnityEngine
         static readonly Dictionary<string, Object[]> loadedAll = new Dictionary<string, Object[]>();
         static Dictionary<string, Type> scripts;
         static int scannedAssemblies;
+        /// <summary>Set-ups of prefabs, by the last part of their path, run once when the prefab is made.</summary>
+        public static readonly Dictionary<string, Action<GameObject>> prefabSetups = new Dictionary<string, Action<GameObject>>();
 
         public static Object Load(string path) => Load(path, typeof(Object));
         public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
@@ -67,6 +70,7 @@ namespace UnityEngine
             Type script = Script(name);
             if (script == null && name.EndsWith("Prefab")) script = Script(name.Substring(0, name.Length - "Prefab".Length));
             if (script != null) go.AddComponent(script);
+            if (prefabSetups.TryGetValue(name, out var setup)) setup(go);
             return go;
         }
 

@@ -16,15 +16,6 @@ public class ActionsScanners : ActionsF {
 
 	public override void initialisation(FContentPrefab fenetreGameObject) {
 		graph = fenetreGameObject.GetComponent<FScannersPrefab>();
-		if (graph.scannersListe == null || graph.scannersListe.Count == 0) {
-			// prefab sans scanners : on cree les trois affichages
-			graph.scannersListe = new List<ScannerObject>();
-			for (int i = 0; i < 3; i++) {
-				GameObject go = new GameObject("scanner" + i);
-				go.transform.SetParent(graph.transform, false);
-				graph.scannersListe.Add(go.AddComponent<ScannerObject>());
-			}
-		}
 		selection.Clear();
 		foreach (ScannerObject so in graph.scannersListe) {
 			selection.Add(false);

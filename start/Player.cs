@@ -1,7 +1,8 @@
 // The player at the keyboard and the mouse: a line of text is typed into the focused input field
 // and Enter is pressed the next frame; "<Escape>", "<F1>"... press that key; "<click NAME>" clicks
 // the named object. A line waits until what it needs is there (a focused input field, the named
-// object), or Patience seconds. What the player does runs inside the next frame, as Unity's input.
+// object that the mouse can reach) and the player has had the time to see it and type, or
+// Patience seconds. What the player does runs inside the next frame, as Unity's input.
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -11,11 +12,19 @@ using UnityEngine.UI;
 public class Player
 {
     const float Patience = 10f;
+    // A person clicks or starts typing this long after the object shows or the field takes the
+    // focus, and types this fast.
+    const float Reaction = 1f;
+    const float KeyTime = 0.1f;
 
     string pending;
     float since;
     bool enterNext;
     bool acting;
+    InputField field;
+    float focusedSince;
+    GameObject target;
+    float targetSince;
 
     // Something is still to be done for the line taken last.
     public bool Busy => pending != null || enterNext || acting || Input.queuedFrames > 0;
@@ -29,6 +38,11 @@ public class Player
     // Called after each frame: does the next step of the line when it can.
     public void Go(float now)
     {
+        if (InputField.focused != field)
+        {
+            field = InputField.focused;
+            focusedSince = now;
+        }
         if (acting || Input.queuedFrames > 0)
         {
             return;
@@ -49,10 +63,17 @@ public class Player
         if (line.StartsWith("<click ") && line.EndsWith(">"))
         {
             string name = line.Substring(7, line.Length - 8).Trim();
-            if (GameObject.Find(name) == null && !waited)
+            GameObject go = Clickable(name);
+            if (go != target)
+            {
+                target = go;
+                targetSince = now;
+            }
+            if ((go == null || now - targetSince < Reaction) && !waited)
             {
                 return;
             }
+            target = null;
             pending = null;
             InNextFrame(() => Click(name));
         }
@@ -70,7 +91,8 @@ public class Player
         }
         else
         {
-            if (InputField.focused == null && !waited)
+            bool typed = field != null && now - focusedSince >= Reaction + KeyTime * line.Length;
+            if (!typed && !waited)
             {
                 return;
             }
@@ -95,20 +117,41 @@ public class Player
 
     void TypeLine(string line)
     {
-        InputField field = InputField.focused;
-        if (field == null)
+        InputField focused = InputField.focused;
+        if (focused == null)
         {
             Console.Error.WriteLine("start: no input field has the focus for: " + line);
             return;
         }
-        field.text = line;
-        field.MoveTextEnd(false);
+        focused.text = line;
+        focused.MoveTextEnd(false);
         enterNext = true;
+    }
+
+    // The active object of that name, if the mouse can reach it (no CanvasGroup above it
+    // blocks the pointer).
+    static GameObject Clickable(string name)
+    {
+        GameObject go = GameObject.Find(name);
+        for (Transform t = go != null ? go.transform : null; t != null; )
+        {
+            CanvasGroup group = t.GetComponentInParent<CanvasGroup>();
+            if (group == null)
+            {
+                break;
+            }
+            if (!group.blocksRaycasts)
+            {
+                return null;
+            }
+            t = group.transform.parent;
+        }
+        return go;
     }
 
     static void Click(string name)
     {
-        GameObject go = GameObject.Find(name);
+        GameObject go = Clickable(name);
         if (go == null)
         {
             Console.Error.WriteLine("start: nothing named " + name + " to click");

@@ -1,6 +1,7 @@
-// The start: does Unity's part. Registers the scenes' set-ups, loads MenuScene, runs frames in
-// real time, types each line of standard input into the focused input field (or presses a key,
-// or clicks an object), and prints the screen's text as it changes.
+// The start: does Unity's part. Registers the scenes' set-ups (and what the prefabs and the
+// animation clips hold), loads MenuScene, runs frames in real time, types each line of standard
+// input into the focused input field (or presses a key, or clicks an object), and prints the
+// screen's text as it changes.
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
@@ -13,8 +14,11 @@ public static class Program
 {
     // Game time the program runs on after the last line, so that its answer appears.
     const float RunOn = 2.5f;
-    // Game time of a frame when the time is not real (tests).
+    // Game time of a frame when the time is not real (tests); in real time, the shortest frame.
     const float SteppedFrame = 1f / 30f;
+    const double RealFrame = 1.0 / 60.0;
+
+    static bool registered;
 
     public static int Main(string[] args)
     {
@@ -36,7 +40,13 @@ public static class Program
         }) { IsBackground = true };
         reader.Start();
 
-        Scenes.RegisterAll();
+        if (!registered)
+        {
+            registered = true;
+            Scenes.RegisterAll();
+            Prefabs.RegisterAll();
+            Clips.RegisterAll();
+        }
         SceneSetups.Load("MenuScene");
         var screen = new ScreenPrinter(output);
         var player = new Player();
@@ -50,31 +60,34 @@ public static class Program
             if (realTime)
             {
                 double now = clock.Elapsed.TotalSeconds;
+                if (now - last < RealFrame)
+                {
+                    Thread.Sleep(TimeSpan.FromSeconds(RealFrame - (now - last)));
+                    now = clock.Elapsed.TotalSeconds;
+                }
                 dt = (float)Math.Min(now - last, 0.1);
                 last = now;
             }
             PlayerLoop.Step(dt);
             played += dt;
-            screen.Print();
+            screen.Print(played);
 
-            if (player.Busy)
+            if (!player.Busy)
             {
-                player.Go(played);
-                idleSince = -1;
+                if (lines.TryTake(out var line, realTime ? 0 : Timeout.Infinite))
+                {
+                    player.Take(line, played);
+                    idleSince = -1;
+                }
+                else if (lines.IsCompleted)
+                {
+                    if (idleSince < 0) idleSince = played;
+                    else if (played - idleSince >= RunOn) break;
+                }
             }
-            else if (lines.TryTake(out var line, realTime ? 16 : Timeout.Infinite))
-            {
-                player.Take(line, played);
-                player.Go(played);
-                idleSince = -1;
-            }
-            else if (lines.IsCompleted)
-            {
-                if (idleSince < 0) idleSince = played;
-                else if (played - idleSince >= RunOn) break;
-            }
+            player.Go(played);
         }
-        screen.Print();
+        screen.Print(played, true);
         output.Flush();
     }
 }

@@ -3,6 +3,7 @@
 // serialized fields get the stand-in's placeholders.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using Pathfinding;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -17,6 +18,13 @@ public static class Scenes
         SceneSetups.Register("GameScene", GameScene_);
         // No script of the game runs in the results scene.
         SceneSetups.Register("Results", () => { });
+        // The journal's button to the next page (a prefab's content: Prefabs.RegisterAll, run
+        // after this, replaces it when it has it).
+        Resources.prefabSetups["FJournalJeremiePrefab"] = go =>
+        {
+            FJournalJeremiePrefab f = go.GetComponent<FJournalJeremiePrefab>();
+            Wire(f.confirmButton, f, "clicConfirmButton");
+        };
     }
 
     static void MenuScene()
@@ -26,7 +34,8 @@ public static class Scenes
         Root("EventSystem", typeof(EventSystem), typeof(StandaloneInputModule));
         // The menu's buttons: the ids that MenuBase.MenuButtonAction answers (0 to 12 for the
         // lists of settings, 20 to 26 for the buttons common to all menus).
-        Menu("MenuBase", 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 20, 21, 22, 23, 24, 25, 26);
+        Lines(Root("MenuBase", typeof(RectTransform), typeof(MenuBase)).GetComponent<MenuBase>(),
+            0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 20, 21, 22, 23, 24, 25, 26);
     }
 
     static void GameScene_()
@@ -38,9 +47,10 @@ public static class Scenes
         GameObject stage = Root("stage", typeof(RectTransform), typeof(ColorParameters), typeof(OptimizationManager), typeof(GameScene));
         GameScene gs = stage.GetComponent<GameScene>();
         // The pause menu: the ids of MenuBaseModes.pause and of the options it opens.
-        gs.menuPause = Menu("menuPause", 0, 1, 2, 3, 4, 5, 6, 22).GetComponent<MenuBase>();
-        gs.menuPause.transform.SetParent(stage.transform, false);
+        Lines(gs.menuPause, 0, 1, 2, 3, 4, 5, 6, 22);
         gs.mainCam.gameObject.AddComponent<CameraPupitreSwitch>();
+        // The loader's animation, whose events tell GameScene its steps.
+        gs.chargeurLoad.AddComponent<ChargeurAnimation>();
         // The three scanners of the room; a battle camera and its cards' camera per combat
         // window (one per lyoko warrior that can fight, as the com cards).
         gs.scanographes3D_LOAD = new List<Scanographe3D>();
@@ -58,11 +68,17 @@ public static class Scenes
 
         Root("fenetresContainer", typeof(RectTransform));
         Root("BackgroundInGame", typeof(Image), typeof(FondInterface));
-        Root("InterfaceBoutonsHaut", typeof(CanvasGroup), typeof(InterfaceBoutonsHaut));
-        Root("ObjectiveLineLoad", typeof(ObjectiveLine));
+        GameObject haut = Root("InterfaceBoutonsHaut", typeof(RectTransform), typeof(CanvasGroup), typeof(InterfaceBoutonsHaut));
+        foreach (string button in new[] { "menu", "fullscreen", "search", "sound", "screen", "terminal",
+            "shortcut1", "shortcut2", "shortcut3", "shortcut4", "shortcut5", "shortcut6", "shortcut7", "shortcut8" })
+        {
+            GameObject b = Child(haut, button, typeof(UpperButton));
+            Wire(b, b.GetComponent<UpperButton>(), "Clic");
+        }
+        Root("ObjectiveLineLoad", typeof(RectTransform), typeof(ObjectiveLine));
         Root("lyoko3D", typeof(Lyoko3D));
         Root("TimerSlider", typeof(RectTransform));
-        Root("BarreTransfert", typeof(Barretransfgraph));
+        Root("BarreTransfert", typeof(RectTransform), typeof(CanvasGroup), typeof(Barretransfgraph));
         Root("journalJeremie3D", typeof(Jeremie3D));
         Root("transLG", typeof(Animator), typeof(TransLG));
         Root("RTCam_LG_virtComplete", typeof(Camera));
@@ -82,46 +98,6 @@ public static class Scenes
         Root("GetTerritoireBanquise", typeof(Territoire));
         Root("GetTerritoireCarthage", typeof(Territoire));
         Root("A*Pathfinding", typeof(AstarPath), typeof(TileHandlerHelper));
-
-        TransitionPrefab();
-    }
-
-    // What the transition window's prefab holds in its lists (placeholders leave lists empty):
-    // the nine cases (five lyoko warriors, then sectors, devirt, diffvirt, virt), a camera and a
-    // gauge per scanner, a view per sector of Lyoko, and the sectors' meshes named "3D_<sector>".
-    static void TransitionPrefab()
-    {
-        FTransitionPrefab f = Resources.Load<FTransitionPrefab>("FenetresPrefabs/FTransitionPrefab");
-        if (f.transfcases != null)
-        {
-            return;
-        }
-        f.transfcases = new List<TransfCase>();
-        for (int i = 0; i < 9; i++)
-        {
-            TransfCase c = Child(f.gameObject, "transfCase" + i, typeof(TransfCase)).GetComponent<TransfCase>();
-            c.num = i;
-            f.transfcases.Add(c);
-        }
-        f.camListe = new List<GameObject>();
-        f.scanJaugesListe = new List<Animator>();
-        for (int i = 0; i < 3; i++)
-        {
-            f.camListe.Add(Child(f.gameObject, "scanCam" + i, typeof(Image), typeof(Animator)));
-            f.scanJaugesListe.Add(Child(f.gameObject, "scanJauge" + i, typeof(Animator)).GetComponent<Animator>());
-        }
-        f.camSectorListe = new List<GameObject>();
-        f.camSectorInsideListe = new List<GameObject>();
-        f.sectorMeshFilterListe = new List<MeshFilter>();
-        foreach (string sector in new[] { "montagne", "desert", "foret", "banquise", "carthage" })
-        {
-            GameObject cam = Child(f.gameObject, "camSector_" + sector);
-            f.camSectorListe.Add(cam);
-            f.camSectorInsideListe.Add(Child(cam, "camSectorInside_" + sector, typeof(RawImage)));
-            MeshFilter mesh = Child(f.gameObject, "3D_" + sector, typeof(MeshFilter)).GetComponent<MeshFilter>();
-            mesh.sharedMesh = new Mesh { name = "3D_" + sector };
-            f.sectorMeshFilterListe.Add(mesh);
-        }
     }
 
     static GameObject Child(GameObject parent, string name, params Type[] components)
@@ -131,25 +107,79 @@ public static class Scenes
         return go;
     }
 
-    // A MenuBase with its ButtonLines, named "line<id>", each a Text and a Button whose click
-    // goes to the ButtonLine.
-    static GameObject Menu(string name, params int[] ids)
+    // A MenuBase's ButtonLines, named "line<id>", each a Text and a Button whose click goes to
+    // the ButtonLine.
+    static void Lines(MenuBase mb, params int[] ids)
     {
-        GameObject menu = Root(name, typeof(RectTransform), typeof(MenuBase));
-        MenuBase mb = menu.GetComponent<MenuBase>();
         foreach (int id in ids)
         {
-            GameObject line = new GameObject("line" + id, typeof(Text), typeof(Button), typeof(ButtonLine));
-            line.transform.SetParent(menu.transform, false);
+            GameObject line = Child(mb.gameObject, "line" + id, typeof(Text), typeof(Button), typeof(ButtonLine));
             ButtonLine bl = line.GetComponent<ButtonLine>();
-            line.GetComponent<Button>().onClick.AddListener(bl.OnPointerClick);
+            Wire(line, bl, "OnPointerClick");
             mb.listeButtonLines.Add(bl);
         }
-        return menu;
+    }
+
+    // A Button on the object whose click calls target.method(), as set in the editor.
+    public static void Wire(GameObject go, MonoBehaviour target, string method)
+    {
+        if (go.GetComponent<Button>() == null)
+        {
+            go.AddComponent<Button>();
+        }
+        ClickCall call = go.AddComponent<ClickCall>();
+        call.target = target;
+        call.method = method;
     }
 
     static GameObject Root(string name, params Type[] components)
     {
         return new GameObject(name, components);
+    }
+}
+
+// The animation of the game's loader (GameScene.chargeurLoad): the events of its clip call
+// GameScene.callFromChargeurAnm with the steps 1 to 5 as it plays (the background lights up,
+// the bars open, the upper buttons fade in, then the game begins).
+public class ChargeurAnimation : MonoBehaviour
+{
+    static readonly float[] eventTimes = { 0.5f, 1.5f, 2.5f, 3f, 3.5f };
+    float played;
+    int next;
+
+    void OnEnable()
+    {
+        played = 0f;
+        next = 0;
+    }
+
+    void Update()
+    {
+        played += Time.deltaTime;
+        while (next < eventTimes.Length && played >= eventTimes[next])
+        {
+            next++;
+            GameScene.callFromChargeurAnm(next);
+        }
+    }
+}
+
+// What a Button's onClick holds when set in a scene or a prefab: a script and its method to call.
+public class ClickCall : MonoBehaviour
+{
+    [HideInInspector]
+    public MonoBehaviour target;
+    [HideInInspector]
+    public string method;
+
+    void Awake()
+    {
+        GetComponent<Button>().onClick.AddListener(Call);
+    }
+
+    void Call()
+    {
+        target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null)
+            .Invoke(target, BindingFlags.DoNotWrapExceptions, null, null, null);
     }
 }

@@ -11,7 +11,7 @@ namespace UnityEngine
             this.normalizedTime = normalizedTime;
         }
 
-        // Time into the state, in state lengths (a state lasts one second at speed 1).
+        // Time into the state, in state lengths (a state lasts one second at speed 1, or its registered clip length).
         public float normalizedTime { get; }
 
         // True for the state's name alone or prefixed with its layer ("Layer.State").

@@ -1,0 +1,39 @@
+// The animation events of the game's clips, as its Animator controllers would hold them: for each
+// state that the code plays and whose end a method of a script on the same object handles, the
+// method the clip calls and when (1 = the clip's end).
+using UnityEngine;
+
+public static class Clips
+{
+    public static void RegisterAll()
+    {
+        // transition window: the scan's animation of the transparent lyoko warrior
+        Animator.RegisterEvent("TransLG_scan", 1f, "EndAnimScan");
+        // battles: the "versus" sign and the battle texts
+        Animator.RegisterEvent("versusAppear", 1f, "endAnimAppear");
+        Animator.RegisterEvent("versusDisappear", 1f, "endAnimDisappear");
+        Animator.RegisterEvent("battleTxtAppear", 1f, "endAnimAppear");
+        Animator.RegisterEvent("battleTxtDisappear", 1f, "endAnimDisappear");
+        // the padlock: its clip lasts the time the window blocks the interface
+        Animator.RegisterClip("cadenasAnm", ActionsCadenas.dureeBlocage);
+        Animator.RegisterEvent("cadenasAnm", 1f, "setCanCloseTrue");
+        // the code console's opening
+        Animator.RegisterEvent("consoleCodeAnm", 1f, "startingCodeIntro");
+        // the scanners' air conditioning switched on or off
+        Animator.RegisterEvent("climScOn", 1f, "animEnd");
+        Animator.RegisterEvent("climScOff", 1f, "animEnd");
+        // windows that close themselves when their animation ends
+        Animator.RegisterEvent("RebootAnm", 1f, "callAnmEndReboot");
+        Animator.RegisterEvent("xanaCodeAnm", 1f, "callEndAnim");
+        Animator.RegisterEvent("xana_spectreAnmEnd", 1f, "callClosure");
+        // Aelita's materialisation test
+        Animator.RegisterEvent("matAelitaAnm", 1f, "terminer");
+        // an overvehicle's materialisation
+        Animator.RegisterEvent("overvCompleteAnm", 1f, "anmOverVehicleEnd");
+        // the scan card of a devirtualisation without the transition window
+        Animator.RegisterEvent("carteGraphVirt_devirt", 1f, "onEndDevirt");
+        Animator.RegisterEvent("carteGraphVirt_appearReverse", 1f, "onEndDisappear");
+        // the virtual map's locator
+        Animator.RegisterEvent("locatorBigBarConfirm", 1f, "locEnded");
+    }
+}

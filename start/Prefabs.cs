@@ -1,0 +1,159 @@
+// What the game's prefabs hold beyond their script and its placeholders, as Unity's prefab assets
+// would: the lists the scripts index or go through, filled with children carrying the components
+// the code takes from them, and the components the code takes with GetComponent on a field's
+// object. Registered in Resources.prefabSetups under the last part of the prefab's path.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class Prefabs
+{
+    public static void RegisterAll()
+    {
+        Resources.prefabSetups["FTransitionPrefab"] = TransitionPrefab;
+        Resources.prefabSetups["FScannersPrefab"] = ScannersPrefab;
+        Resources.prefabSetups["FOvervehiculePrefab"] = OvervehiculePrefab;
+        Resources.prefabSetups["FComCartePrefab"] = ComCartePrefab;
+        Resources.prefabSetups["FCarteVirtuellePrefab"] = CarteVirtuellePrefab;
+        Resources.prefabSetups["FHelpPrefab"] = HelpPrefab;
+        Resources.prefabSetups["FKiwiPrefab"] = KiwiPrefab;
+        Resources.prefabSetups["CombatScenePrefab"] = CombatScenePrefab;
+        Resources.prefabSetups["PIVOT_CamCombatPrefab"] = go => go.AddComponent<PivotCam>();
+        // A serialized list is empty in Unity, never null: a guide clears this one even if it never fought.
+        Resources.prefabSetups["LyokoGuidePrefab"] = go => go.GetComponent<LyokoGuide>().objectiveSaveBeforeBattle = new List<LyokoElement>();
+    }
+
+    // The transition window: its nine cases (five lyoko warriors, then sectors, devirt, diffvirt,
+    // virt), a camera and a gauge per scanner, a view per sector of Lyoko (the view's inside in
+    // it), and a mesh filter per sector, named "3D_<sector>" as the code looks it up.
+    static void TransitionPrefab(GameObject go)
+    {
+        FTransitionPrefab f = go.GetComponent<FTransitionPrefab>();
+        f.transfcases = new List<TransfCase>();
+        for (int i = 0; i < 9; i++)
+        {
+            TransfCase c = Child(go, "transfCase" + i, typeof(Image), typeof(TransfCase)).GetComponent<TransfCase>();
+            c.num = i;
+            f.transfcases.Add(c);
+        }
+        f.camListe = new List<GameObject>();
+        f.scanJaugesListe = new List<Animator>();
+        for (int i = 0; i < 3; i++)
+        {
+            f.camListe.Add(Child(go, "scanCam" + i, typeof(Image), typeof(Animator)));
+            f.scanJaugesListe.Add(Child(go, "scanJauge" + i, typeof(Animator)).GetComponent<Animator>());
+        }
+        f.camSectorListe = new List<GameObject>();
+        f.camSectorInsideListe = new List<GameObject>();
+        f.sectorMeshFilterListe = new List<MeshFilter>();
+        foreach (string sector in new[] { "montagne", "desert", "foret", "banquise", "carthage" })
+        {
+            GameObject cam = Child(go, "camSector_" + sector);
+            f.camSectorListe.Add(cam);
+            f.camSectorInsideListe.Add(Child(cam, "camSectorInside_" + sector, typeof(RawImage)));
+            f.sectorMeshFilterListe.Add(Child(go, "3D_" + sector, typeof(MeshFilter)).GetComponent<MeshFilter>());
+        }
+    }
+
+    // The scanners window: the display of each of the three scanners.
+    static void ScannersPrefab(GameObject go)
+    {
+        FScannersPrefab f = go.GetComponent<FScannersPrefab>();
+        f.scannersListe = new List<ScannerObject>();
+        for (int i = 0; i < 3; i++)
+        {
+            f.scannersListe.Add(Child(go, "scanner" + i, typeof(ScannerObject)).GetComponent<ScannerObject>());
+        }
+    }
+
+    // The overvehicle window's animation tells its window (an animation event) through the
+    // CurrentActionLink beside its Animator.
+    static void OvervehiculePrefab(GameObject go)
+    {
+        go.GetComponent<FOvervehiculePrefab>().overvAnm.gameObject.AddComponent<CurrentActionLink>();
+    }
+
+    // The com card's three menus, each of its kind, with its buttons numbered in order: six
+    // attacks or orders in the main menu, up to six targets, places or actions in the others.
+    static void ComCartePrefab(GameObject go)
+    {
+        FComCartePrefab f = go.GetComponent<FComCartePrefab>();
+        Buttons(f.menuPrincipal, TypeMenu.principale);
+        Buttons(f.menuSecondaire, TypeMenu.secondaire);
+        Buttons(f.menuSecondaireD, TypeMenu.secondaireD);
+    }
+
+    static void Buttons(MenuCom menu, TypeMenu type)
+    {
+        menu.typeM = type;
+        for (int i = 0; i < 6; i++)
+        {
+            BtnCom b = Child(menu.gameObject, "btn" + i, typeof(BtnCom)).GetComponent<BtnCom>();
+            b.index = i;
+            menu.btnList.Add(b);
+        }
+    }
+
+    // The virtual map's content carries an OverCheck (ActionsCarteVirtuelle takes it).
+    static void CarteVirtuellePrefab(GameObject go)
+    {
+        go.AddComponent<OverCheck>();
+    }
+
+    // The help window: its pages and their pictures (none in this build).
+    static void HelpPrefab(GameObject go)
+    {
+        FHelpPrefab f = go.GetComponent<FHelpPrefab>();
+        f.pages = new List<Image>();
+        f.spritePages = new List<Sprite>();
+    }
+
+    // The kiwi window: a button per link, named after the link it opens.
+    static void KiwiPrefab(GameObject go)
+    {
+        FKiwiPrefab f = go.GetComponent<FKiwiPrefab>();
+        foreach (string link in new[] { "help", "news", "progressionlog", "forumfr", "fb", "ask", "bugreport", "videos", "faq" })
+        {
+            f.listeBTN.Add(Child(go, link, typeof(ButtonHelp)).GetComponent<ButtonHelp>());
+        }
+    }
+
+    // A battle's scene: the places of the cards, six for Jeremie's side and six for XANA's (as
+    // many as a side's frame is scaled for), three for the overvehicles, each with the Image the
+    // code hides; the cards made on them go in the CartesGraph lists (empty, as Unity gives a
+    // serialized list).
+    static void CombatScenePrefab(GameObject go)
+    {
+        CombatScene cs = go.GetComponent<CombatScene>();
+        cs.CartesPosJeremie = Places(cs.conteneurJeremieResize, "CartePosJeremie", 6);
+        cs.CartesPosXana = Places(cs.conteneurXanaResize, "CartePosXana", 6);
+        cs.CartesPosOverV = Places(cs.conteneurOverVResize, "CartePosOverV", 3);
+        cs.CartesGraphJeremie = new List<CarteGraph>();
+        cs.CartesGraphXana = new List<CarteGraph>();
+        cs.CartesGraphOverV = new List<CarteGraph>();
+    }
+
+    static List<Transform> Places(Transform parent, string name, int count)
+    {
+        List<Transform> places = new List<Transform>();
+        for (int i = 0; i < count; i++)
+        {
+            places.Add(Child(parent.gameObject, name + i, typeof(Image)).transform);
+        }
+        return places;
+    }
+
+    // A child of the prefab; its components are added once it is in the prefab, so that they do
+    // not wake up (only the copies that Instantiate puts in the scene do).
+    static GameObject Child(GameObject parent, string name, params Type[] components)
+    {
+        GameObject go = new GameObject(name, typeof(RectTransform));
+        go.transform.SetParent(parent.transform, false);
+        foreach (Type t in components)
+        {
+            go.AddComponent(t);
+        }
+        return go;
+    }
+}

@@ -1,27 +1,17 @@
-using System.IO;
-using UnityEngine;
 using Xunit;
 
+[Collection("game")]
 public class StartTests
 {
-    // Through the start, as a player: a quick game from the main menu, Jeremie's first pages,
+    readonly Game game;
+    public StartTests(Game game) { this.game = game; }
+
+    // (8) Through the start, as a player: a quick game from the main menu, Jeremie's first pages,
     // the terminal, then a command typed at the console, whose answer shows on the screen.
     [Fact]
     public void FromTheMenuAGameStartsAndATypedCommandIsAnswered()
     {
-        PlayerLoop.Reset();
-        var input = new StringReader(string.Join("\n",
-            "<click line2>",
-            "<click confirmButton>",
-            "<click confirmButton>",
-            "<click confirmButton>",
-            "<click terminal>",
-            "superscan"));
-        var output = new StringWriter();
-
-        Program.Run(input, output, false);
-
-        string screen = output.ToString();
+        string screen = game.startScreen;
         Assert.Contains("[line2] Quick game_", screen);
         Assert.Contains("[txtf] Command console", screen);
         Assert.Contains("[dernierecmd] superscan", screen);

@@ -1,0 +1,57 @@
+using Xunit;
+
+[Collection("game")]
+public class WindowTests
+{
+    readonly Game game;
+    public WindowTests(Game game) { this.game = game; }
+
+    // (3) A window opens through ActionsF when its command is typed, shows its title, and closes
+    // when the command is typed again.
+    [Fact]
+    public void TypingAWindowsCommandOpensItThenClosesIt()
+    {
+        game.Close(ActionsF.scanners);
+        Assert.False(ActionsF.scanners.isOpen());
+
+        string screen = game.Type("scanners");
+        Assert.True(ActionsF.scanners.isOpen(true));
+        Assert.True(ActionsF.scanners.isVisible());
+        Assert.Contains("[txtf] Scanners", screen);
+
+        game.Type("scanners");
+        Assert.False(ActionsF.scanners.isOpen());
+        Assert.Equal(0u, ActionsF.scanners.etat);
+    }
+
+    // (3) A window opened with execution(true) says when it is already open; without the debug
+    // mode its command is refused as unknown and it stays closed.
+    [Fact]
+    public void AWindowAlreadyOpenSaysSoAndADebugWindowNeedsTheDebugMode()
+    {
+        try
+        {
+            VarG.debug = false;
+            string screen = game.Type("debug");
+            Assert.False(ActionsF.debug.isOpen());
+            Assert.StartsWith("- Unknown command\n", game.Said);
+            Assert.DoesNotContain("Debug", screen);
+
+            VarG.debug = true;
+            screen = game.Type("debug");
+            Assert.True(ActionsF.debug.isOpen());
+            Assert.Contains("[txtf] Debug", screen);
+            Assert.DoesNotContain("already open", screen);
+
+            screen = game.Type("debug");
+            Assert.True(ActionsF.debug.isOpen());
+            // OtherCommands answers first, then ActionsCommandes, which does not know "debug".
+            Assert.StartsWith("- Unknown command\n- Debug already open\n", game.Said);
+        }
+        finally
+        {
+            VarG.debug = false;
+            game.Close(ActionsF.debug);
+        }
+    }
+}

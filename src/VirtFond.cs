@@ -20,6 +20,13 @@ public class VirtFond : MonoBehaviour
 
     public CarreauxSept carreauxSept;
 
+	// the events of the background's clips, handed on to the transition window
+	public void endAnimVirt() { ActionsF.transition.endAnimVirt(); }
+	public void endAnimDevirt() { ActionsF.transition.endAnimDevirt(); }
+	public void endStartSector() { ActionsF.transition.endStartSector(); }
+	public void changeSectorByAnim() { ActionsF.transition.changeSectorByAnim(); }
+	public void endChangeSector() { ActionsF.transition.endChangeSector(); }
+
 	void Start()
     {
 		

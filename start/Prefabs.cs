@@ -20,8 +20,29 @@ public static class Prefabs
         Resources.prefabSetups["FKiwiPrefab"] = KiwiPrefab;
         Resources.prefabSetups["CombatScenePrefab"] = CombatScenePrefab;
         Resources.prefabSetups["PIVOT_CamCombatPrefab"] = go => go.AddComponent<PivotCam>();
-        // A serialized list is empty in Unity, never null: a guide clears this one even if it never fought.
-        Resources.prefabSetups["LyokoGuidePrefab"] = go => go.GetComponent<LyokoGuide>().objectiveSaveBeforeBattle = new List<LyokoElement>();
+        // The journal's button to the next page.
+        Resources.prefabSetups["FJournalJeremiePrefab"] = go =>
+        {
+            FJournalJeremiePrefab f = go.GetComponent<FJournalJeremiePrefab>();
+            Scenes.Wire(f.confirmButton, f, "clicConfirmButton");
+        };
+        // Windows whose clip's events go to their content script: the Animator that plays the
+        // clip is on the script's own object.
+        Resources.prefabSetups["FCadenasPrefab"] = go => go.GetComponent<FCadenasPrefab>().mainAnm = Own(go);
+        Resources.prefabSetups["FConsoleCodePrefab"] = go => go.GetComponent<FConsoleCodePrefab>().mainAnm = Own(go);
+        Resources.prefabSetups["FClimScPrefab"] = go => go.GetComponent<FClimScPrefab>().mainAnim = Own(go);
+        Resources.prefabSetups["FRebootPrefab"] = go => go.GetComponent<FRebootPrefab>().MainAnm = Own(go);
+        Resources.prefabSetups["FXanaCodePrefab"] = go => go.GetComponent<FXanaCodePrefab>().anm = Own(go);
+        Resources.prefabSetups["FXanaTerrestrePrefab"] = go => go.GetComponent<FXanaTerrestrePrefab>().anim = Own(go);
+        Resources.prefabSetups["FMatAelitaPrefab"] = go => go.GetComponent<FMatAelitaPrefab>().MainAnim = Own(go);
+        Resources.prefabSetups["FCarteScannPrefab"] = go => go.GetComponent<FCarteScannPrefab>().anim = Own(go);
+        // A serialized list is empty in Unity, never null: a guide clears this one even if it never
+        // fought. The virtual map's camera follows a guide it centres on (FollowOnClick).
+        Resources.prefabSetups["LyokoGuidePrefab"] = go =>
+        {
+            go.GetComponent<LyokoGuide>().objectiveSaveBeforeBattle = new List<LyokoElement>();
+            go.AddComponent<FollowOnClick>();
+        };
     }
 
     // The transition window: its nine cases (five lyoko warriors, then sectors, devirt, diffvirt,
@@ -30,6 +51,8 @@ public static class Prefabs
     static void TransitionPrefab(GameObject go)
     {
         FTransitionPrefab f = go.GetComponent<FTransitionPrefab>();
+        // the background's clips call VirtFond, which hands their events on to the window
+        Own(f.virtFond.gameObject);
         f.transfcases = new List<TransfCase>();
         for (int i = 0; i < 9; i++)
         {
@@ -71,7 +94,10 @@ public static class Prefabs
     // CurrentActionLink beside its Animator.
     static void OvervehiculePrefab(GameObject go)
     {
-        go.GetComponent<FOvervehiculePrefab>().overvAnm.gameObject.AddComponent<CurrentActionLink>();
+        FOvervehiculePrefab f = go.GetComponent<FOvervehiculePrefab>();
+        f.overvAnm.gameObject.AddComponent<CurrentActionLink>();
+        // the materialisation's clip calls the window's content script
+        f.overvMainAnm = Own(go);
     }
 
     // The com card's three menus, each of its kind, with its buttons numbered in order: six
@@ -95,10 +121,13 @@ public static class Prefabs
         }
     }
 
-    // The virtual map's content carries an OverCheck (ActionsCarteVirtuelle takes it).
+    // The virtual map's content carries an OverCheck (ActionsCarteVirtuelle takes it); its
+    // locator's confirming clip calls the locator.
     static void CarteVirtuellePrefab(GameObject go)
     {
         go.AddComponent<OverCheck>();
+        RawLocator loc = go.GetComponent<FCarteVirtuellePrefab>().rawLocator;
+        loc.animBigBar = Own(loc.gameObject);
     }
 
     // The help window: its pages and their pictures (none in this build).
@@ -132,6 +161,12 @@ public static class Prefabs
         cs.CartesGraphJeremie = new List<CarteGraph>();
         cs.CartesGraphXana = new List<CarteGraph>();
         cs.CartesGraphOverV = new List<CarteGraph>();
+        // the battle texts' clips call their own scripts
+        cs.versusTxt.anim = Own(cs.versusTxt.gameObject);
+        foreach (BattleTXT t in new[] { cs.attackTxt, cs.generalTxt, cs.criticTxt })
+        {
+            t.anim = Own(t.gameObject);
+        }
     }
 
     static List<Transform> Places(Transform parent, string name, int count)
@@ -142,6 +177,13 @@ public static class Prefabs
             places.Add(Child(parent.gameObject, name + i, typeof(Image)).transform);
         }
         return places;
+    }
+
+    // The Animator of the object (added if it has none), whose clips' events reach its scripts.
+    static Animator Own(GameObject go)
+    {
+        Animator a = go.GetComponent<Animator>();
+        return a != null ? a : go.AddComponent<Animator>();
     }
 
     // A child of the prefab; its components are added once it is in the prefab, so that they do

@@ -18,13 +18,6 @@ public static class Scenes
         SceneSetups.Register("GameScene", GameScene_);
         // No script of the game runs in the results scene.
         SceneSetups.Register("Results", () => { });
-        // The journal's button to the next page (a prefab's content: Prefabs.RegisterAll, run
-        // after this, replaces it when it has it).
-        Resources.prefabSetups["FJournalJeremiePrefab"] = go =>
-        {
-            FJournalJeremiePrefab f = go.GetComponent<FJournalJeremiePrefab>();
-            Wire(f.confirmButton, f, "clicConfirmButton");
-        };
     }
 
     static void MenuScene()
@@ -86,18 +79,47 @@ public static class Scenes
         Root("RTCam_LyokoMap", typeof(Camera), typeof(H_camera));
         Root("SeparatedSectorElements");
         Root("3D_sectorMeshSeparated", typeof(MeshFilter), typeof(MeshRenderer));
-        Root("FXtarget", typeof(TargetFX));
+        // The mark on what the virtual map centres on: shown by its renderer, played by its Animator.
+        GameObject fx = Root("FXtarget", typeof(MeshRenderer), typeof(Animator), typeof(TargetFX));
+        fx.GetComponent<TargetFX>().MainAnim = fx.GetComponent<Animator>();
         Root("RTCam_Strategic", typeof(Camera), typeof(RtsCamera), typeof(RtsCameraMouse));
         Root("PositionCamPanorama", typeof(Camera));
         Root("RTCam_Locator", typeof(Camera));
         Root("TargetCRD");
         Root("CibleOver", typeof(CibleOver));
-        Root("GetTerritoireMontagne", typeof(Territoire));
-        Root("GetTerritoireDesert", typeof(Territoire));
-        Root("GetTerritoireForet", typeof(Territoire));
-        Root("GetTerritoireBanquise", typeof(Territoire));
-        Root("GetTerritoireCarthage", typeof(Territoire));
+        // The sectors of Lyoko: ten towers each (one in Carthage, the 41st, Tour.getByID(40)),
+        // found in this order by Territoire.initialisation, and the named places the code asks for.
+        Territory("GetTerritoireMontagne", 10, "limite");
+        Territory("GetTerritoireDesert", 10, "limite");
+        Territory("GetTerritoireForet", 10, "limite");
+        Territory("GetTerritoireBanquise", 10);
+        Territory("GetTerritoireCarthage", 1, "arena", "interface", "frameInterface");
         Root("A*Pathfinding", typeof(AstarPath), typeof(TileHandlerHelper));
+    }
+
+    // A sector: its towers (a Tour, the MeshRenderer it colours, the FollowOnClick the virtual
+    // map's camera takes when it centres on one) around its centre, apart
+    // from each other, its places (plain LyokoElements named as the code looks them up), and its
+    // digital sea below the ground the warriors are virtualised on.
+    static void Territory(string name, int towers, params string[] places)
+    {
+        GameObject go = Root(name, typeof(Territoire));
+        for (int i = 0; i < towers; i++)
+        {
+            GameObject tour = Child(go, "tour" + (i + 1), typeof(MeshRenderer), typeof(Tour), typeof(FollowOnClick));
+            float angle = i * 2f * (float)Math.PI / towers;
+            tour.transform.localPosition = towers == 1 ? Vector3.zero : new Vector3(150f * (float)Math.Cos(angle), 0f, 150f * (float)Math.Sin(angle));
+        }
+        for (int i = 0; i < places.Length; i++)
+        {
+            LyokoElement e = Child(go, places[i], typeof(LyokoElement)).GetComponent<LyokoElement>();
+            e.transform.localPosition = new Vector3(-300f + 60f * i, 0f, 200f);
+            if (places[i] == "limite")
+            {
+                e.elementType = ElementTypes.Limite;
+            }
+        }
+        go.GetComponent<Territoire>().mer.transform.localPosition = new Vector3(0f, -20f, 0f);
     }
 
     static GameObject Child(GameObject parent, string name, params Type[] components)

@@ -25,4 +25,32 @@ public class LyokoTests
 
         game.Close(ActionsF.transition);
     }
+
+    // (4) XANA activates a tower (the debug command "attaque") and the automatic superscan shows it;
+    // a second activation is refused while XANA holds one.
+    [Fact]
+    public void XanaActivatesATowerAndTheSuperscanFindsIt()
+    {
+        try
+        {
+            VarG.debug = true;
+            Assert.False(Camps.xana.hasTourActive());
+            game.Type("attaque");
+            Assert.True(Camps.xana.hasTourActive());
+            int active = Tour.returnActive("xana");
+            Assert.Equal(Tour.getByID(1).ID_universel, active);
+
+            Camps.xana.activerTour(2, true);
+            Assert.Equal(active, Tour.returnActive("xana"));
+            Assert.Equal("lyoko", Tour.getByID(2).activation);
+
+            game.Play(5f);
+            Assert.Equal(active, ActionsF.superscan.IDUniv_tour_aff);
+        }
+        finally
+        {
+            VarG.debug = false;
+            game.Close(ActionsF.superscan);
+        }
+    }
 }

@@ -31,4 +31,20 @@ public class FlowTests
         game.Close(ActionsF.transition);
         Assert.False(transition.isActivated());
     }
+
+    // (5) A warrior is transferred, scanned and virtualised at a tower by the typed procedures,
+    // each step waiting for the game as a player would.
+    [Fact]
+    public void AWarriorIsTransferredScannedAndVirtualised()
+    {
+        LyokoGuerrier aelita = LyokoGuerrier.getByName("aelita");
+        Assert.False(aelita.isVirt());
+        game.Play(10f, "transf");
+        game.Play(10f, "aelita.transf", "link");
+        game.Play(10f, "aelita.scan");
+        string screen = game.Play(10f, "virt.montagne.1", "virt.exe");
+        Assert.Contains("virt : procedure completed", screen);
+        Assert.True(aelita.isVirt());
+        Assert.Same(Territoire.getByName("montagne"), aelita.getGuide().getTerritoire());
+    }
 }

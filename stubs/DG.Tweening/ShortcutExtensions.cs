@@ -83,12 +83,7 @@ namespace DG.Tweening
 
         // Fades the alpha of the material's main colour (_Color).
         public static Tweener DOFade(this Material m, float endValue, float duration) =>
-            Tweener.For(m, duration, () => m.GetColor("_Color").a, a =>
-            {
-                Color c = m.GetColor("_Color");
-                c.a = a;
-                m.SetColor("_Color", c);
-            }, endValue, Tweener.Lerp);
+            Tweener.Alpha(m, duration, () => m.GetColor("_Color"), c => m.SetColor("_Color", c), endValue);
 
         public static Tweener DOColor(this Material m, Color endValue, string property, float duration) =>
             Tweener.For(m, duration, () => m.GetColor(property), c => m.SetColor(property, c), endValue, Color.LerpUnclamped);

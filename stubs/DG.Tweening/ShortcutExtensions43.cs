@@ -9,11 +9,6 @@ namespace DG.Tweening
             Tweener.For(r, duration, () => r.color, c => r.color = c, endValue, Color.LerpUnclamped);
 
         public static Tweener DOFade(this SpriteRenderer r, float endValue, float duration) =>
-            Tweener.For(r, duration, () => r.color.a, a =>
-            {
-                Color c = r.color;
-                c.a = a;
-                r.color = c;
-            }, endValue, Tweener.Lerp);
+            Tweener.Alpha(r, duration, () => r.color, c => r.color = c, endValue);
     }
 }

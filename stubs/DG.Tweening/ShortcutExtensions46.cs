@@ -12,12 +12,7 @@ namespace DG.Tweening
             Tweener.For(g, duration, () => g.color, c => g.color = c, endValue, Color.LerpUnclamped);
 
         public static Tweener DOFade(this Graphic g, float endValue, float duration) =>
-            Tweener.For(g, duration, () => g.color.a, a =>
-            {
-                Color c = g.color;
-                c.a = a;
-                g.color = c;
-            }, endValue, Tweener.Lerp);
+            Tweener.Alpha(g, duration, () => g.color, c => g.color = c, endValue);
 
         public static Tweener DOFade(this CanvasGroup cg, float endValue, float duration) =>
             Tweener.For(cg, duration, () => cg.alpha, a => cg.alpha = a, endValue, Tweener.Lerp);

@@ -28,5 +28,14 @@ namespace DG.Tweening
         }
 
         internal static float Lerp(float a, float b, float t) => a + (b - a) * t;
+
+        // A tween of the alpha of a colour read with get and written back whole with set.
+        internal static Tweener Alpha(object target, float duration, Func<UnityEngine.Color> get, Action<UnityEngine.Color> set, float end) =>
+            For(target, duration, () => get().a, a =>
+            {
+                UnityEngine.Color c = get();
+                c.a = a;
+                set(c);
+            }, end, Lerp);
     }
 }

@@ -117,6 +117,9 @@ public static class Prefabs
         {
             BtnCom b = Child(menu.gameObject, "btn" + i, typeof(BtnCom)).GetComponent<BtnCom>();
             b.index = i;
+            // the button's click and its cross's, as set on the prefab
+            Scenes.Wire(b.btn, b, "Btn");
+            Scenes.Wire(b.cross, b, "CrossBtn");
             menu.btnList.Add(b);
         }
     }

@@ -21,6 +21,7 @@ public class ActionsSuperscan : ActionsF {
 
 	public override void initialisation(FContentPrefab fenetreGameObject) {
 		graph = fenetreGameObject.GetComponent<FSuperscanPrefab>();
+		graph.Tour3D = GameObject.Find("TourSuperscan").GetComponent<TourSuperscan>();
 		energieProfile = new EnergieNeeder(DepensesEnergetiques.autoSuperscann.nom, 0, string.Empty);
 		IDUniv_tour_aff = -1;
 		graph.recherche_en_cours = false;

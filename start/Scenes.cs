@@ -73,6 +73,9 @@ public static class Scenes
         Root("TimerSlider", typeof(RectTransform));
         Root("BarreTransfert", typeof(RectTransform), typeof(CanvasGroup), typeof(Barretransfgraph));
         Root("journalJeremie3D", typeof(Jeremie3D));
+        // The superscan's 3-D tower, which its rawImage shows (ActionsSuperscan finds it by name):
+        // the Animator that turns it, its two halos and its model are its placeholders.
+        Root("TourSuperscan", typeof(TourSuperscan));
         Root("transLG", typeof(Animator), typeof(TransLG));
         Root("RTCam_LG_virtComplete", typeof(Camera));
         Root("RTCam_LG_virt", typeof(Camera));

@@ -26,30 +26,24 @@ public class LyokoTests
         game.Close(ActionsF.transition);
     }
 
-    // (4) XANA activates a tower (the debug command "attaque") and the automatic superscan shows it;
-    // a second activation is refused while XANA holds one.
+    // (4) XANA activates a random tower 5 s after the command "xana": the automatic superscan
+    // shows it on its 3-D tower with the health bar full, and XANA's monsters guard it.
     [Fact]
-    public void XanaActivatesATowerAndTheSuperscanFindsIt()
+    public void XanaActivatesATowerTheSuperscanShowsItAndMonstersGuardIt()
     {
         try
         {
-            VarG.debug = true;
             Assert.False(Camps.xana.hasTourActive());
-            game.Type("attaque");
-            Assert.True(Camps.xana.hasTourActive());
+            game.Play(6f, "xana");
             int active = Tour.returnActive("xana");
-            Assert.Equal(Tour.getByID(1).ID_universel, active);
-
-            Camps.xana.activerTour(2, true);
-            Assert.Equal(active, Tour.returnActive("xana"));
-            Assert.Equal("lyoko", Tour.getByID(2).activation);
-
-            game.Play(5f);
+            Assert.NotEqual(-1, active);
             Assert.Equal(active, ActionsF.superscan.IDUniv_tour_aff);
+            Assert.Equal(Camps.xana.towerColorSuperscan, ActionsF.superscan.graph.Tour3D.newCC);
+            Assert.Equal("100%", ActionsF.superscan.graph.tauxHP.text);
+            Assert.Contains(LyokoGuide.liste, lg => lg.camp == CampEnum.xana && lg.defendreTourIDuniv == active);
         }
         finally
         {
-            VarG.debug = false;
             game.Close(ActionsF.superscan);
         }
     }

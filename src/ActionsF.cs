@@ -423,7 +423,8 @@ public class ActionsF {
 				rebootEnCours = true;
 				listeReOpen.Clear();
 				foreach (ActionsF af in liste) {
-					if (af.etat != 0 && af.fenetre.needConnexionLyoko) {
+					// les cartes (com, scann), les overvehicules et les combats s'ouvrent pour un lyoko guerrier ou une bataille
+					if (af.etat != 0 && af.fenetre.needConnexionLyoko && !(af is ActionsComCarte) && !(af is ActionsCarteScann) && !(af is ActionsOvervehicule) && !(af is ActionsCombat)) {
 						listeReOpen.Add(af);
 					}
 				}

@@ -18,6 +18,12 @@ public static class Prefabs
         Resources.prefabSetups["FCarteVirtuellePrefab"] = CarteVirtuellePrefab;
         Resources.prefabSetups["FHelpPrefab"] = HelpPrefab;
         Resources.prefabSetups["FKiwiPrefab"] = KiwiPrefab;
+        Resources.prefabSetups["FKadikeonPrefab"] = KadikeonPrefab;
+        Resources.prefabSetups["Fenetre"] = FenetrePrefab;
+        foreach (string overv in new[] { "overbike", "overboard", "overwing" })
+        {
+            Resources.prefabSetups[overv + "_UHD"] = go => OvervehiculeUHD(go, overv);
+        }
         Resources.prefabSetups["CombatScenePrefab"] = CombatScenePrefab;
         Resources.prefabSetups["PIVOT_CamCombatPrefab"] = go => go.AddComponent<PivotCam>();
         // The journal's button to the next page.
@@ -25,6 +31,13 @@ public static class Prefabs
         {
             FJournalJeremiePrefab f = go.GetComponent<FJournalJeremiePrefab>();
             Scenes.Wire(f.confirmButton, f, "clicConfirmButton");
+            // the quit panel holds its question and its Yes and No buttons, each with its word
+            GameObject yes = Child(f.panelQuit, "quitYes"), no = Child(f.panelQuit, "quitNo");
+            Scenes.Wire(yes, f, "quitYes");
+            Scenes.Wire(no, f, "quitNo");
+            f.panelQuitAskTXT.transform.SetParent(f.panelQuit.transform, false);
+            f.panelQuitYesTXT.transform.SetParent(yes.transform, false);
+            f.panelQuitNoTXT.transform.SetParent(no.transform, false);
         };
         // Windows whose clip's events go to their content script: the Animator that plays the
         // clip is on the script's own object.
@@ -34,7 +47,7 @@ public static class Prefabs
         Resources.prefabSetups["FRebootPrefab"] = go => go.GetComponent<FRebootPrefab>().MainAnm = Own(go);
         Resources.prefabSetups["FXanaCodePrefab"] = go => go.GetComponent<FXanaCodePrefab>().anm = Own(go);
         Resources.prefabSetups["FXanaTerrestrePrefab"] = go => go.GetComponent<FXanaTerrestrePrefab>().anim = Own(go);
-        Resources.prefabSetups["FMatAelitaPrefab"] = go => go.GetComponent<FMatAelitaPrefab>().MainAnim = Own(go);
+        Resources.prefabSetups["FMatAelitaPrefab"] = MatAelitaPrefab;
         Resources.prefabSetups["FCarteScannPrefab"] = go => go.GetComponent<FCarteScannPrefab>().anim = Own(go);
         // A serialized list is empty in Unity, never null: a guide clears this one even if it never
         // fought. The virtual map's camera follows a guide it centres on (FollowOnClick).
@@ -43,6 +56,32 @@ public static class Prefabs
             go.GetComponent<LyokoGuide>().objectiveSaveBeforeBattle = new List<LyokoElement>();
             go.AddComponent<FollowOnClick>();
         };
+    }
+
+    // The window's frame: the cross at the right of its top bar; at the right of its bottom bar,
+    // the buttons that move it one place up or down among the windows.
+    static void FenetrePrefab(GameObject go)
+    {
+        Fenetre f = go.GetComponent<Fenetre>();
+        Scenes.Wire(Child(f.barreh, "bhd_btn02"), f, "bhd_btn02");
+        Scenes.Wire(Child(f.barreb, "bbd_btn01"), f, "bbd_btn01");
+        Scenes.Wire(Child(f.barreb, "bbd_btn02"), f, "bbd_btn02");
+    }
+
+    // Aelita's materialisation test: the window's clip calls its content script; the model's clip
+    // ends at the test's window (ActionsMatAelita.finAnimModele).
+    static void MatAelitaPrefab(GameObject go)
+    {
+        FMatAelitaPrefab f = go.GetComponent<FMatAelitaPrefab>();
+        f.MainAnim = Own(go);
+        f.blocModele.gameObject.AddComponent<ClipToWindow>();
+    }
+
+    // An overvehicle's 3-D model: its clips go on to its window (ActionsOvervehicule).
+    static void OvervehiculeUHD(GameObject go, string overvehicule)
+    {
+        Own(go);
+        go.AddComponent<ClipToWindow>().overvehicule = overvehicule;
     }
 
     // The transition window: its nine cases (five lyoko warriors, then sectors, devirt, diffvirt,
@@ -147,7 +186,19 @@ public static class Prefabs
         FKiwiPrefab f = go.GetComponent<FKiwiPrefab>();
         foreach (string link in new[] { "help", "news", "progressionlog", "forumfr", "fb", "ask", "bugreport", "videos", "faq" })
         {
-            f.listeBTN.Add(Child(go, link, typeof(ButtonHelp)).GetComponent<ButtonHelp>());
+            ButtonHelp b = Child(go, link, typeof(ButtonHelp)).GetComponent<ButtonHelp>();
+            Scenes.Wire(b.gameObject, b, "OnHelpButtonClick");
+            f.listeBTN.Add(b);
+        }
+    }
+
+    // Kadikeon's four buttons, named as BtnAction tells them apart.
+    static void KadikeonPrefab(GameObject go)
+    {
+        for (int i = 0; i < 4; i++)
+        {
+            BtnAction b = Child(go, "kadikeon_btn" + i, typeof(BtnAction)).GetComponent<BtnAction>();
+            Scenes.Wire(b.gameObject, b, "Btn");
         }
     }
 

@@ -54,4 +54,17 @@ public class WindowTests
             game.Close(ActionsF.debug);
         }
     }
+
+    // (3) A window's cross, on its frame's top bar, closes it.
+    [Fact]
+    public void AWindowsCrossClosesIt()
+    {
+        game.Close(ActionsF.scanners);
+        game.Type("scanners");
+        Assert.True(ActionsF.scanners.isOpen(true));
+
+        game.Type("<click Fenetre_scanners/barreh/bhd_btn02>");
+        Assert.False(ActionsF.scanners.isOpen());
+        Assert.Equal(0u, ActionsF.scanners.etat);
+    }
 }

@@ -65,7 +65,7 @@ public class ActionsMatAelita : ActionsF {
 	public void terminer() {
 		terminerCheckMission = true;
 		if (!VarG.aelita.isVirt() || VarG.aelita.get_ADN_state() == 3 || (VarG.aelita.isVirt() && !VarG.aelita.getGuide().InTour) || (VarG.aelita.isVirt() && VarG.aelita.getGuide()._currentVehicule != null && !VarG.aelita.getGuide()._currentVehicule.InTour)) {
-			if (VarG.aelita.getGuide()._currentVehicule!=null)Debug.Log("IN"+VarG.aelita.getGuide()._currentVehicule.InTour);
+			if (VarG.aelita.isVirt() && VarG.aelita.getGuide()._currentVehicule!=null)Debug.Log("IN"+VarG.aelita.getGuide()._currentVehicule.InTour);
 			graph.IconResult.sprite = GameScene.bigIconRedAnomaly;
 			audioSourceFenetre.PlayOneShot(BanqueSonore.Instance.sonMaterAelitaEchec);
 		}

@@ -13,6 +13,10 @@ public class ActionsConnexionCoeurVirtuel : ActionsF {
 	public ActionsConnexionCoeurVirtuel(string REFfcp = "", float crdX = 0f, float crdY = 0f, string Nfenetre = "unnamed", bool LYOKOCONNECTneed = false, int sizeX = 0, int sizeY = 0) : base(REFfcp, crdX, crdY, Nfenetre, LYOKOCONNECTneed, sizeX, sizeY) {
 	}
 
+	// sans fenetre : celle du menu (ActionsF)
+	public ActionsConnexionCoeurVirtuel() {
+	}
+
 	public override void initialisation(FContentPrefab fenetreGameObject) {
 		graph = fenetreGameObject.GetComponent<FConnexionCoeurVirtuelPrefab>();
 		energieProfile = new EnergieNeeder(DepensesEnergetiques.connexionCarthage.nom, 0, string.Empty);

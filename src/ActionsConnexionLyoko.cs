@@ -19,6 +19,10 @@ public class ActionsConnexionLyoko : ActionsF {
 	public ActionsConnexionLyoko(string REFfcp = "", float crdX = 0f, float crdY = 0f, string Nfenetre = "unnamed", bool LYOKOCONNECTneed = false, int sizeX = 0, int sizeY = 0) : base(REFfcp, crdX, crdY, Nfenetre, LYOKOCONNECTneed, sizeX, sizeY) {
 	}
 
+	// sans fenetre : celle du menu (ActionsF)
+	public ActionsConnexionLyoko() {
+	}
+
 	public override void initialisation(FContentPrefab fenetreGameObject) {
 		graph = fenetreGameObject.GetComponent<FConnexionLyokoPrefab>();
 		graph.carreaux.relatedAudioSource = audioSourceFenetre;

@@ -50,7 +50,8 @@ public class ActionsF {
 	public static ActionsRvlp rvlp;
 	public static ActionsCarteVirtuelle carteVirtuelle;
 	public static ActionsSuperscan superscan;
-	public static ActionsConnexionCoeurVirtuel connexionCoeurVirtuel;
+	// les deux connexions existent des le menu, qui y met leur preference (SavedPreferences.chargeInGameScene) ; createAll les remplace
+	public static ActionsConnexionCoeurVirtuel connexionCoeurVirtuel = new ActionsConnexionCoeurVirtuel();
 	public static ActionsOvervehicule overwing;
 	public static ActionsOvervehicule overbike;
 	public static ActionsOvervehicule overboard;
@@ -86,7 +87,7 @@ public class ActionsF {
 	public static ActionsEnergieTransfert energieTransfert;
 	public static ActionsHopperEncrypt hopperEncrypt;
 	public static ActionsClonageLG clonageLG;
-	public static ActionsConnexionLyoko connexionLyoko;
+	public static ActionsConnexionLyoko connexionLyoko = new ActionsConnexionLyoko();
 	public static ActionsXanaTerrestre xanaTerrestre;
 	public static ActionsEnergieStat energieStat;
 	public static ActionsCarthageInterface carthageInterface;
@@ -116,6 +117,10 @@ public class ActionsF {
 		etat = 0;
 		fGameObject.SetActive(false);
 		liste.Add(this);
+	}
+
+	// sans fenetre, hors de liste : ce que le menu regle avant la partie
+	protected ActionsF() {
 	}
 
 	#endregion

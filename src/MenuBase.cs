@@ -9,7 +9,7 @@ public class MenuBase : MonoBehaviour
 {
     public static bool isPAUSEMENU = false;
 
-    public static MenuBaseModes currentMenuMode = MenuBaseModes.main;
+    public static MenuBaseModes currentMenuMode = MenuBaseModes.nothing;
     public static OtherGames insideOtherType = OtherGames.nothing;
 
     public Image cercleImage;

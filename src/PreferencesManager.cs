@@ -19,6 +19,8 @@ public class PreferencesManager
 		// les valeurs des préférences, dans l'ordre de LevelPreference.liste
 		public List<int> getIntList()
 		{
+			// les préférences de SavedPreferences ne s'inscrivent dans la liste qu'au premier usage de la classe
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SavedPreferences).TypeHandle);
 			List<int> res = new List<int>();
 			foreach (LevelPreference l in LevelPreference.liste)
 			{

@@ -20,6 +20,14 @@ public class Game
     public Game()
     {
         PlayerLoop.Reset();
+        // The game keeps its preferences under the documents folder: a fresh one for the tests, not
+        // the machine's, holding what an earlier run saved (motion blur on) for the menu to read.
+        string docs = Path.Combine(Path.GetTempPath(), "ifscl-tests-" + System.Guid.NewGuid());
+        string xml = Path.Combine(docs, "RalveVex", "IFSCL" + VarG.numeroversion, "XML");
+        Directory.CreateDirectory(xml);
+        File.WriteAllText(Path.Combine(xml, "preferences.xml"),
+            "<Contenu><Content><Config><motionBlur>1</motionBlur></Config></Content></Contenu>");
+        System.Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", docs);
         var start = new StringWriter();
         Program.Run(new StringReader(string.Join("\n",
             "<click line3>",
@@ -33,10 +41,6 @@ public class Game
         startScreen = start.ToString();
         screen = new ScreenPrinter(output);
         screen.Print(0, true);
-        // What the game saves from now on goes to a folder of the tests.
-        string dir = Path.Combine(Path.GetTempPath(), "ifscl-tests-" + System.Environment.ProcessId);
-        VarG.xmlPath = Path.Combine(dir, "XML");
-        VarG.screenshotPath = Path.Combine(dir, "SCREENSHOTS");
         Close(ActionsF.superscan);
     }
 

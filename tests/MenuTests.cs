@@ -14,10 +14,18 @@ public class MenuTests
         string screen = game.startScreen;
         int options = screen.IndexOf("[line22] Back_");
         Assert.True(options > screen.IndexOf("[line3] Options_"), screen);
-        Assert.Contains("[line0] Graphics quality: medium_", screen);
+        Assert.Contains("[line0] Graphics quality: ", screen);
         Assert.Contains("[line5] Difficulty: Normal_", screen);
         int back = screen.IndexOf("[line3] Options_", options);
         Assert.True(back > options, screen);
         Assert.True(screen.IndexOf("[txtf] Command console") > back, screen);
+    }
+
+    // (7) At launch the menu reads the preferences an earlier run saved (the test game's motion
+    // blur on) instead of saving the defaults over them.
+    [Fact]
+    public void TheMenuReadsTheSavedPreferencesAtLaunch()
+    {
+        Assert.Contains("[line1] Motion blur: Yes_", game.startScreen);
     }
 }

@@ -39,6 +39,7 @@ public class MainTimer
 	}
 	//#################################################################
 	// un appel = un pas de temps de jeu : vrai chaque fois que la longueur est atteinte
+	// (appelé par GameScene.FixedUpdate, un pas dure 0,1 s ; par Update, une image)
 	public bool incrementReach()
 	{
 		if (!this.enMarche)

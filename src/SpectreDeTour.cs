@@ -36,7 +36,7 @@ public class SpectreDeTour
 			{
 				t.spectre.raz();
 				t.spectre.supercalculateurLink = t.getSupercalcuteur();
-				t.spectre.T_degats = new MainTimer(VarG.difficultyTimeSpectreXana[VarG.difficultyLEVEL] * 50);
+				t.spectre.T_degats = new MainTimer(VarG.difficultyTimeSpectreXana[VarG.difficultyLEVEL] * 10);
 				liste.Add(t.spectre);
 			}
 		}

@@ -4,7 +4,7 @@ using UnityEngine;
 // XANA, le camp adverse : il prend des tours avec son énergie (au hasard, de sa propre initiative ou sur demande),
 // les fait garder par ses monstres, attaque les tours des autres camps, envoie ses créatures et ses spectres,
 // et répond à la présence des Lyoko-guerriers. Le réglage de XANA vient des préférences (SavedPreferences.xana...).
-// Un pas de temps de jeu vaut 1/50 s (updateTimer est appelé à chaque FixedUpdate).
+// Un pas de temps de jeu vaut 1/10 s (updateTimer est appelé à chaque FixedUpdate).
 public class Xana : Camps
 {
 	public bool used_clonePoly_ParDecryptage;
@@ -15,11 +15,11 @@ public class Xana : Camps
 
 	private static string[] monstres = { "kankrelat", "frolion", "krabe", "block", "megatank", "tarentule", "manta" };
 
-	private MainTimer T_verification = new MainTimer(1000);
+	private MainTimer T_verification = new MainTimer(200);
 
-	private MainTimer T_initiative = new MainTimer(4500);
+	private MainTimer T_initiative = new MainTimer(900);
 
-	private MainTimer T_activation = new MainTimer(250);
+	private MainTimer T_activation = new MainTimer(50);
 
 	private int tourEnAttente = -1;
 
@@ -39,7 +39,7 @@ public class Xana : Camps
 		int reactivite = SavedPreferences.xanaReactivityLevel.currentValue;
 		if (reactivite > 0)
 		{
-			T_verification = new MainTimer(2000 / reactivite);
+			T_verification = new MainTimer(400 / reactivite);
 			T_verification.Reset();
 		}
 		demarrerInitiative();
@@ -50,7 +50,7 @@ public class Xana : Camps
 		int initiative = SavedPreferences.xanaInitiativeLevel.currentValue;
 		if (initiative > 0 && !VarG.ModeMission && SavedPreferences.tutoOnboardingFinished.currentValue == 1)
 		{
-			T_initiative = new MainTimer(9000 / initiative);
+			T_initiative = new MainTimer(1800 / initiative);
 			T_initiative.Reset();
 		}
 		else

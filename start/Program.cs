@@ -47,6 +47,9 @@ public static class Program
             Prefabs.RegisterAll();
             Clips.RegisterAll();
         }
+        // The project's fixed time step (Unity's Time settings): GameScene.FixedUpdate steps the
+        // game's timers (MainTimer) once each, and their lengths count steps of a tenth of a second.
+        Time.fixedDeltaTime = 0.1f;
         SceneSetups.Load("MenuScene");
         var screen = new ScreenPrinter(output);
         var player = new Player();

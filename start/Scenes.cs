@@ -88,7 +88,7 @@ public static class Scenes
         Root("RTCam_Strategic", typeof(Camera), typeof(RtsCamera), typeof(RtsCameraMouse));
         Root("PositionCamPanorama", typeof(Camera));
         Root("RTCam_Locator", typeof(Camera));
-        Root("TargetCRD");
+        Root("TargetCRD", typeof(LyokoElement));
         Root("CibleOver", typeof(CibleOver));
         // The sectors of Lyoko: ten towers each (one in Carthage, the 41st, Tour.getByID(40)),
         // found in this order by Territoire.initialisation, and the named places the code asks for.

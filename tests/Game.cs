@@ -16,6 +16,8 @@ public class Game
     readonly StringWriter output = new StringWriter();
     readonly ScreenPrinter screen;
     float played;
+    // The game made last: the leaving test, run after the others, plays on in it.
+    public static Game Last;
 
     public Game()
     {
@@ -38,6 +40,7 @@ public class Game
         VarG.xmlPath = Path.Combine(dir, "XML");
         VarG.screenshotPath = Path.Combine(dir, "SCREENSHOTS");
         Close(ActionsF.superscan);
+        Last = this;
     }
 
     // Plays the lines one after the other as the start's player does, then lets the game run on

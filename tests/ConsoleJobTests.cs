@@ -1,0 +1,167 @@
+using UnityEngine;
+using Xunit;
+
+// Jobs of the console and of the supercomputer's windows (the numbers are those of jobs.md).
+[Collection("game")]
+public class ConsoleJobTests
+{
+    readonly Game game;
+    public ConsoleJobTests(Game game) { this.game = game; }
+
+    static int Energy => Camps.jeremie.energieMANAGER.tauxACTUEL;
+
+    // (5) <Escape> pauses the game on the pause menu, where a typed command is not taken; its
+    // Options show the options, Back the pause menu, Resume the game; the menu button pauses too.
+    [Fact]
+    public void ThePauseMenuShowsItsOptionsAndResumes()
+    {
+        game.Close(ActionsF.scanners);
+        string screen = game.Play(2f, "<Escape>");
+        Assert.True(VarG.modePause);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Contains("[line1] Quit the game_", screen);
+        game.Type("scanners");
+        Assert.False(ActionsF.scanners.isOpen());
+
+        screen = game.Play(2f, "<click line0>");
+        Assert.Contains("[line5] Difficulty: Normal_", screen);
+        screen = game.Play(2f, "<click line22>");
+        Assert.Contains("[line0] Options_", screen);
+        game.Play(2f, "<click line22>");
+        Assert.False(VarG.modePause);
+        Assert.Equal(1f, Time.timeScale);
+
+        game.Play(2f, "<click menu>");
+        Assert.True(VarG.modePause);
+        game.Play(2f, "<Escape>");
+        Assert.False(VarG.modePause);
+    }
+
+    // (7) "f.1.scanners" puts the command on F1 and on the first upper button, which run it (an F key
+    // past 8 is refused); the other upper buttons switch the fullscreen, open the search, take a
+    // screenshot and bring the console.
+    [Fact]
+    public void AnFKeyAndTheUpperButtonsDoTheirJob()
+    {
+        string f1 = FKeyCommandes.F1command.nom;
+        bool fullscreen = Screen.fullScreen;
+        try
+        {
+            game.Close(ActionsF.scanners);
+            game.Close(ActionsF.kiwi);
+            string screen = game.Type("f.1.scanners");
+            Assert.Equal("scanners", FKeyCommandes.F1command.nom);
+            Assert.Contains("[texte] scanners", screen);
+            Assert.Contains("- Unknown command\n", game.Answer("f.9.vmap"));
+            Assert.Equal(string.Empty, FKeyCommandes.F9command.nom);
+
+            game.Play(2f, "<F1>");
+            Assert.True(ActionsF.scanners.isOpen());
+            game.Play(2f, "<click shortcut1>");
+            Assert.False(ActionsF.scanners.isOpen());
+
+            game.Play(2f, "<click fullscreen>");
+            Assert.NotEqual(fullscreen, Screen.fullScreen);
+            game.Play(2f, "<click search>");
+            Assert.True(ActionsF.kiwi.isOpen());
+            game.Play(2f, "<click screen>");
+            Assert.True(GameScene.filtreScreenshot.activeSelf);
+            Assert.Contains("- Command console already open\n", game.Answer("<click terminal>"));
+        }
+        finally
+        {
+            FKeyCommandes.F1command.nom = f1;
+            Screen.fullScreen = fullscreen;
+            game.Close(ActionsF.kiwi);
+        }
+    }
+
+    // (13) The energy stats show what each part takes; the transfer window aims at tower 2 of the
+    // ice sector (tower 12 is refused), sends it energy, which gives it to Jeremie, and takes it back.
+    [Fact]
+    public void EnergyIsSentToATowerAndTakenBack()
+    {
+        game.Close(ActionsF.energieStat);
+        game.Close(ActionsF.energieTransfert);
+        string screen = game.Type("energystat");
+        Assert.True(ActionsF.energieStat.isOpen());
+        Assert.Contains("scanner 1 : 100", screen);
+
+        Tour tour = Territoire.getByName("banquise").listeTours[1];
+        game.Type("energy");
+        game.Type("energy.banquise.2");
+        Assert.Same(tour, ActionsF.energieTransfert.cibleTransfert);
+        Assert.Contains("- Unknown command\n- Incorrect value\n", game.Answer("energy.banquise.12"));
+        Assert.Same(tour, ActionsF.energieTransfert.cibleTransfert);
+
+        int energy = Energy;
+        game.Type("energy.send");
+        Assert.True(tour.isActivatedBy("jeremie"));
+        Assert.True(Energy < energy);
+        game.Type("energy.extract");
+        Assert.True(tour.isActivatedBy("lyoko"));
+        Assert.Equal(energy, Energy);
+        game.Close(ActionsF.superscan);
+    }
+
+    // (14) With its window open, cooling.off gives up the cooling's energy bonus and cooling.on
+    // takes it again; typed while the window is closed, they are refused.
+    [Fact]
+    public void TheCoolingIsSwitchedOffAndOn()
+    {
+        game.Close(ActionsF.climSc);
+        Assert.Contains("- procedure not started\n", game.Answer("cooling.off"));
+        Assert.True(ActionsF.climSc.etatclim);
+
+        game.Type("cooling");
+        int energy = Energy;
+        game.Type("cooling.off");
+        Assert.False(ActionsF.climSc.etatclim);
+        Assert.Equal(energy - 400, Energy);
+        game.Type("cooling.on");
+        Assert.True(ActionsF.climSc.etatclim);
+        Assert.Equal(energy, Energy);
+    }
+
+    // (15) lyokoconnect opens the connection's window; .off cuts the connection (a second .off says
+    // so), .on connects again once the connection's squares are filled.
+    [Fact]
+    public void TheLyokoConnectionIsCutAndMadeAgain()
+    {
+        ActionsConnexionLyoko connexion = ActionsF.connexionLyoko;
+        game.Close(connexion);
+        game.Type("lyokoconnect");
+        Assert.True(connexion.isOpen());
+        game.Type("lyokoconnect.off");
+        Assert.False(connexion.etatConnexion);
+        Assert.Contains("- Lyoko connection already deactivated\n", game.Answer("lyokoconnect.off"));
+
+        game.Type("lyokoconnect.on");
+        Assert.True(connexion.connexionEnCours);
+        string screen = game.Play(10f);
+        Assert.True(connexion.etatConnexion);
+        Assert.Contains("- Lyoko connection activated", screen);
+    }
+
+    // (17) reboot is a program of the CD drive (refused before cdprog): the screen goes black, the
+    // connection to Lyoko is cut then made again, the reboot's window shows and closes; a second
+    // reboot in the same game is refused.
+    [Fact]
+    public void TheRebootRunsOnceAGame()
+    {
+        game.Close(ActionsF.lecteurCD);
+        Assert.Contains("- cdprog : procedure not started\n", game.Answer("reboot"));
+        Assert.False(ActionsF.reboot.utilisationDejaFaite);
+
+        game.Type("cdprog");
+        string screen = game.Play(15f, "reboot");
+        Assert.True(ActionsF.reboot.utilisationDejaFaite);
+        Assert.Contains("- Lyoko connection deactivated", screen);
+        Assert.Contains("[txtf] Reboot", screen);
+        Assert.False(VarG.modePauseRebootRVLP);
+        Assert.True(ActionsF.connexionLyoko.etatConnexion);
+        Assert.False(ActionsF.reboot.isOpen());
+
+        Assert.Contains("[txtf] Anomaly", game.Type("reboot"));
+    }
+}

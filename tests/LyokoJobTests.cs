@@ -1,0 +1,118 @@
+using Xunit;
+
+// Jobs of the scanners and of Lyoko (the numbers are those of jobs.md).
+[Collection("game")]
+public class LyokoJobTests
+{
+    readonly Game game;
+    public LyokoJobTests(Game game) { this.game = game; }
+
+    static int Energy => Camps.jeremie.energieMANAGER.tauxACTUEL;
+
+    // Transfers, scans and virtualises the warrior at tower 5 of the ice sector (away from the
+    // mountain, where other tests let XANA activate a tower) by the typed procedures, unless he is
+    // on Lyoko already.
+    void Virtualise(string warrior)
+    {
+        if (!LyokoGuerrier.getByName(warrior).isVirt())
+        {
+            game.Close(ActionsF.transition);
+            game.Play(3f, "transf");
+            game.Play(4f, warrior + ".transf", "link");
+            game.Play(4f, warrior + ".scan");
+            game.Play(5f, "virt.banquise.5", "virt.exe");
+        }
+        Assert.True(LyokoGuerrier.getByName(warrior).isVirt());
+    }
+
+    // (9) In the scanners' window, scanners 1 and 2 selected are powered off (their energy comes
+    // back), then on again; a fourth scanner is refused, and so is a selection with the window closed.
+    [Fact]
+    public void SelectedScannersArePoweredOffAndOn()
+    {
+        game.Close(ActionsF.scanners);
+        Assert.Contains("- procedure not started\n", game.Answer("scanners.1"));
+
+        game.Type("scanners");
+        game.Type("scanners.1");
+        game.Type("scanners.2");
+        int energy = Energy;
+        game.Type("scanners.off");
+        Assert.False(Scanner.getScanner(0).activable);
+        Assert.False(Scanner.getScanner(1).activable);
+        Assert.True(Scanner.getScanner(2).activable);
+        Assert.Equal(energy + 200, Energy);
+        Assert.Contains("- Unknown command\n", game.Answer("scanners.4"));
+
+        game.Type("scanners.on");
+        Assert.True(Scanner.getScanner(0).activable);
+        Assert.True(Scanner.getScanner(1).activable);
+        Assert.Equal(energy, Energy);
+        game.Type("scanners.1");
+        game.Type("scanners.2");
+        game.Close(ActionsF.scanners);
+    }
+
+    // (11) Yumi, scanned, is put on the delayed virtualisation (a delay of 0 is refused), which
+    // counts its 6 seconds down, then virtualises her beside the last warrior virtualised.
+    [Fact]
+    public void TheDelayedVirtualisationVirtualisesAfterItsDelay()
+    {
+        Virtualise("ulrich");
+        LyokoGuerrier yumi = LyokoGuerrier.getByName("yumi");
+        game.Close(ActionsF.transition);
+        game.Play(3f, "transf");
+        game.Play(4f, "yumi.transf", "link");
+        game.Play(4f, "yumi.scan");
+
+        game.Type("diffvirt");
+        game.Type("yumi.diffvirt");
+        Assert.Contains("- Incorrect value\n", game.Answer("diffvirt.0"));
+        game.Type("diffvirt.6");
+        string screen = game.Play(4f, "diffvirt.exe");
+        Assert.Contains("[CRB] 3", screen);
+        Assert.False(yumi.isVirt());
+        game.Play(3f);
+        Assert.True(yumi.isVirt());
+        Assert.Same(LyokoGuide.diffVirtInfo_lastVirt.getTerritoire(), yumi.getGuide().getTerritoire());
+    }
+
+    // (12) With the virtual map open, vmap.montagne.3 locates tower 3 of the mountain (tower 12 is
+    // refused) and vmap.ulrich locates Ulrich in the ice sector; legend lists the marks of the map.
+    [Fact]
+    public void TheVirtualMapLocatesATowerAndAWarrior()
+    {
+        Virtualise("ulrich");
+        game.Close(ActionsF.legend);
+        game.Close(ActionsF.carteVirtuelle);
+        game.Type("vmap");
+        Assert.Contains("- Localization complete\n", game.Answer(8f, "vmap.montagne.3"));
+        Assert.Same(Territoire.getByName("montagne"), ActionsF.carteVirtuelle.secteurAff);
+        Assert.Contains("- Unknown command\n", game.Answer("vmap.montagne.12"));
+
+        Assert.Contains("- Localization complete\n", game.Answer(8f, "vmap.ulrich"));
+        Assert.Same(Territoire.getByName("banquise"), ActionsF.carteVirtuelle.secteurAff);
+
+        string screen = game.Type("legend");
+        Assert.True(ActionsF.legend.isOpen());
+        Assert.Contains("[nomTXT] kankrelat", screen);
+        game.Close(ActionsF.legend);
+    }
+
+    // (26) odd.reload, once Odd is on Lyoko, opens the reload of his laser arrows, and closes it
+    // typed again; a second reload during the same virtualisation is refused.
+    [Fact]
+    public void OddsLaserArrowsAreReloadedOnceAVirtualisation()
+    {
+        Virtualise("odd");
+        game.Close(ActionsF.flecheLaser);
+        string screen = game.Type("odd.reload");
+        Assert.True(ActionsF.flecheLaser.isOpen());
+        Assert.Contains("[txtf] Laser arrow reload", screen);
+        game.Type("odd.reload");
+        Assert.False(ActionsF.flecheLaser.isOpen());
+
+        Assert.Contains("- Only one laser arrow reload per virtualization\n", game.Answer("odd.reload"));
+        Assert.False(ActionsF.flecheLaser.isOpen());
+    }
+}

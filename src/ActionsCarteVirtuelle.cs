@@ -596,6 +596,7 @@ using Random = UnityEngine.Random;
             }
             else
             {
+                CRDLOC_Extract = null;
                 GameScene.gProcedures.msg_pas_init_sansNom();
             }
         }

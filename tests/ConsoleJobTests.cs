@@ -16,24 +16,24 @@ public class ConsoleJobTests
     public void ThePauseMenuShowsItsOptionsAndResumes()
     {
         game.Close(ActionsF.scanners);
-        string screen = game.Play(2f, "<Escape>");
+        string screen = game.Play(1f, "<Escape>");
         Assert.True(VarG.modePause);
         Assert.Equal(0f, Time.timeScale);
         Assert.Contains("[line1] Quit the game_", screen);
         game.Type("scanners");
         Assert.False(ActionsF.scanners.isOpen());
 
-        screen = game.Play(2f, "<click line0>");
+        screen = game.Play(1f, "<click line0>");
         Assert.Contains("[line5] Difficulty: Normal_", screen);
-        screen = game.Play(2f, "<click line22>");
+        screen = game.Play(1f, "<click line22>");
         Assert.Contains("[line0] Options_", screen);
-        game.Play(2f, "<click line22>");
+        game.Play(1f, "<click line22>");
         Assert.False(VarG.modePause);
         Assert.Equal(1f, Time.timeScale);
 
-        game.Play(2f, "<click menu>");
+        game.Play(1f, "<click menu>");
         Assert.True(VarG.modePause);
-        game.Play(2f, "<Escape>");
+        game.Play(1f, "<Escape>");
         Assert.False(VarG.modePause);
     }
 
@@ -55,16 +55,16 @@ public class ConsoleJobTests
             Assert.Contains("- Unknown command\n", game.Answer("f.9.vmap"));
             Assert.Equal(string.Empty, FKeyCommandes.F9command.nom);
 
-            game.Play(2f, "<F1>");
+            game.Play(1f, "<F1>");
             Assert.True(ActionsF.scanners.isOpen());
-            game.Play(2f, "<click shortcut1>");
+            game.Play(1f, "<click shortcut1>");
             Assert.False(ActionsF.scanners.isOpen());
 
-            game.Play(2f, "<click fullscreen>");
+            game.Play(1f, "<click fullscreen>");
             Assert.NotEqual(fullscreen, Screen.fullScreen);
-            game.Play(2f, "<click search>");
+            game.Play(1f, "<click search>");
             Assert.True(ActionsF.kiwi.isOpen());
-            game.Play(2f, "<click screen>");
+            game.Play(1f, "<click screen>");
             Assert.True(GameScene.filtreScreenshot.activeSelf);
             Assert.Contains("- Command console already open\n", game.Answer("<click terminal>"));
         }
@@ -138,7 +138,7 @@ public class ConsoleJobTests
 
         game.Type("lyokoconnect.on");
         Assert.True(connexion.connexionEnCours);
-        string screen = game.Play(10f);
+        string screen = game.Play(5f);
         Assert.True(connexion.etatConnexion);
         Assert.Contains("- Lyoko connection activated", screen);
     }
@@ -154,7 +154,7 @@ public class ConsoleJobTests
         Assert.False(ActionsF.reboot.utilisationDejaFaite);
 
         game.Type("cdprog");
-        string screen = game.Play(15f, "reboot");
+        string screen = game.Play(9f, "reboot");
         Assert.True(ActionsF.reboot.utilisationDejaFaite);
         Assert.Contains("- Lyoko connection deactivated", screen);
         Assert.Contains("[txtf] Reboot", screen);
@@ -163,5 +163,63 @@ public class ConsoleJobTests
         Assert.False(ActionsF.reboot.isOpen());
 
         Assert.Contains("[txtf] Anomaly", game.Type("reboot"));
+    }
+
+    // (13) Energy goes only where it can: a tower Jeremie holds takes no more, and a tower he does
+    // not hold gives none back.
+    [Fact]
+    public void EnergyIsNotSentToATowerHeldNorTakenFromAFreeOne()
+    {
+        game.Close(ActionsF.energieTransfert);
+        Tour tour = Territoire.getByName("banquise").listeTours[3];
+        game.Type("energy");
+        game.Type("energy.banquise.4");
+        Assert.Contains("- No energy to recover\n", game.Answer("energy.extract"));
+        Assert.True(tour.isActivatedBy("lyoko"));
+
+        game.Type("energy.send");
+        int energy = Energy;
+        Assert.Contains("- unavailable\n", game.Answer("energy.send"));
+        Assert.Equal(energy, Energy);
+        game.Type("energy.extract");
+        Assert.True(tour.isActivatedBy("lyoko"));
+        game.Close(ActionsF.superscan);
+    }
+
+    // (14) A switch of the cooling is refused while the last one's animation runs.
+    [Fact]
+    public void TheCoolingIsNotSwitchedWhileItsAnimationRuns()
+    {
+        game.Close(ActionsF.climSc);
+        game.Type("cooling");
+        Assert.True(ActionsF.climSc.etatclim);
+        string said = game.Answer("cooling.off", "cooling.on");
+        Assert.Contains("- Supercomputer cooling reversed unavailable\n- Supercomputer cooling reversed\n", said);
+        Assert.False(ActionsF.climSc.etatclim);
+        game.Type("cooling.on");
+        Assert.True(ActionsF.climSc.etatclim);
+    }
+
+    // (15) With the connection cut, the windows that need it close and do not open; while the game
+    // is paused, the squares of a new connection do not fill.
+    [Fact]
+    public void ACutConnectionClosesItsWindowsAndAPauseHoldsTheNewOne()
+    {
+        ActionsConnexionLyoko connexion = ActionsF.connexionLyoko;
+        game.Close(ActionsF.carteVirtuelle);
+        game.Type("vmap");
+        game.Type("lyokoconnect.off");
+        Assert.False(ActionsF.carteVirtuelle.isOpen());
+        Assert.Contains("- unavailable: Lyoko connection deactivated\n", game.Answer("vmap"));
+        Assert.False(ActionsF.carteVirtuelle.isOpen());
+
+        game.Play(1f, "lyokoconnect.on");
+        game.Play(1f, "<Escape>");
+        Assert.True(connexion.connexionEnCours);
+        int squares = connexion.index;
+        game.Play(5f);
+        Assert.Equal(squares, connexion.index);
+        game.Play(5f, "<Escape>");
+        Assert.True(connexion.etatConnexion);
     }
 }

@@ -86,11 +86,11 @@ public class LyokoJobTests
         game.Close(ActionsF.legend);
         game.Close(ActionsF.carteVirtuelle);
         game.Type("vmap");
-        Assert.Contains("- Localization complete\n", game.Answer(8f, "vmap.montagne.3"));
+        Assert.Contains("- Localization complete\n", game.Answer(5f, "vmap.montagne.3"));
         Assert.Same(Territoire.getByName("montagne"), ActionsF.carteVirtuelle.secteurAff);
         Assert.Contains("- Unknown command\n", game.Answer("vmap.montagne.12"));
 
-        Assert.Contains("- Localization complete\n", game.Answer(8f, "vmap.ulrich"));
+        Assert.Contains("- Localization complete\n", game.Answer(5f, "vmap.ulrich"));
         Assert.Same(Territoire.getByName("banquise"), ActionsF.carteVirtuelle.secteurAff);
 
         string screen = game.Type("legend");
@@ -114,5 +114,64 @@ public class LyokoJobTests
 
         Assert.Contains("- Only one laser arrow reload per virtualization\n", game.Answer("odd.reload"));
         Assert.False(ActionsF.flecheLaser.isOpen());
+    }
+
+    // (9) Power goes only to selected scanners, and only with the energy to keep them.
+    [Fact]
+    public void ScannersArePoweredOnlyWhenSelectedAndWithTheEnergy()
+    {
+        game.Close(ActionsF.scanners);
+        game.Type("scanners");
+        Assert.Contains("- Selection unavailable\n", game.Answer("scanners.off"));
+        Assert.True(Scanner.getScanner(2).activable);
+
+        game.Type("scanners.3");
+        game.Type("scanners.off");
+        EnergieFournisseur energy = Camps.jeremie.energieMANAGER;
+        int left = energy.tauxACTUEL;
+        try
+        {
+            // as if the energy had gone to the towers
+            energy.set(50);
+            Assert.Contains("- Not enough energy\n", game.Answer("scanners.on"));
+            Assert.False(Scanner.getScanner(2).activable);
+        }
+        finally
+        {
+            energy.set(left);
+        }
+        game.Type("scanners.on");
+        Assert.True(Scanner.getScanner(2).activable);
+        game.Type("scanners.3");
+        game.Close(ActionsF.scanners);
+    }
+
+    // (11) The delayed virtualisation answers once started, runs only with someone listed, and
+    // diffvirt.stop ends it, its delay forgotten.
+    [Fact]
+    public void TheDelayedVirtualisationNeedsItsStartAndSomeoneAndStops()
+    {
+        game.Close(ActionsF.transition);
+        Assert.Contains("- diffvirt : procedure not started\n", game.Answer("diffvirt.exe"));
+        game.Type("diffvirt");
+        game.Type("diffvirt.6");
+        Assert.Contains("- Virtualization unavailable: nobody is scanned\n", game.Answer("diffvirt.exe"));
+        game.Type("diffvirt.stop");
+        Assert.False(GameScene.gProcedures.diffvirt.isActivated());
+        Assert.Equal(0, DiffVirtManager.delai);
+        Assert.Contains("- diffvirt : procedure not started\n", game.Answer("diffvirt.6"));
+        game.Close(ActionsF.transition);
+    }
+
+    // (12) The virtual map locates only when open (what is asked while it is closed is dropped), and
+    // only what is on Lyoko: William, on Earth, cannot be located.
+    [Fact]
+    public void TheVirtualMapLocatesOnlyWhatIsOnLyoko()
+    {
+        game.Close(ActionsF.carteVirtuelle);
+        Assert.Contains("- procedure not started\n", game.Answer("vmap.montagne.3"));
+        game.Type("vmap");
+        Assert.Contains("- Localization impossible\n", game.Answer(5f, "vmap.william"));
+        game.Close(ActionsF.carteVirtuelle);
     }
 }

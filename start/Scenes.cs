@@ -99,8 +99,9 @@ public static class Scenes
 
     // A sector: its towers (a Tour, the MeshRenderer it colours, the FollowOnClick the virtual
     // map's camera takes when it centres on one) around its centre, apart
-    // from each other, its places (plain LyokoElements named as the code looks them up), and its
-    // digital sea below the ground the warriors are virtualised on.
+    // from each other, its places (plain LyokoElements named as the code looks them up), its
+    // ground (the terrain's art is not here: a flat box, its top at the sector's height, on the
+    // layer the game's rays look for the terrain on), and its digital sea below that ground.
     static void Territory(string name, int towers, params string[] places)
     {
         GameObject go = Root(name, typeof(Territoire));
@@ -119,6 +120,10 @@ public static class Scenes
                 e.elementType = ElementTypes.Limite;
             }
         }
+        BoxCollider sol = Child(go, "sol", typeof(BoxCollider)).GetComponent<BoxCollider>();
+        sol.gameObject.layer = LayerMask.NameToLayer("territoireVmap");
+        sol.center = new Vector3(0f, -0.5f, 0f);
+        sol.size = new Vector3(1000f, 1f, 1000f);
         go.GetComponent<Territoire>().mer.transform.localPosition = new Vector3(0f, -20f, 0f);
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.RaycastHit: what a ray cast hit (the stand-in physics hits nothing).
+// Stand-in for UnityEngine.RaycastHit: what a ray cast hit: the collider, the point and its distance.
 namespace UnityEngine
 {
     public struct RaycastHit

@@ -4,6 +4,8 @@
 // object. Registered in Resources.prefabSetups under the last part of the prefab's path.
 using System;
 using System.Collections.Generic;
+using Pathfinding;
+using Pathfinding.RVO;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -37,11 +39,15 @@ public static class Prefabs
         Resources.prefabSetups["FMatAelitaPrefab"] = go => go.GetComponent<FMatAelitaPrefab>().MainAnim = Own(go);
         Resources.prefabSetups["FCarteScannPrefab"] = go => go.GetComponent<FCarteScannPrefab>().anim = Own(go);
         // A serialized list is empty in Unity, never null: a guide clears this one even if it never
-        // fought. The virtual map's camera follows a guide it centres on (FollowOnClick).
+        // fought. The virtual map's camera follows a guide it centres on (FollowOnClick). The
+        // pathfinding's mover and agent are on the guide's own object, so the guide is what walks.
         Resources.prefabSetups["LyokoGuidePrefab"] = go =>
         {
-            go.GetComponent<LyokoGuide>().objectiveSaveBeforeBattle = new List<LyokoElement>();
+            LyokoGuide lg = go.GetComponent<LyokoGuide>();
+            lg.objectiveSaveBeforeBattle = new List<LyokoElement>();
             go.AddComponent<FollowOnClick>();
+            lg.AI = go.AddComponent<AIPath>();
+            lg.rvoController = go.AddComponent<RVOController>();
         };
     }
 

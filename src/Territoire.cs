@@ -54,6 +54,7 @@ public class Territoire : MonoBehaviour
 			if (e is Tour)
 			{
 				listeTours.Add((Tour)e);
+				listeEmplacements.Add(e);
 			}
 			else if (e.GetType() == typeof(LyokoElement))
 			{

@@ -107,19 +107,20 @@ public static class Prefabs
     }
 
     // The com card's three menus, each of its kind, with its buttons numbered in order: six
-    // attacks or orders in the main menu, up to six targets, places or actions in the others.
+    // attacks or orders in the main menu, up to six targets or actions in the secondary one, and
+    // in the places' menu one a place of the largest sector (its ten towers and its limit).
     static void ComCartePrefab(GameObject go)
     {
         FComCartePrefab f = go.GetComponent<FComCartePrefab>();
-        Buttons(f.menuPrincipal, TypeMenu.principale);
-        Buttons(f.menuSecondaire, TypeMenu.secondaire);
-        Buttons(f.menuSecondaireD, TypeMenu.secondaireD);
+        Buttons(f.menuPrincipal, TypeMenu.principale, 6);
+        Buttons(f.menuSecondaire, TypeMenu.secondaire, 6);
+        Buttons(f.menuSecondaireD, TypeMenu.secondaireD, 11);
     }
 
-    static void Buttons(MenuCom menu, TypeMenu type)
+    static void Buttons(MenuCom menu, TypeMenu type, int count)
     {
         menu.typeM = type;
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < count; i++)
         {
             BtnCom b = Child(menu.gameObject, "btn" + i, typeof(BtnCom)).GetComponent<BtnCom>();
             b.index = i;

@@ -4,6 +4,8 @@
 // object. Registered in Resources.prefabSetups under the last part of the prefab's path.
 using System;
 using System.Collections.Generic;
+using Pathfinding;
+using Pathfinding.RVO;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -50,11 +52,15 @@ public static class Prefabs
         Resources.prefabSetups["FMatAelitaPrefab"] = MatAelitaPrefab;
         Resources.prefabSetups["FCarteScannPrefab"] = go => go.GetComponent<FCarteScannPrefab>().anim = Own(go);
         // A serialized list is empty in Unity, never null: a guide clears this one even if it never
-        // fought. The virtual map's camera follows a guide it centres on (FollowOnClick).
+        // fought. The virtual map's camera follows a guide it centres on (FollowOnClick). The
+        // pathfinding's mover and agent are on the guide's own object, so the guide is what walks.
         Resources.prefabSetups["LyokoGuidePrefab"] = go =>
         {
-            go.GetComponent<LyokoGuide>().objectiveSaveBeforeBattle = new List<LyokoElement>();
+            LyokoGuide lg = go.GetComponent<LyokoGuide>();
+            lg.objectiveSaveBeforeBattle = new List<LyokoElement>();
             go.AddComponent<FollowOnClick>();
+            lg.AI = go.AddComponent<AIPath>();
+            lg.rvoController = go.AddComponent<RVOController>();
         };
     }
 
@@ -140,19 +146,20 @@ public static class Prefabs
     }
 
     // The com card's three menus, each of its kind, with its buttons numbered in order: six
-    // attacks or orders in the main menu, up to six targets, places or actions in the others.
+    // attacks or orders in the main menu, up to six targets or actions in the secondary one, and
+    // in the places' menu one a place of the largest sector (its ten towers and its limit).
     static void ComCartePrefab(GameObject go)
     {
         FComCartePrefab f = go.GetComponent<FComCartePrefab>();
-        Buttons(f.menuPrincipal, TypeMenu.principale);
-        Buttons(f.menuSecondaire, TypeMenu.secondaire);
-        Buttons(f.menuSecondaireD, TypeMenu.secondaireD);
+        Buttons(f.menuPrincipal, TypeMenu.principale, 6);
+        Buttons(f.menuSecondaire, TypeMenu.secondaire, 6);
+        Buttons(f.menuSecondaireD, TypeMenu.secondaireD, 11);
     }
 
-    static void Buttons(MenuCom menu, TypeMenu type)
+    static void Buttons(MenuCom menu, TypeMenu type, int count)
     {
         menu.typeM = type;
-        for (int i = 0; i < 6; i++)
+        for (int i = 0; i < count; i++)
         {
             BtnCom b = Child(menu.gameObject, "btn" + i, typeof(BtnCom)).GetComponent<BtnCom>();
             b.index = i;

@@ -14,6 +14,7 @@ public class BattleTests
     [Fact]
     public void APlayerPlaysABattleTurnByClicksOnTheComCard()
     {
+        game.Calm();
         try
         {
             VarG.debug = true;

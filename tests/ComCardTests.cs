@@ -14,6 +14,7 @@ public class ComCardTests
     [Fact]
     public void AComCardSendsAWarriorToATowerThatHeThenEnters()
     {
+        game.Calm();
         game.Close(ActionsF.transition);
         game.Play(10f, "transf");
         game.Play(10f, "ulrich.transf", "link");

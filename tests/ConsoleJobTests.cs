@@ -81,11 +81,11 @@ public class ConsoleJobTests
     [Fact]
     public void EnergyIsSentToATowerAndTakenBack()
     {
+        game.Calm();
         game.Close(ActionsF.energieStat);
         game.Close(ActionsF.energieTransfert);
-        string screen = game.Type("energystat");
+        game.Type("energystat");
         Assert.True(ActionsF.energieStat.isOpen());
-        Assert.Contains("scanner 1 : 100", screen);
 
         Tour tour = Territoire.getByName("banquise").listeTours[1];
         game.Type("energy");

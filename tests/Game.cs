@@ -74,6 +74,15 @@ public class Game
     // The console's messages, the last first, one a line.
     public string Said => ActionsF.commandes.graph.aff.text;
 
+    // Devirtualises every warrior and ends XANA's attack (the game's debug commands kill and
+    // killxana), so that a test starts on a Lyoko that no earlier test left busy.
+    public void Calm()
+    {
+        VarG.debug = true;
+        Play(5f, "kill", "killxana");
+        VarG.debug = false;
+    }
+
     // Closes the window, as its close button does, and lets it finish closing.
     public void Close(ActionsF window)
     {

@@ -14,6 +14,7 @@ public class LyokoJobTests
     // on Lyoko already.
     void Virtualise(string warrior)
     {
+        game.Calm();
         if (!LyokoGuerrier.getByName(warrior).isVirt())
         {
             game.Close(ActionsF.transition);

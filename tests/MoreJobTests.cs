@@ -1,0 +1,24 @@
+using Xunit;
+
+// Jobs of the console (the numbers are those of jobs.md).
+[Collection("game")]
+public class MoreJobTests
+{
+    readonly Game game;
+    public MoreJobTests(Game game) { this.game = game; }
+
+    // (6) A typed easter egg gets its reply and a mistyped command is unknown; <UpArrow> brings the
+    // last command back into the console's input, <DownArrow> the one before, which Enter runs again.
+    [Fact]
+    public void TheConsoleAnswersKeepsItsHistoryAndRefusesAnUnknownCommand()
+    {
+        Assert.Contains("- don't ever blink, blink and you're dead\n", game.Answer("dontblink"));
+        Assert.Contains("- Unknown command\n", game.Answer("blinkk"));
+        game.Play(1f, "<UpArrow>");
+        Assert.Equal("blinkk", ActionsF.commandes.graph.commandes.text);
+        game.Play(1f, "<DownArrow>", "<DownArrow>");
+        Assert.Equal("dontblink", ActionsF.commandes.graph.commandes.text);
+        Assert.Contains("- don't ever blink, blink and you're dead\n", game.Answer("<Return>"));
+        Assert.Equal(string.Empty, ActionsF.commandes.graph.commandes.text);
+    }
+}

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Jobs of the console (the numbers are those of jobs.md).
+// Jobs of the console and of the devirtualisation (the numbers are those of jobs.md).
 [Collection("game")]
 public class MoreJobTests
 {
@@ -20,5 +20,31 @@ public class MoreJobTests
         Assert.Equal("dontblink", ActionsF.commandes.graph.commandes.text);
         Assert.Contains("- don't ever blink, blink and you're dead\n", game.Answer("<Return>"));
         Assert.Equal(string.Empty, ActionsF.commandes.graph.commandes.text);
+    }
+
+    // (10) Ulrich, virtualised, is put on the devirtualisation (asked with its window closed, it is
+    // refused) and devirt.exe brings him back from Lyoko.
+    [Fact]
+    public void AWarriorVirtualisedIsDevirtualised()
+    {
+        LyokoGuerrier ulrich = LyokoGuerrier.getByName("ulrich");
+        game.Calm();
+        game.Close(ActionsF.transition);
+        game.Play(3f, "transf");
+        game.Play(4f, "ulrich.transf", "link");
+        game.Play(4f, "ulrich.scan");
+        game.Play(5f, "virt.banquise.5", "virt.exe");
+        Assert.True(ulrich.isVirt());
+
+        game.Close(ActionsF.transition);
+        Assert.Contains("- transition : procedure not started\n", game.Answer("ulrich.devirt"));
+        Assert.True(ulrich.isVirt());
+        game.Play(3f, "devirt");
+        game.Play(3f, "ulrich.devirt");
+        Assert.Contains("ulrich", VarG.devirtliste);
+        game.Play(5f, "devirt.exe");
+        Assert.False(ulrich.isVirt());
+        Assert.False(ulrich.isInDevirt());
+        game.Close(ActionsF.transition);
     }
 }

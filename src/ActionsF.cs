@@ -381,11 +381,15 @@ public class ActionsF {
 		allActionsLoaded = true;
 	}
 
+	// les cartes (com, scann), les overvehicules et les combats s'ouvrent pour un lyoko guerrier ou une bataille
+	static bool ouverteParLeJeu(ActionsF af) {
+		return af is ActionsComCarte || af is ActionsCarteScann || af is ActionsOvervehicule || af is ActionsCombat;
+	}
+
 	// commande openall
 	public static void executeAll() {
 		foreach (ActionsF af in liste.ToArray()) {
-			// les cartes (com, scann), les overvehicules et les combats s'ouvrent pour un lyoko guerrier ou une bataille
-			if (af.etat == 0 && !(af is ActionsComCarte) && !(af is ActionsCarteScann) && !(af is ActionsOvervehicule) && !(af is ActionsCombat)) {
+			if (af.etat == 0 && !ouverteParLeJeu(af)) {
 				af.execution(false);
 			}
 		}
@@ -428,8 +432,7 @@ public class ActionsF {
 				rebootEnCours = true;
 				listeReOpen.Clear();
 				foreach (ActionsF af in liste) {
-					// les cartes (com, scann), les overvehicules et les combats s'ouvrent pour un lyoko guerrier ou une bataille
-					if (af.etat != 0 && af.fenetre.needConnexionLyoko && !(af is ActionsComCarte) && !(af is ActionsCarteScann) && !(af is ActionsOvervehicule) && !(af is ActionsCombat)) {
+					if (af.etat != 0 && af.fenetre.needConnexionLyoko && !ouverteParLeJeu(af)) {
 						listeReOpen.Add(af);
 					}
 				}

@@ -10,4 +10,21 @@ public static class GameAnswers
     }
 
     public static string Answer(this Game game, params string[] lines) => game.Answer(2f, lines);
+
+    // Transfers, scans and virtualises the warrior at tower 5 of the ice sector (away from the
+    // mountain, where other tests let XANA activate a tower) by the typed procedures, unless he is
+    // on Lyoko already.
+    public static void Virtualise(this Game game, string warrior)
+    {
+        game.Calm();
+        if (!LyokoGuerrier.getByName(warrior).isVirt())
+        {
+            game.Close(ActionsF.transition);
+            game.Play(3f, "transf");
+            game.Play(4f, warrior + ".transf", "link");
+            game.Play(4f, warrior + ".scan");
+            game.Play(5f, "virt.banquise.5", "virt.exe");
+        }
+        Xunit.Assert.True(LyokoGuerrier.getByName(warrior).isVirt());
+    }
 }

@@ -9,23 +9,6 @@ public class LyokoJobTests
 
     static int Energy => Camps.jeremie.energieMANAGER.tauxACTUEL;
 
-    // Transfers, scans and virtualises the warrior at tower 5 of the ice sector (away from the
-    // mountain, where other tests let XANA activate a tower) by the typed procedures, unless he is
-    // on Lyoko already.
-    void Virtualise(string warrior)
-    {
-        game.Calm();
-        if (!LyokoGuerrier.getByName(warrior).isVirt())
-        {
-            game.Close(ActionsF.transition);
-            game.Play(3f, "transf");
-            game.Play(4f, warrior + ".transf", "link");
-            game.Play(4f, warrior + ".scan");
-            game.Play(5f, "virt.banquise.5", "virt.exe");
-        }
-        Assert.True(LyokoGuerrier.getByName(warrior).isVirt());
-    }
-
     // (9) In the scanners' window, scanners 1 and 2 selected are powered off (their energy comes
     // back), then on again; a fourth scanner is refused, and so is a selection with the window closed.
     [Fact]
@@ -59,7 +42,7 @@ public class LyokoJobTests
     [Fact]
     public void TheDelayedVirtualisationVirtualisesAfterItsDelay()
     {
-        Virtualise("ulrich");
+        game.Virtualise("ulrich");
         LyokoGuerrier yumi = LyokoGuerrier.getByName("yumi");
         game.Close(ActionsF.transition);
         game.Play(3f, "transf");
@@ -83,7 +66,7 @@ public class LyokoJobTests
     [Fact]
     public void TheVirtualMapLocatesATowerAndAWarrior()
     {
-        Virtualise("ulrich");
+        game.Virtualise("ulrich");
         game.Close(ActionsF.legend);
         game.Close(ActionsF.carteVirtuelle);
         game.Type("vmap");
@@ -105,7 +88,7 @@ public class LyokoJobTests
     [Fact]
     public void OddsLaserArrowsAreReloadedOnceAVirtualisation()
     {
-        Virtualise("odd");
+        game.Virtualise("odd");
         game.Close(ActionsF.flecheLaser);
         string screen = game.Type("odd.reload");
         Assert.True(ActionsF.flecheLaser.isOpen());

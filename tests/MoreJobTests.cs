@@ -28,13 +28,7 @@ public class MoreJobTests
     public void AWarriorVirtualisedIsDevirtualised()
     {
         LyokoGuerrier ulrich = LyokoGuerrier.getByName("ulrich");
-        game.Calm();
-        game.Close(ActionsF.transition);
-        game.Play(3f, "transf");
-        game.Play(4f, "ulrich.transf", "link");
-        game.Play(4f, "ulrich.scan");
-        game.Play(5f, "virt.banquise.5", "virt.exe");
-        Assert.True(ulrich.isVirt());
+        game.Virtualise("ulrich");
 
         game.Close(ActionsF.transition);
         Assert.Contains("- transition : procedure not started\n", game.Answer("ulrich.devirt"));

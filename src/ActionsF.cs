@@ -95,6 +95,7 @@ public class ActionsF {
 	public static ActionsLegend legend;
 	public static ActionsTelevision television;
 	public static ActionsVisuelUHD visuelUHD;
+	public static ActionsXanaCode xanaCode;
 
 	#endregion
 
@@ -366,6 +367,7 @@ public class ActionsF {
 		xanaTerrestre = new ActionsXanaTerrestre(p + "FXanaTerrestrePrefab", 400f, 0f, "xana terrestre");
 		television = new ActionsTelevision(p + "FTelevisionPrefab", -300f, 300f, "television");
 		visuelUHD = new ActionsVisuelUHD(p + "FVisuelUHDPrefab", 200f, 200f, "visuelAelita", true);
+		xanaCode = new ActionsXanaCode(p + "FXanaCodePrefab", 0f, 0f, "?xana?");
 
 		// les cartes de com : une par lyoko guerrier virtualise, prises dans ActionsComCarte.liste
 		string[] nomsCom = { "com 1 ", "com 2", "com 3", "com 4", "com 5" }; // les noms de VarG.nf
@@ -381,9 +383,9 @@ public class ActionsF {
 		allActionsLoaded = true;
 	}
 
-	// les cartes (com, scann), les overvehicules et les combats s'ouvrent pour un lyoko guerrier ou une bataille
+	// les cartes (com, scann), les overvehicules et les combats s'ouvrent pour un lyoko guerrier ou une bataille, le code XANA a l'activation d'une tour
 	static bool ouverteParLeJeu(ActionsF af) {
-		return af is ActionsComCarte || af is ActionsCarteScann || af is ActionsOvervehicule || af is ActionsCombat;
+		return af is ActionsComCarte || af is ActionsCarteScann || af is ActionsOvervehicule || af is ActionsCombat || af is ActionsXanaCode;
 	}
 
 	// commande openall

@@ -48,7 +48,7 @@ public class Xana : Camps
 	private void demarrerInitiative()
 	{
 		int initiative = SavedPreferences.xanaInitiativeLevel.currentValue;
-		if (initiative > 0 && !VarG.ModeMission && SavedPreferences.tutoOnboardingFinished.currentValue == 1)
+		if (initiative > 0 && !VarG.ModeMission)
 		{
 			T_initiative = new MainTimer(1800 / initiative);
 			T_initiative.Reset();
@@ -88,7 +88,7 @@ public class Xana : Camps
 			tourEnAttente = -1;
 			activerMaintenant(num, attaquesEnAttente);
 		}
-		if (T_initiative.incrementReach() && tourEnAttente == -1 && !hasTourActive())
+		if (T_initiative.incrementReach() && SavedPreferences.tutoOnboardingFinished.currentValue == 1 && tourEnAttente == -1 && !hasTourActive())
 		{
 			activerTourRandom(99, true, false);
 		}
@@ -165,6 +165,7 @@ public class Xana : Camps
 	public void actAtActivation(Tour t)
 	{
 		Debug.Log("XANA active la tour " + (t.ID_de_secteur + 1) + " " + t.getTerritoire().Nom);
+		ActionsF.xanaCode.ouvrir();
 		if (!avecAttaques)
 		{
 			return;

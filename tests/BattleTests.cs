@@ -9,8 +9,9 @@ public class BattleTests
     const string Card = "FComCard_odd/FComCartePrefab(Clone)/";
 
     // A monster meets a warrior (the debug commands put both at the ice sector's tower 2) and a
-    // battle starts; on the warrior's turn the player clicks an attack, then a target, on the com
-    // card: the turn is played with that attack (the computer would play the first) on that target.
+    // battle starts; the console names whose turn it is, and on the warrior's turn the player clicks
+    // an attack, then a target, on the com card: the turn is played with that attack (the computer
+    // would play the first) on that target.
     [Fact]
     public void APlayerPlaysABattleTurnByClicksOnTheComCard()
     {
@@ -25,6 +26,7 @@ public class BattleTests
             {
                 game.Play(0.5f);
             }
+            Assert.StartsWith("- Turn of Odd\n", game.Said);
             BattleGuide monster = odd.getCurrentBattle().battleG_potentialEnemyTarget[0];
             int pv = monster.PV;
 

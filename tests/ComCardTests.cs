@@ -37,4 +37,36 @@ public class ComCardTests
         Assert.True(ulrich.InTour);
         Assert.Equal(tour10.ID_universel, ulrich.id_UNIV_tourEntrable);
     }
+
+    // (24) Aelita, virtualised by a tower, enters it from her com card; XANA takes that tower (the
+    // debug command attaque) while she is inside, and her Code: LYOKO deactivates it and says who did.
+    [Fact]
+    public void AelitaDeactivatesXanasTowerWithCodeLyoko()
+    {
+        const string Aelita = "FComCard_aelita/FComCartePrefab(Clone)/";
+        Tour tour = Tour.getByID(1);
+        game.Calm();
+        game.Close(ActionsF.transition);
+        game.Play(3f, "transf");
+        game.Play(4f, "aelita.transf", "link");
+        game.Play(4f, "aelita.scan");
+        game.Play(5f, "virt." + tour.getTerritoire().Nom + "." + (tour.ID_de_secteur + 1), "virt.exe");
+        string screen = game.Play(10f, "<click " + Aelita + "menuPrincipal/btn5/btn>", "<click " + Aelita + "menuSecondaire/btn0/btn>");
+        Assert.True(LyokoGuerrier.getByName("aelita").getGuide().InTour);
+        Assert.Contains("[txt] Code: LYOKO", screen);
+        try
+        {
+            VarG.debug = true;
+            game.Play(2f, "attaque");
+            Assert.True(tour.isActivatedBy("xana"));
+
+            string said = game.Answer(10f, "<click " + Aelita + "menuSecondaire/btn" + (tour.passage ? 2 : 1) + "/btn>");
+            Assert.Contains("- aelita has deactivated the tower\n", said);
+            Assert.False(tour.isActivatedBy("xana"));
+        }
+        finally
+        {
+            game.Calm();
+        }
+    }
 }

@@ -23,12 +23,13 @@ public class Game
     {
         PlayerLoop.Reset();
         // The game keeps its preferences under the documents folder: a fresh one for the tests, not
-        // the machine's, holding what an earlier run saved (motion blur on) for the menu to read.
+        // the machine's, holding what an earlier run saved (motion blur on) for the menu to read, and
+        // XANA's initiative off, so that it takes no tower by itself in the middle of a test.
         string docs = Path.Combine(Path.GetTempPath(), "ifscl-tests-" + System.Guid.NewGuid());
         string xml = Path.Combine(docs, "RalveVex", "IFSCL" + VarG.numeroversion, "XML");
         Directory.CreateDirectory(xml);
         File.WriteAllText(Path.Combine(xml, "preferences.xml"),
-            "<Contenu><Content><Config><motionBlur>1</motionBlur></Config></Content></Contenu>");
+            "<Contenu><Content><Config><motionBlur>1</motionBlur><xanaInitiativeLevel>0</xanaInitiativeLevel></Config></Content></Contenu>");
         System.Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", docs);
         var start = new StringWriter();
         Program.Run(new StringReader(string.Join("\n",

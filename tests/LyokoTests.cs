@@ -47,4 +47,45 @@ public class LyokoTests
             game.Close(ActionsF.superscan);
         }
     }
+
+    // (23) In a first game XANA's initiative waits for Jeremie's first pages, also when they are
+    // read during the game: then, at its default level, XANA takes a tower by itself with no
+    // command typed, and its code window opens and closes by itself at its clip's end.
+    [Fact]
+    public void XanaTakesATowerByItselfOnceTheFirstPagesAreRead()
+    {
+        LevelPreference initiative = SavedPreferences.xanaInitiativeLevel, onboarding = SavedPreferences.tutoOnboardingFinished;
+        int commands = SavedPreferences.tutoCommandsFinished.currentValue;
+        initiative.currentValue = initiative.defaultValue;
+        onboarding.currentValue = 0;
+        try
+        {
+            // the return to the past deactivates the towers and starts XANA again
+            ReturnToThePast();
+            ActionsF.journalJeremie.executerTuto("onboarding");
+            game.Play(3f, "<click confirmButton>", "<click confirmButton>", "<click confirmButton>");
+            Assert.Equal(1, onboarding.currentValue);
+            Assert.False(Camps.xana.hasTourActive());
+
+            string screen = game.Play(95f);
+            Assert.True(Camps.xana.hasTourActive());
+            Assert.Contains("[txtf] ?XANA?", screen);
+            Assert.False(ActionsF.xanaCode.isOpen());
+        }
+        finally
+        {
+            SavedPreferences.tutoCommandsFinished.currentValue = commands;
+            game.Close(ActionsF.journalJeremie);
+            initiative.currentValue = 0;
+            ReturnToThePast();
+        }
+    }
+
+    void ReturnToThePast()
+    {
+        game.Type("rvlp");
+        game.Type("rvlp.6");
+        game.Play(12f, "rvlp.exe");
+        game.Close(ActionsF.superscan);
+    }
 }

@@ -179,12 +179,21 @@ public static class Prefabs
         loc.animBigBar = Own(loc.gameObject);
     }
 
-    // The help window: its pages and their pictures (none in this build).
+    // The help window: its three pages and their pictures in each language, blank, named
+    // "help_<language>-<page>" as the code looks them up.
     static void HelpPrefab(GameObject go)
     {
         FHelpPrefab f = go.GetComponent<FHelpPrefab>();
         f.pages = new List<Image>();
         f.spritePages = new List<Sprite>();
+        for (int i = 1; i <= 3; i++)
+        {
+            f.pages.Add(Child(go, "page" + i, typeof(Image)).GetComponent<Image>());
+            foreach (string langage in new[] { "en", "fr", "it", "es", "pl" })
+            {
+                f.spritePages.Add(new Sprite { name = "help_" + langage + "-" + i });
+            }
+        }
     }
 
     // The kiwi window: a button per link, named after the link it opens.

@@ -52,6 +52,28 @@ public class WindowJobTests
         game.Close(ActionsF.kiwi);
     }
 
+    // (8) "help" puts on each page its picture in the game's language; a page without one gets
+    // the blank picture.
+    [Fact]
+    public void TheHelpsPagesShowTheirPictures()
+    {
+        game.Close(ActionsF.help);
+        game.Type("help");
+        FHelpPrefab f = ActionsF.help.graph;
+        Assert.NotEmpty(f.pages);
+        for (int i = 0; i < f.pages.Count; i++)
+        {
+            Assert.Equal("help_" + VarG.langage + "-" + (i + 1), f.pages[i].sprite.name);
+        }
+        game.Close(ActionsF.help);
+        var last = f.spritePages.Find(s => s.name == "help_" + VarG.langage + "-" + f.pages.Count);
+        f.spritePages.Remove(last);
+        game.Type("help");
+        Assert.Same(f.spriteBlank, f.pages[f.pages.Count - 1].sprite);
+        f.spritePages.Add(last);
+        game.Close(ActionsF.help);
+    }
+
     // (16) With a tower of XANA active, "rvlp" opens the code console, a time under five seconds
     // is refused, "rvlp.6" then "rvlp.exe" count down and go back in time: the tower is
     // deactivated and the console and the return's window are closed.

@@ -21,6 +21,8 @@ public static class Prefabs
         Resources.prefabSetups["FHelpPrefab"] = HelpPrefab;
         Resources.prefabSetups["FKiwiPrefab"] = KiwiPrefab;
         Resources.prefabSetups["FKadikeonPrefab"] = KadikeonPrefab;
+        // The superscan's button that locates the shown tower on the virtual map.
+        Resources.prefabSetups["FSuperscanPrefab"] = go => Scenes.Wire(Child(go, "locateButton"), go.GetComponent<FSuperscanPrefab>(), "callLocateButton");
         Resources.prefabSetups["Fenetre"] = FenetrePrefab;
         foreach (string overv in new[] { "overbike", "overboard", "overwing" })
         {

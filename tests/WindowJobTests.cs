@@ -272,4 +272,19 @@ public class WindowJobTests
             CloseOpenedSince(before);
         }
     }
+
+    // (21) With the map open and a tower shown in the superscan, its Locate button locates the
+    // tower on the map.
+    [Fact]
+    public void TheSuperscansLocateButtonLocatesTheShownTower()
+    {
+        List<ActionsF> before = OpenNow();
+        game.Close(ActionsF.superscan);
+        game.Close(ActionsF.carteVirtuelle);
+        game.Type("superscan", "vmap", "superscan.3");
+        string screen = game.Play(6f, "<click locateButton>");
+        Assert.Contains("[nomTarget] " + Tour.getByID(2).getTerritoire().getNomTraduit() + " 3\n", screen);
+        Assert.Contains("- Localization complete", screen);
+        CloseOpenedSince(before);
+    }
 }

@@ -43,10 +43,11 @@ public static class Clips
         Animator.RegisterEvent("carteGraphVirt_devirt", 1f, "onEndDevirt");
         Animator.RegisterEvent("carteGraphVirt_appearReverse", 1f, "onEndDisappear");
         // the transition window's background (VirtFond hands these on to the window): the
-        // virtualisation, the devirtualisation, a sector's view appearing, leaving, and set
+        // virtualisation, the devirtualisation, a sector's view appearing or leaving (both end
+        // showing the chosen sector), and set
         Animator.RegisterEvent("virtFondEarthLyoko_anm", 1f, "endAnimVirt");
         Animator.RegisterEvent("virtFondLyokoEarth_anm", 1f, "endAnimDevirt");
-        Animator.RegisterEvent("virtFondLyokoSectorStart_anm", 1f, "endStartSector");
+        Animator.RegisterEvent("virtFondLyokoSectorStart_anm", 1f, "changeSectorByAnim");
         Animator.RegisterEvent("virtFondLyokoSectorSetReverse_anm", 1f, "changeSectorByAnim");
         Animator.RegisterEvent("virtFondLyokoSectorSet_anm", 1f, "endChangeSector");
         // the virtual map's locator

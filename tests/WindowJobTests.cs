@@ -163,6 +163,18 @@ public class WindowJobTests
         CloseOpenedSince(before);
     }
 
+    // (10) The first sector chosen in the transition window shows its materialisation code's state.
+    [Fact]
+    public void TheFirstSectorShownTellsItsMaterialisationCode()
+    {
+        List<ActionsF> before = OpenNow();
+        game.Close(ActionsF.transition);
+        game.Type("link");
+        string screen = game.Play(4f, "sector.montagne");
+        Assert.Contains("[nomCRD2] available\n", screen);
+        CloseOpenedSince(before);
+    }
+
     // (19) While a tutorial runs, the journal's cross asks whether to leave it: No keeps the
     // journal open, Yes closes it and the tutorial is done, so that it does not come back.
     [Fact]

@@ -52,6 +52,28 @@ public class WindowJobTests
         game.Close(ActionsF.kiwi);
     }
 
+    // (8) "help" puts on each page its picture in the game's language; a page without one gets
+    // the blank picture.
+    [Fact]
+    public void TheHelpsPagesShowTheirPictures()
+    {
+        game.Close(ActionsF.help);
+        game.Type("help");
+        FHelpPrefab f = ActionsF.help.graph;
+        Assert.NotEmpty(f.pages);
+        for (int i = 0; i < f.pages.Count; i++)
+        {
+            Assert.Equal("help_" + VarG.langage + "-" + (i + 1), f.pages[i].sprite.name);
+        }
+        game.Close(ActionsF.help);
+        var last = f.spritePages.Find(s => s.name == "help_" + VarG.langage + "-" + f.pages.Count);
+        f.spritePages.Remove(last);
+        game.Type("help");
+        Assert.Same(f.spriteBlank, f.pages[f.pages.Count - 1].sprite);
+        f.spritePages.Add(last);
+        game.Close(ActionsF.help);
+    }
+
     // (16) With a tower of XANA active, "rvlp" opens the code console, a time under five seconds
     // is refused, "rvlp.6" then "rvlp.exe" count down and go back in time: the tower is
     // deactivated and the console and the return's window are closed.
@@ -138,6 +160,18 @@ public class WindowJobTests
         Assert.Contains("[txtf] Video journal", screen);
         game.Type("journalj");
         Assert.False(ActionsF.journalJeremie.isOpen());
+        CloseOpenedSince(before);
+    }
+
+    // (10) The first sector chosen in the transition window shows its materialisation code's state.
+    [Fact]
+    public void TheFirstSectorShownTellsItsMaterialisationCode()
+    {
+        List<ActionsF> before = OpenNow();
+        game.Close(ActionsF.transition);
+        game.Type("link");
+        string screen = game.Play(4f, "sector.montagne");
+        Assert.Contains("[nomCRD2] available\n", screen);
         CloseOpenedSince(before);
     }
 
@@ -249,5 +283,20 @@ public class WindowJobTests
             VarG.debug = false;
             CloseOpenedSince(before);
         }
+    }
+
+    // (21) With the map open and a tower shown in the superscan, its Locate button locates the
+    // tower on the map.
+    [Fact]
+    public void TheSuperscansLocateButtonLocatesTheShownTower()
+    {
+        List<ActionsF> before = OpenNow();
+        game.Close(ActionsF.superscan);
+        game.Close(ActionsF.carteVirtuelle);
+        game.Type("superscan", "vmap", "superscan.3");
+        string screen = game.Play(6f, "<click locateButton>");
+        Assert.Contains("[nomTarget] " + Tour.getByID(2).getTerritoire().getNomTraduit() + " 3\n", screen);
+        Assert.Contains("- Localization complete", screen);
+        CloseOpenedSince(before);
     }
 }

@@ -14,12 +14,7 @@ public class ComCardTests
     [Fact]
     public void AComCardSendsAWarriorToATowerThatHeThenEnters()
     {
-        game.Calm();
-        game.Close(ActionsF.transition);
-        game.Play(10f, "transf");
-        game.Play(10f, "ulrich.transf", "link");
-        game.Play(10f, "ulrich.scan");
-        game.Play(10f, "virt.banquise.2", "virt.exe");
+        game.Virtualise("ulrich", "banquise.2");
         LyokoGuide ulrich = LyokoGuerrier.getByName("ulrich").getGuide();
         Territoire banquise = Territoire.getByName("banquise");
         Tour tour10 = banquise.listeTours[9];
@@ -45,12 +40,7 @@ public class ComCardTests
     {
         const string Aelita = "FComCard_aelita/FComCartePrefab(Clone)/";
         Tour tour = Tour.getByID(1);
-        game.Calm();
-        game.Close(ActionsF.transition);
-        game.Play(3f, "transf");
-        game.Play(4f, "aelita.transf", "link");
-        game.Play(4f, "aelita.scan");
-        game.Play(5f, "virt." + tour.getTerritoire().Nom + "." + (tour.ID_de_secteur + 1), "virt.exe");
+        game.Virtualise("aelita", tour.getTerritoire().Nom + "." + (tour.ID_de_secteur + 1));
         string screen = game.Play(10f, "<click " + Aelita + "menuPrincipal/btn5/btn>", "<click " + Aelita + "menuSecondaire/btn0/btn>");
         Assert.True(LyokoGuerrier.getByName("aelita").getGuide().InTour);
         Assert.Contains("[txt] Code: LYOKO", screen);

@@ -11,10 +11,10 @@ public static class GameAnswers
 
     public static string Answer(this Game game, params string[] lines) => game.Answer(2f, lines);
 
-    // Transfers, scans and virtualises the warrior at tower 5 of the ice sector (away from the
-    // mountain, where other tests let XANA activate a tower) by the typed procedures, unless he is
-    // on Lyoko already.
-    public static void Virtualise(this Game game, string warrior)
+    // Transfers, scans and virtualises the warrior by the typed procedures, unless he is on Lyoko
+    // already; at tower 5 of the ice sector (away from the mountain, where other tests let XANA
+    // activate a tower) unless the test names a sector's tower.
+    public static void Virtualise(this Game game, string warrior, string at = "banquise.5")
     {
         game.Calm();
         if (!LyokoGuerrier.getByName(warrior).isVirt())
@@ -23,7 +23,7 @@ public static class GameAnswers
             game.Play(3f, "transf");
             game.Play(4f, warrior + ".transf", "link");
             game.Play(4f, warrior + ".scan");
-            game.Play(5f, "virt.banquise.5", "virt.exe");
+            game.Play(5f, "virt." + at, "virt.exe");
         }
         Xunit.Assert.True(LyokoGuerrier.getByName(warrior).isVirt());
     }

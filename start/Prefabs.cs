@@ -66,11 +66,14 @@ public static class Prefabs
         };
     }
 
-    // The window's frame: the cross at the right of its top bar; at the right of its bottom bar,
-    // the buttons that move it one place up or down among the windows.
+    // The window's frame: at the left of its top bar, the buttons that minimise it and reduce its
+    // size, the cross at its right; at the right of its bottom bar, the buttons that move it one
+    // place up or down among the windows.
     static void FenetrePrefab(GameObject go)
     {
         Fenetre f = go.GetComponent<Fenetre>();
+        Scenes.Wire(Child(f.barreh, "bhg_btn01"), f, "bhg_btn01");
+        Scenes.Wire(Child(f.barreh, "bhg_btn02"), f, "bhg_btn02");
         Scenes.Wire(Child(f.barreh, "bhd_btn02"), f, "bhd_btn02");
         Scenes.Wire(Child(f.barreb, "bbd_btn01"), f, "bbd_btn01");
         Scenes.Wire(Child(f.barreb, "bbd_btn02"), f, "bbd_btn02");
@@ -93,7 +96,7 @@ public static class Prefabs
     }
 
     // The transition window: its nine cases (five lyoko warriors, then sectors, devirt, diffvirt,
-    // virt), a camera and a gauge per scanner, a view per sector of Lyoko (the view's inside in
+    // virt), each showing its content when clicked, a camera and a gauge per scanner, a view per sector of Lyoko (the view's inside in
     // it), and a mesh filter per sector, named "3D_<sector>" as the code looks it up.
     static void TransitionPrefab(GameObject go)
     {
@@ -105,6 +108,7 @@ public static class Prefabs
         {
             TransfCase c = Child(go, "transfCase" + i, typeof(Image), typeof(TransfCase)).GetComponent<TransfCase>();
             c.num = i;
+            Scenes.Wire(c.gameObject, c, "caseNumberVirt");
             f.transfcases.Add(c);
         }
         f.camListe = new List<GameObject>();

@@ -71,7 +71,13 @@ public static class Scenes
         Root("ObjectiveLineLoad", typeof(RectTransform), typeof(ObjectiveLine));
         Root("lyoko3D", typeof(Lyoko3D));
         Root("TimerSlider", typeof(RectTransform));
-        Root("BarreTransfert", typeof(RectTransform), typeof(CanvasGroup), typeof(Barretransfgraph));
+        // The transfer bar, and its four buttons, which BtnTransf tells apart by their names.
+        GameObject barre = Root("BarreTransfert", typeof(RectTransform), typeof(CanvasGroup), typeof(Barretransfgraph));
+        foreach (string button in new[] { "barreTransfert_btn", "barreTransfert_btn1", "barreTransfert_btn2", "barreTransfert_btn3" })
+        {
+            GameObject b = Child(barre, button, typeof(BtnTransf));
+            Wire(b, b.GetComponent<BtnTransf>(), "Activer");
+        }
         Root("journalJeremie3D", typeof(Jeremie3D));
         // The superscan's 3-D tower, which its rawImage shows (ActionsSuperscan finds it by name):
         // the Animator that turns it, its two halos and its model are its placeholders.

@@ -137,7 +137,8 @@ public class WindowJobTests
         CloseOpenedSince(before);
     }
 
-    // (19) "link" opens the transition window; "kadikeon" opens Kadikeon, whose buttons answer
+    // (19) "link" opens the transition window, whose sectors case, clicked, shows the sectors as
+    // "sector" does; "kadikeon" opens Kadikeon, whose buttons answer
     // that they are not in this version; "journalj" opens Jeremie's journal and closes it.
     [Fact]
     public void LinkKadikeonAndTheJournalOpen()
@@ -150,6 +151,9 @@ public class WindowJobTests
         string screen = game.Type("link");
         Assert.True(ActionsF.transition.isOpen(true));
         Assert.Contains("[txtf] Transition", screen);
+        screen = game.Type("<click transfCase5>");
+        Assert.Equal(5, ActionsF.transition.caseAffichee);
+        Assert.Contains("[nomCRD] Materialization code :", screen);
 
         screen = game.Type("kadikeon");
         Assert.Contains("[txtf] Kadikeon", screen);
@@ -297,6 +301,45 @@ public class WindowJobTests
         string screen = game.Play(6f, "<click locateButton>");
         Assert.Contains("[nomTarget] " + Tour.getByID(2).getTerritoire().getNomTraduit() + " 3\n", screen);
         Assert.Contains("- Localization complete", screen);
+        CloseOpenedSince(before);
+    }
+
+    // (28) The transfer bar's buttons: the first moves the bar up as "transf" does (the scans are
+    // reset), and back (the transfer procedure saves the list); the
+    // second switches the anomaly window off and on again, the third the automatic link closing;
+    // the fourth opens the Lyoko connection's window and closes it.
+    [Fact]
+    public void TheTransferBarsButtonsAnswer()
+    {
+        List<ActionsF> before = OpenNow();
+        game.Close(ActionsF.transition);
+        game.Close(ActionsF.connexionLyoko);
+        // as a game starts once Jeremie's first pages were read in an earlier one
+        BarreTransfert.affichage(true);
+
+        Assert.Contains("- Scan list reset\n", Says("<click barreTransfert_btn>"));
+        Assert.True(BarreTransfert.moved);
+        string said = Says("<click barreTransfert_btn>");
+        Assert.Contains("- transf : procedure started\n", said);
+        Assert.Contains("- Transfer list saved\n", said);
+        Assert.False(BarreTransfert.moved);
+
+        bool anomaly = ActionsAnomalie.activation;
+        said = Says("<click barreTransfert_btn1>", "<click barreTransfert_btn1>");
+        Assert.Contains("- Anomaly window disabled\n", said);
+        Assert.Contains("- Anomaly window enabled\n", said);
+        Assert.Equal(anomaly, ActionsAnomalie.activation);
+
+        bool autoClose = ActionsF.transition.autoCloseVirtDevirt;
+        said = Says("<click barreTransfert_btn2>", "<click barreTransfert_btn2>");
+        Assert.Contains("- Automatic link closing: activated\n", said);
+        Assert.Contains("- Automatic link closing: deactivated\n", said);
+        Assert.Equal(autoClose, ActionsF.transition.autoCloseVirtDevirt);
+
+        game.Type("<click barreTransfert_btn3>");
+        Assert.True(ActionsF.connexionLyoko.isOpen(true));
+        game.Type("<click barreTransfert_btn3>");
+        Assert.False(ActionsF.connexionLyoko.isOpen());
         CloseOpenedSince(before);
     }
 }

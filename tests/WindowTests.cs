@@ -55,13 +55,23 @@ public class WindowTests
         }
     }
 
-    // (3) A window's cross, on its frame's top bar, closes it.
+    // (19) A window's frame: on its top bar, the left buttons minimise it and restore it, reduce
+    // its size and enlarge it back; the cross closes it.
     [Fact]
-    public void AWindowsCrossClosesIt()
+    public void AWindowsFrameButtonsMinimiseResizeAndCloseIt()
     {
         game.Close(ActionsF.scanners);
         game.Type("scanners");
         Assert.True(ActionsF.scanners.isOpen(true));
+
+        game.Type("<click Fenetre_scanners/barreh/bhg_btn01>");
+        Assert.True(ActionsF.scanners.isMinimized());
+        game.Type("<click Fenetre_scanners/barreh/bhg_btn01>");
+        Assert.False(ActionsF.scanners.isMinimized());
+        game.Type("<click Fenetre_scanners/barreh/bhg_btn02>");
+        Assert.True(ActionsF.scanners.isTailleReduite());
+        game.Type("<click Fenetre_scanners/barreh/bhg_btn02>");
+        Assert.False(ActionsF.scanners.isTailleReduite());
 
         game.Type("<click Fenetre_scanners/barreh/bhd_btn02>");
         Assert.False(ActionsF.scanners.isOpen());

@@ -96,8 +96,9 @@ public static class Prefabs
     }
 
     // The transition window: its nine cases (five lyoko warriors, then sectors, devirt, diffvirt,
-    // virt), each showing its content when clicked, a camera and a gauge per scanner, a view per sector of Lyoko (the view's inside in
-    // it), and a mesh filter per sector, named "3D_<sector>" as the code looks it up.
+    // virt), each showing its content when clicked, a camera and a gauge per scanner, a view per
+    // sector of Lyoko (the view's inside in it), and a mesh filter per sector, named
+    // "3D_<sector>" as the code looks it up.
     static void TransitionPrefab(GameObject go)
     {
         FTransitionPrefab f = go.GetComponent<FTransitionPrefab>();

@@ -305,9 +305,9 @@ public class WindowJobTests
     }
 
     // (28) The transfer bar's buttons: the first moves the bar up as "transf" does (the scans are
-    // reset), and back (the transfer procedure saves the list); the
-    // second switches the anomaly window off and on again, the third the automatic link closing;
-    // the fourth opens the Lyoko connection's window and closes it.
+    // reset), and back (the transfer procedure saves the list); the second switches the anomaly
+    // window off and on again, the third the automatic link closing; the fourth opens the Lyoko
+    // connection's window and closes it.
     [Fact]
     public void TheTransferBarsButtonsAnswer()
     {

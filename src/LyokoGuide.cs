@@ -892,8 +892,8 @@ public class LyokoGuide : LyokoElement
 							{
 								Debug.Log((object)(nom + " en_combatEnCours " + en_combatEnCours));
 								item2.graph.combatScene.addBattleGuide(this, true);
+								break;
 							}
-							break;
 						}
 					}
 				}

@@ -40,4 +40,28 @@ public class BattleTests
             VarG.debug = false;
         }
     }
+
+    // Two battles at once (Yumi's in the mountain, then Odd's in the ice sector): a monster that
+    // appears in the zone of the second joins it.
+    [Fact]
+    public void AMonsterInTheZoneOfTheSecondBattleJoinsIt()
+    {
+        game.Calm();
+        try
+        {
+            VarG.debug = true;
+            game.Play(3f, "yumi", "cy");
+            game.Play(3f, "b", "a");
+            LyokoGuide odd = LyokoGuerrier.getByName("odd").getGuide();
+            Assert.True(LyokoGuerrier.getByName("yumi").getGuide().en_combatEnCours && odd.en_combatEnCours);
+            game.Play(3f, "a");
+            Assert.All(LyokoGuide.liste.FindAll(lg => !lg.recyclable && lg.camp == CampEnum.xana && lg.getTerritoire() == odd.getTerritoire()),
+                lg => Assert.Same(odd.getCurrentBattle(), lg.getCurrentBattle()));
+        }
+        finally
+        {
+            game.Calm();
+            game.Play(5f);
+        }
+    }
 }

@@ -620,7 +620,7 @@ public class LyokoGuide : LyokoElement
 				List<LyokoGuide> allLgProx = GetAllLgProx(LgTypes.Monstre);
 				foreach (LyokoGuide item in allLgProx)
 				{
-					if (this != item && camp == CampEnum.xana && !recyclable && nestedLG.Count == 0 && nestedLG.Count == 0 && nestedIN == null && !enChute && !en_combatEnCours && !isInTransition() && ((item.defendreTourIDuniv == defendreTourIDuniv && defendreTour && item.defendreTour) || (item.attaquerTourIDuniv == attaquerTourIDuniv && attaquerTour && item.attaquerTour)))
+					if (this != item && item.camp == CampEnum.xana && !item.recyclable && nestedLG.Count == 0 && nestedLG.Count == 0 && item.nestedIN == null && !item.enChute && !item.en_combatEnCours && !item.isInTransition() && ((item.defendreTourIDuniv == defendreTourIDuniv && defendreTour && item.defendreTour) || (item.attaquerTourIDuniv == attaquerTourIDuniv && attaquerTour && item.attaquerTour)))
 					{
 						Grouping.grouper(this, item);
 					}

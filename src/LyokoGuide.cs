@@ -997,7 +997,7 @@ public class LyokoGuide : LyokoElement
 				Tour component2 = objectifAlternatif.GetComponent<Tour>();
 				if (AI.TargetReached || (InTour && component2.ID_universel == id_UNIV_tourEntrable))
 				{
-					Debug.Log((object)(nom + " targetReached " + objectif.nom));
+					Debug.Log((object)(nom + " targetReached " + (((Object)objectif != (Object)null) ? objectif.nom : string.Empty)));
 					if ((bool)(Object)objectifAlternatif)
 					{
 						Debug.Log((object)(nom + " targetAlternatifReached " + objectifAlternatif.nom));

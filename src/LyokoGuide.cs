@@ -907,7 +907,7 @@ public class LyokoGuide : LyokoElement
 		{
 			if (lgType == LgTypes.LyokoGuerrier)
 			{
-				if (Physics.Raycast(base.gameObject.transform.localPosition + Vector3.up * 50f, Vector3.down, 200f, LayerMask.GetMask("territoireVmap", "terrainFix")))
+				if (Physics.Raycast(base.gameObject.transform.position + Vector3.up * 50f, Vector3.down, 200f, LayerMask.GetMask("territoireVmap", "terrainFix")))
 				{
 					if (chuteBlipFX.activeSelf)
 					{

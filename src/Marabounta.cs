@@ -56,7 +56,7 @@ public class Marabounta : MonoBehaviour {
 					
 					if (Physics.Raycast(NORD+currentParticule.transform.position+ offsetY, Vector3.down, out hit, lengthRayTest,LayerMask.GetMask("territoireVmap")))
 					{
-						if (!Physics.Raycast(NORD+currentParticule.transform.position+ offsetY, Vector3.down, out hit, lengthRayTest,LayerMask.GetMask("marabounta")))
+						if (!Physics.Raycast(NORD+currentParticule.transform.position+ offsetY, Vector3.down, lengthRayTest,LayerMask.GetMask("marabounta")))
 						{
 							Debug.DrawLine(NORD+currentParticule.transform.position+ offsetY,NORD+currentParticule.transform.position+offsetY + Vector3.down * 100,Color.blue);
 							Instantiate(g,NORD+currentParticule.transform.position+ offsetY + (Vector3.down * hit.distance),Quaternion.identity);
@@ -70,7 +70,7 @@ public class Marabounta : MonoBehaviour {
 					}
 					if (Physics.Raycast(SUD+currentParticule.transform.position+ offsetY, Vector3.down, out hit, lengthRayTest,LayerMask.GetMask("territoireVmap"))){
 
-						if (!Physics.Raycast(SUD+currentParticule.transform.position + offsetY, Vector3.down, out hit, lengthRayTest,LayerMask.GetMask("marabounta")))
+						if (!Physics.Raycast(SUD+currentParticule.transform.position + offsetY, Vector3.down, lengthRayTest,LayerMask.GetMask("marabounta")))
 						{
 							Debug.DrawLine(SUD+currentParticule.transform.position + offsetY,SUD+offsetY+currentParticule.transform.position + Vector3.down * 100,Color.blue);
 							Instantiate(g,SUD+currentParticule.transform.position+ offsetY + (Vector3.down * hit.distance),Quaternion.identity);
@@ -82,7 +82,7 @@ public class Marabounta : MonoBehaviour {
 					}
 					if (Physics.Raycast(OUEST+currentParticule.transform.position+ offsetY, Vector3.down, out hit, lengthRayTest,LayerMask.GetMask("territoireVmap"))){
 
-						if (!Physics.Raycast(OUEST+currentParticule.transform.position + offsetY, Vector3.down, out hit, lengthRayTest,LayerMask.GetMask("marabounta")))
+						if (!Physics.Raycast(OUEST+currentParticule.transform.position + offsetY, Vector3.down, lengthRayTest,LayerMask.GetMask("marabounta")))
 						{
 							Debug.DrawLine(OUEST+currentParticule.transform.position + offsetY,OUEST+offsetY+currentParticule.transform.position + Vector3.down * 100,Color.blue);
 							Instantiate(g,OUEST+currentParticule.transform.position+ offsetY + (Vector3.down * hit.distance),Quaternion.identity);
@@ -93,7 +93,7 @@ public class Marabounta : MonoBehaviour {
 						}
 					}
 					if (Physics.Raycast(EST+currentParticule.transform.position+ offsetY, Vector3.down, out hit, lengthRayTest,LayerMask.GetMask("territoireVmap"))){
-						if (!Physics.Raycast(EST+currentParticule.transform.position+ offsetY, Vector3.down, out hit, lengthRayTest,LayerMask.GetMask("marabounta")))
+						if (!Physics.Raycast(EST+currentParticule.transform.position+ offsetY, Vector3.down, lengthRayTest,LayerMask.GetMask("marabounta")))
 						{
 							Debug.DrawLine(EST+currentParticule.transform.position+ offsetY,EST+offsetY+currentParticule.transform.position + Vector3.down * 100,Color.blue);
 							Instantiate(g,EST+currentParticule.transform.position+ offsetY + (Vector3.down * hit.distance),Quaternion.identity);

@@ -30,7 +30,7 @@ public class Marabounta : MonoBehaviour {
 			if(index == liste.Count)
 			{
 				index =0;
-				liste.Sort ();
+				liste.Sort ((a, b) => a.alreadyTested.CompareTo(b.alreadyTested));
 			}
 
 			if(liste.Count > 0)//si list pas vide

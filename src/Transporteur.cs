@@ -123,6 +123,7 @@ public class Transporteur
                     if (current2.isVirt() && current2.isReadyForTransporteur() && !current2.isInTransporteur() && current2.getGuide().getTerritoire() == territoire)
                     {
                         current2.getGuide().getInTransporteur();
+                        Transporteur.lgToCarthage.Add(current2);
                     }
                 }
             }

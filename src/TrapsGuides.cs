@@ -15,7 +15,7 @@ public class TrapsGuides : MonoBehaviour
     public static bool affMessage2Unique;
     public static SafeCoroutine coroutineTimerClef;
 
-    public TrapsGuides()
+    void Awake()
     {
         graph = gameObject;
         init = true;

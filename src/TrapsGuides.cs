@@ -89,7 +89,7 @@ public class TrapsGuides : MonoBehaviour
                 else
                 {
                     minutesRestantes -= 1;
-                    secondesRestantes = 60;
+                    secondesRestantes = 59;
                 }
             }
             else

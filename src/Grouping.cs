@@ -14,7 +14,10 @@ public static class Grouping
 		foreach (LyokoGuide suiveur in membre.nestedLG.ToArray())
 		{
 			degrouperDeSonChef(suiveur);
-			ranger(chef, suiveur);
+			if (suiveur != chef)
+			{
+				ranger(chef, suiveur);
+			}
 		}
 		ranger(chef, membre);
 		chef.verifApparence();

@@ -137,6 +137,7 @@ public class ActionsCombat : ActionsF {
 	public void endCurrentBattle() {
 		if (battleInitiated) {
 			recyclable = true;
+			battleInitiated = false;
 			fermer ();
 		}
 	}

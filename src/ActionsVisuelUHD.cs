@@ -223,7 +223,7 @@ public class ActionsVisuelUHD : ActionsF{
             }
 
             else if (g._currentVehicule)
-            { if (g._currentVehicule.lgTransition == LgTransitions.tour ||  g._currentVehicule.InTour || g._currentVehicule.enChute || g._currentVehicule.InTour)
+            { if (g._currentVehicule.lgTransition == LgTransitions.tour ||  g._currentVehicule.InTour || g._currentVehicule.enChute || g._currentVehicule.enCreationDestruction)
                 {
                     return false;
                 }

@@ -26,7 +26,7 @@ public class ActionsXanaTerrestre : ActionsF {
 						 MSG.getWord("etatSpectre")+" : "+sp.GetEtatNom()+"\n"+
 						 MSG.getWord("puissanceSpectre")+" : "+sp.puissance+"\n"+
 						 MSG.getWord("seuilDegats")+" : "+sp.supercalculateurLink.seuilDegats;
-        graph.sbcharge.fillAmount = Supercalculateurs.getSC(0).seuilDegats / 100f;
+        graph.sbcharge.fillAmount = sp.supercalculateurLink.seuilDegats / 100f;
     }
 
 	public override void onOpenStarted()

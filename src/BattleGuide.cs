@@ -287,7 +287,8 @@ public class BattleGuide
     {
         if (immediat == true)
         {
-            cg.transform.localRotation = new Quaternion(0, 0, 0, 0);
+            cg.transform.localRotation = Quaternion.identity;
+            carteDevoilee = true;
         }
         else
         {
@@ -517,7 +518,7 @@ public class BattleGuide
             linkedGuide.AP = AP;
             linkedGuide.blocageATT = blocageATT;
             linkedGuide.ModeDefense = ModeDefense;
-            linkedGuide.chargementAtkSCS = chargementAtkSCS;
+            chargementAtkSCS.CopyTo(linkedGuide.chargementAtkSCS, 0);
             cg.MAJ_modificateur(blocageATT);
             cg.battleMaj(tourSupplementaires);
         }

@@ -91,6 +91,7 @@ public class CarteGraph : MonoBehaviour
 
     public void PointerClick()
     {
+        if (LGref == null) return;
         if (VarG.langage == "FR")
             ActionsF.commandes.CallFShortcut("cartev." + LGref.nom);
         else

@@ -831,7 +831,7 @@ public class CombatScene : MonoBehaviour
                 battleG_Target.Add(b);
             }
         }
-        if (debugCombatV) ciblageAmi = true;
+        ciblageAmi = true;
     }
 
     private void targetEnemies()

@@ -150,7 +150,7 @@ public class MiniCarte : MonoBehaviour {
 	{
 		if (!linkedPoint.isSelected () && linkedGuide.InTour == false) {
 			mStatusReset ();
-			DOTween.Kill (this);
+			transform.DOKill ();
 			transform.DOLocalMove(getBaseHeight_vector3(), speedCardTranslate);
 
 		}

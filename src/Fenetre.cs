@@ -927,7 +927,8 @@ public class Fenetre : MonoBehaviour {
             if (nf == "coeur virtuel")
                 deactivateFollowMAJ = true;
 
-            suite();
+            if (!minimized)
+                suite();
         }
     }
 

@@ -56,7 +56,7 @@ public class WindowTests
     }
 
     // (19) A window's frame: on its top bar, the left buttons minimise it and restore it, reduce
-    // its size and enlarge it back; the cross closes it.
+    // its size and enlarge it back; the cross closes it, once when minimised.
     [Fact]
     public void AWindowsFrameButtonsMinimiseResizeAndCloseIt()
     {
@@ -76,5 +76,13 @@ public class WindowTests
         game.Type("<click Fenetre_scanners/barreh/bhd_btn02>");
         Assert.False(ActionsF.scanners.isOpen());
         Assert.Equal(0u, ActionsF.scanners.etat);
+
+        // Minimised, the cross closes it once: the CD drive tells once, above its loading, that it
+        // deactivates.
+        game.Close(ActionsF.lecteurCD);
+        game.Type("cdprog");
+        game.Type("<click Fenetre_lecteur cd/barreh/bhg_btn01>", "<click Fenetre_lecteur cd/barreh/bhd_btn02>");
+        Assert.False(ActionsF.lecteurCD.isOpen());
+        Assert.Contains("LOADING CD PROGRAMS LOADER", ActionsF.lecteurCD.graph.cdText.text.Split('\n')[2]);
     }
 }

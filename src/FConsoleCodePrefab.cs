@@ -18,12 +18,12 @@ using UnityEngine.UI;
     public void startCR()
     {
         if (this.coroutineStarted)
-        StopCoroutine(TypeText());
-        StartCoroutine(TypeText());
+        StopCoroutine("TypeText");
+        StartCoroutine("TypeText");
     }
     public void stopCR()
     {
-        StopCoroutine(TypeText());
+        StopCoroutine("TypeText");
         this.coroutineStarted = false;
     }
     public void startingCodeIntro()

@@ -87,6 +87,18 @@ public class WindowJobTests
         initiative.currentValue = 0;
         try
         {
+            // Without the energy to keep it, "rvlp.exe" stops the procedure and closes the code
+            // console, which types no more.
+            EnergieFournisseur energy = Camps.jeremie.energieMANAGER;
+            int left = energy.tauxACTUEL;
+            energy.set(50);
+            game.Type("rvlp");
+            game.Type("rvlp.6");
+            string closing = game.Play(3f, "rvlp.exe");
+            energy.set(left);
+            Assert.False(ActionsF.consoleCode.isOpen());
+            Assert.DoesNotContain("countdown_start", closing);
+
             game.Play(6f, "xana");
             int tower = Tour.returnActive("xana");
             Assert.NotEqual(-1, tower);

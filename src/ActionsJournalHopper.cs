@@ -46,7 +46,7 @@ public class ActionsJournalHopper : ActionsF
     {
         if (ActionsF.journalDecrypt.etat != 0) //si l'application est lancé ferme la
         {
-            fermer();
+            ActionsF.journalDecrypt.fermer();
         }
     }
 

@@ -93,7 +93,7 @@ public class Fenetre : MonoBehaviour {
             openLargeur = (float)sizeX;
         }
         transform.GetComponent<RectTransform>().transform.localScale = new Vector3(1, 1, 1);
-        transform.GetComponent<RectTransform>().sizeDelta = new Vector3((float)openHauteur * facteurReduction, 0, 1);
+        transform.GetComponent<RectTransform>().sizeDelta = new Vector3((float)openLargeur * facteurReduction, 0, 1);
 
         transform.localPosition = new Vector3(crdX, crdY, 0);
         //liaisons
@@ -458,16 +458,16 @@ public class Fenetre : MonoBehaviour {
 	}
 
     public void maximiser (bool manual = true) {
-        foreach (AudioSource avsource in content.audioSources) {
-            avsource.mute = false;
-        }
-
         Debug.Log("tentative d'agrandissement de la fenetre"+nf);
         if (actionLink.etat == 1 && minimized) {
             if (actionLink is ActionsCarteScann && manual) {
                 MSG.aff("agrandImpo");
             }
             else {
+                foreach (AudioSource avsource in content.audioSources) {
+                    avsource.mute = false;
+                }
+
                 if (actionLink is ActionsCarteScann) {
                     ActionsCarteScann acs = actionLink as ActionsCarteScann;
 
@@ -497,7 +497,7 @@ public class Fenetre : MonoBehaviour {
                 fixCS_tailleAndReduc(true);
 
 
-                if (rangementActif && actionType != ActionsF.carteScannTrans.GetType() || actionType != ActionsF.cadenas.GetType() ||  actionType != ActionsF.xanaTerrestre.GetType()){
+                if (rangementActif && actionType != ActionsF.carteScannTrans.GetType() && actionType != ActionsF.cadenas.GetType() &&  actionType != ActionsF.xanaTerrestre.GetType()){
 					if(actionLink is ActionsComCarte && ActionsComCarte.lockGlobal)
 						ActionsComCarte.organiserFenetres(ActionsComCarte.mainFenetre, false);
 					else

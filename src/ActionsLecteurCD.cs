@@ -75,6 +75,9 @@ public class ActionsLecteurCD : ActionsF {
  					case ProgramsTypes.cloneaelita:
  						ActionsF.clonageLG.fermer();
  						break;
+					case ProgramsTypes.firewall:
+						ActionsF.cadenas.fermer();
+						break;
 				}
 				graph.cdText.text = ".............................................................. " +
 									"PROGRAM SWITCH: NULL...............................................................\n" +
@@ -82,6 +85,9 @@ public class ActionsLecteurCD : ActionsF {
 				programSelected = pt;
 			}
 			else {
+				if (programSelected != ProgramsTypes.nothing) {//the program running is closed first
+					switchprogramme(ProgramsTypes.nothing);
+				}
 				programSelected = pt;
 				if (pt != ProgramsTypes.nothing) {//if new programm choosed
 					switch (pt) {
@@ -112,6 +118,9 @@ public class ActionsLecteurCD : ActionsF {
 							else {
  								MSG.aff("indispo");
 							}
+							if (!ActionsF.reboot.isRunning()) {//not launched
+								programSelected = ProgramsTypes.nothing;
+							}
 							break;
 						case ProgramsTypes.firewall:
 							graph.cdText.text = ".............................................................. " +
@@ -120,7 +129,8 @@ public class ActionsLecteurCD : ActionsF {
 							ActionsF.cadenas.execution(true);
 							break;
 					}
-					activation();//rend les animations fluides
+					if (programSelected != ProgramsTypes.nothing)
+						activation();//rend les animations fluides
 
 				}
 				else {//else if desactive programm

@@ -327,7 +327,7 @@ public class ActionsTransition : ActionsF {
 						}
 					} else if (GameScene.gVirtData.overv != null) {
 						if (GameScene.gVirtData.overv.isMater ()) {
-							LyokoGuide.create (t, CRDManager.c (GameScene.gVirtData.lg), 0, true);
+							LyokoGuide.create (t, CRDManager.c (GameScene.gVirtData.overv.getGuide ()), 0, true);
 						} else {
 							randomVirt (GameScene.gVirtData.territoire, t);
 							ActionsAnomalie.executionMultiple ("erreurCrdVirt");

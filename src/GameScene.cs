@@ -138,7 +138,7 @@ public class GameScene : MonoBehaviour
     public static RefLyokoLife REFgardien = new RefLyokoLife("gardien", 99f, 0f, 0f, true, false);
     public static RefLyokoLife REFkongre = new RefLyokoLife("kongre", 35f, 2f, 1.5f, true, true);
     public static RefLyokoLife REFrekin = new RefLyokoLife("rekin", 35f, 2f, 1.5f, true, true);
-    public static RefLyokoLife REFkalamar = new RefLyokoLife("rekin", 35f, 2f, 1.5f, true, true);
+    public static RefLyokoLife REFkalamar = new RefLyokoLife("kalamar", 35f, 2f, 1.5f, true, true);
     public static RefLyokoLife REFkolosse = new RefLyokoLife("kolosse", 2f, 3f, 4f, true, false);
   
     public static RefLyokoLife REFoverbike = new RefLyokoLife("overbike", 20f, 1f, 0f, false, false);

@@ -228,6 +228,7 @@ public class LyokoGuerrier {
 			this.tps_Avant_Retour_A_Usine --;
 			if (this.tps_Avant_Retour_A_Usine == 0) {
 				MSG.aff2(this.nom + " " + MSG.getWord("arriveUsine"));
+				this.T_ArriveUsine.Stop();
 			}
 			ActionsF.telephone.MAJstatJauge();
 		}
@@ -705,6 +706,7 @@ public class LyokoGuerrier {
 			lg.attendsDevirt_mission = false;
 			lg.frontiereProfil.raz();
 			lg.T_Inconscient.Stop();
+			lg.T_ArriveUsine.Stop();
 		}
 	}
 

@@ -205,7 +205,7 @@ public class ActionsGestionADN : ActionsF
                                     }
 
 
-                                    if (LG_noRepCross != null && compt == LyokoGuerrier.liste.Count - 1)
+                                    if (LG_noRepCross != null && compt == LyokoGuerrier.liste.Count)
                                     {
                                         MSG.aff("LGmanqueMelangeADN");
                                         ActionsAnomalie.executionMultiple("melangeADNmanqueLG");

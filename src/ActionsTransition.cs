@@ -584,7 +584,7 @@ public class ActionsTransition : ActionsF {
 	}
 	void choixTourVirt(string a){
 		int towerId;bool isTour = int.TryParse (a, out towerId);
-		if (a == null || a == string.Empty || (isTour && towerId < Tour.liste.Count)) {
+		if (a == null || a == string.Empty || (isTour && towerId > 0 && GameScene.gVirtData.territoire != null && (GameScene.gVirtData.territoire == VarG.carthage || towerId <= GameScene.gVirtData.territoire.listeTours.Count))) {
 			if (GameScene.gVirtData.territoire == VarG.carthage) {
 				if (a == string.Empty || a == null) {
 					GameScene.gVirtData.tour = null;

@@ -647,7 +647,7 @@ public class Tour : LyokoElement
         this.hp = 100;
         this.inhbiteursActifs = true;
         this.stopperRegeneration();
-        this.indispo = false;
+        this.indispo = this.territoire.getIndispo();
         this.blipPriseDeControle = false;
         if (this.spectre != null)
         {

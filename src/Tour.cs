@@ -394,6 +394,7 @@ public class Tour : LyokoElement
             {
                 this.stopperRegeneration();
                 this.hp = Tour.hpMax;
+                this.majGraph(true);
                 Debug.Log("tour" + this.ID_universel + "regénérée au maximum");
             }
         }

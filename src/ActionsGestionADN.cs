@@ -196,6 +196,7 @@ public class ActionsGestionADN : ActionsF
                                             corrigerStateOf(l); // correct
                                             corrigerStateOf(LG_noRepCross); // correct
                                             LG_noRepCross = null;
+                                            foundCorrectTour = true;
                                         }
                                     } 
                                     else if (l.get_ADN_state() != 3)

@@ -289,9 +289,9 @@ public class GameScene : MonoBehaviour
             GameSpeedControl.initialisation();
             VarG.modePause = false;
             LancerInterface();
-            VarG.codeRoom = Mathf.FloorToInt(Random.Range(0, 9)).ToString() +
-                            Mathf.FloorToInt(Random.Range(0, 9)).ToString() +
-                            Mathf.FloorToInt(Random.Range(0, 9)).ToString();
+            VarG.codeRoom = Mathf.FloorToInt(Random.Range(0, 10)).ToString() +
+                            Mathf.FloorToInt(Random.Range(0, 10)).ToString() +
+                            Mathf.FloorToInt(Random.Range(0, 10)).ToString();
         }
 
         if (ActionsF.allActionsLoaded == true)

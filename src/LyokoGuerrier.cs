@@ -755,7 +755,7 @@ public class LyokoGuerrier {
 	public void virtDirecteAuPif() {
 
 		Territoire terPif = Territoire.getHasardTerritoire(true, true);
-		Tour tourPif = terPif.listeTours[UnityEngine.Random.Range(0,terPif.listeTours.Count-1)];
+		Tour tourPif = terPif.listeTours[UnityEngine.Random.Range(0,terPif.listeTours.Count)];
         Debug.Log("virtDirecteAuPif"+terPif.Nom+"_"+tourPif.ID_universel);
 		LyokoGuide.create("aelita",CRDManager.c(terPif.Nom,tourPif.ID_de_secteur+1),0,true);
 		VarG.aelita.getGuide().annulerChute();

@@ -196,6 +196,7 @@ public class ActionsGestionADN : ActionsF
                                             corrigerStateOf(l); // correct
                                             corrigerStateOf(LG_noRepCross); // correct
                                             LG_noRepCross = null;
+                                            foundCorrectTour = true;
                                         }
                                     } 
                                     else if (l.get_ADN_state() != 3)
@@ -205,7 +206,7 @@ public class ActionsGestionADN : ActionsF
                                     }
 
 
-                                    if (LG_noRepCross != null && compt == LyokoGuerrier.liste.Count - 1)
+                                    if (LG_noRepCross != null && compt == LyokoGuerrier.liste.Count)
                                     {
                                         MSG.aff("LGmanqueMelangeADN");
                                         ActionsAnomalie.executionMultiple("melangeADNmanqueLG");

@@ -327,7 +327,7 @@ public class ActionsTransition : ActionsF {
 						}
 					} else if (GameScene.gVirtData.overv != null) {
 						if (GameScene.gVirtData.overv.isMater ()) {
-							LyokoGuide.create (t, CRDManager.c (GameScene.gVirtData.lg), 0, true);
+							LyokoGuide.create (t, CRDManager.c (GameScene.gVirtData.overv.getGuide ()), 0, true);
 						} else {
 							randomVirt (GameScene.gVirtData.territoire, t);
 							ActionsAnomalie.executionMultiple ("erreurCrdVirt");
@@ -584,7 +584,7 @@ public class ActionsTransition : ActionsF {
 	}
 	void choixTourVirt(string a){
 		int towerId;bool isTour = int.TryParse (a, out towerId);
-		if (a == null || a == string.Empty || (isTour && towerId < Tour.liste.Count)) {
+		if (a == null || a == string.Empty || (isTour && towerId > 0 && GameScene.gVirtData.territoire != null && (GameScene.gVirtData.territoire == VarG.carthage || towerId <= GameScene.gVirtData.territoire.listeTours.Count))) {
 			if (GameScene.gVirtData.territoire == VarG.carthage) {
 				if (a == string.Empty || a == null) {
 					GameScene.gVirtData.tour = null;

@@ -228,6 +228,7 @@ public class LyokoGuerrier {
 			this.tps_Avant_Retour_A_Usine --;
 			if (this.tps_Avant_Retour_A_Usine == 0) {
 				MSG.aff2(this.nom + " " + MSG.getWord("arriveUsine"));
+				this.T_ArriveUsine.Stop();
 			}
 			ActionsF.telephone.MAJstatJauge();
 		}
@@ -705,6 +706,7 @@ public class LyokoGuerrier {
 			lg.attendsDevirt_mission = false;
 			lg.frontiereProfil.raz();
 			lg.T_Inconscient.Stop();
+			lg.T_ArriveUsine.Stop();
 		}
 	}
 
@@ -753,7 +755,7 @@ public class LyokoGuerrier {
 	public void virtDirecteAuPif() {
 
 		Territoire terPif = Territoire.getHasardTerritoire(true, true);
-		Tour tourPif = terPif.listeTours[UnityEngine.Random.Range(0,terPif.listeTours.Count-1)];
+		Tour tourPif = terPif.listeTours[UnityEngine.Random.Range(0,terPif.listeTours.Count)];
         Debug.Log("virtDirecteAuPif"+terPif.Nom+"_"+tourPif.ID_universel);
 		LyokoGuide.create("aelita",CRDManager.c(terPif.Nom,tourPif.ID_de_secteur+1),0,true);
 		VarG.aelita.getGuide().annulerChute();

@@ -394,6 +394,7 @@ public class Tour : LyokoElement
             {
                 this.stopperRegeneration();
                 this.hp = Tour.hpMax;
+                this.majGraph(true);
                 Debug.Log("tour" + this.ID_universel + "regénérée au maximum");
             }
         }
@@ -647,7 +648,7 @@ public class Tour : LyokoElement
         this.hp = 100;
         this.inhbiteursActifs = true;
         this.stopperRegeneration();
-        this.indispo = false;
+        this.indispo = this.territoire.getIndispo();
         this.blipPriseDeControle = false;
         if (this.spectre != null)
         {

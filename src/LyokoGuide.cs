@@ -1611,7 +1611,7 @@ public class LyokoGuide : LyokoElement
 			{
 				VarG.kolosseFonction.RAZ(false);
 			}
-			else if (nom == "koalamar")
+			else if (nom == "kalamar")
 			{
 				VarG.kalamarFonction.RAZ(false);
 			}

@@ -326,6 +326,7 @@ namespace Google2u
 			{ "gardien", "Guardian" },
 			{ "kongre", "Kongre" },
 			{ "rekin", "Shark" },
+			{ "kalamar", "Kalamar" },
 			{ "kolosse", "Kolossus" },
 			{ "overbike", "Overbike" },
 			{ "overboard", "Overboard" },

@@ -476,7 +476,10 @@ using Random = UnityEngine.Random;
                 {
                     if (CRDLOC_Extract.getLyokoGuerrier() != null)
                     {
-                        loc_comToOpen.AddMany(CRDv.getLyokoGuerrier());
+                        if (CRDv.getLyokoGuerrier() != null)
+                        {
+                            loc_comToOpen.AddMany(CRDv.getLyokoGuerrier());
+                        }
                         if (CRDLOC_Extract.getLyokoGuerrier().isVirt() &&
                             CRDLOC_Extract.getLyokoGuerrier().getGuide().hasComCarte())
                         {

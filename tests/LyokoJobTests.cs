@@ -62,7 +62,8 @@ public class LyokoJobTests
     }
 
     // (12) With the virtual map open, vmap.montagne.3 locates tower 3 of the mountain (tower 12 is
-    // refused) and vmap.ulrich locates Ulrich in the ice sector; legend lists the marks of the map.
+    // refused) and vmap.ulrich locates Ulrich in the ice sector, which a sector asked meanwhile does
+    // not stop; legend lists the marks of the map.
     [Fact]
     public void TheVirtualMapLocatesATowerAndAWarrior()
     {
@@ -74,8 +75,9 @@ public class LyokoJobTests
         Assert.Same(Territoire.getByName("montagne"), ActionsF.carteVirtuelle.secteurAff);
         Assert.Contains("- Unknown command\n", game.Answer("vmap.montagne.12"));
 
-        Assert.Contains("- Localization complete\n", game.Answer(5f, "vmap.ulrich"));
+        Assert.Contains("- Localization complete\n", game.Answer(5f, "vmap.ulrich", "vmap.foret"));
         Assert.Same(Territoire.getByName("banquise"), ActionsF.carteVirtuelle.secteurAff);
+        Assert.Null(ActionsF.carteVirtuelle.CRDLOC_Extract);
 
         string screen = game.Type("legend");
         Assert.True(ActionsF.legend.isOpen());

@@ -66,7 +66,7 @@ public class EnergieNeeder{
 					Tour.getByID(typeNeederTOURID).blipPriseDeControle = false;
 				}
 				
-				Camps.liste[idCamp].energieMANAGER.getBack(tauxXana, getName());
+				Camps.liste[idCamp].energieMANAGER.getBack(tauxXana, typeNeeder);
 			}
 	}
 	
@@ -84,7 +84,7 @@ public class EnergieNeeder{
 					{
 					if (pourCampMineurs && pourCampMajeur)
 					{
-						Camps.liste[a].energieMANAGER.getBack(taux, getName());
+						Camps.liste[a].energieMANAGER.getBack(taux, typeNeeder);
 						listeTAUX [a] = 0;
 
 
@@ -92,12 +92,12 @@ public class EnergieNeeder{
 					}else{
 						if (pourCampMineurs && getCampMineur() == a && getCampMineur() != getCampDominant())
 						{
-							Camps.liste[a].energieMANAGER.getBack(taux, getName());
+							Camps.liste[a].energieMANAGER.getBack(taux, typeNeeder);
 							listeTAUX [a] = 0;
 						}
 						 if (pourCampMajeur  && getCampDominant() == a)
 						{
-							Camps.liste[a].energieMANAGER.getBack(taux, getName());
+							Camps.liste[a].energieMANAGER.getBack(taux, typeNeeder);
 							listeTAUX [a] = 0;
 						}
 

@@ -101,6 +101,21 @@ public class ConsoleJobTests
         game.Type("energy.extract");
         Assert.True(tour.isActivatedBy("lyoko"));
         Assert.Equal(energy, Energy);
+
+        // Short of energy (as if spent elsewhere), the cooling switched off takes the tower's energy
+        // back, and the transfer window shows it extracted.
+        game.Close(ActionsF.climSc);
+        game.Type("energy.send");
+        Camps.jeremie.energieMANAGER.set(300);
+        game.Type("cooling");
+        game.Type("cooling.off");
+        Assert.True(tour.isActivatedBy("lyoko"));
+        Assert.True(ActionsF.energieTransfert.graph.fondTour.GetCurrentAnimatorStateInfo(0).IsName("energieTourExtract"));
+        Camps.jeremie.energieMANAGER.set(energy - 400);
+        game.Type("cooling.on");
+        Assert.Equal(energy, Energy);
+        game.Close(ActionsF.climSc);
+        ActionsAnomalie.liste.ForEach(game.Close);
         game.Close(ActionsF.superscan);
     }
 

@@ -64,7 +64,7 @@ public class RawLocator : MonoBehaviour
     //#################################################################
     public void changeLogo(Territoire t)
 	{
-        logo.GetComponent<SpriteRenderer>().sprite = SpriteSheet.getByName(GameScene.superscanLocalisateur_sp, t.Nom);
+        logo.GetComponent<Image>().sprite = SpriteSheet.getByName(GameScene.superscanLocalisateur_sp, t.Nom);
     }
     //#################################################################
     void FixedUpdate()

@@ -1296,13 +1296,13 @@ public class ActionsCommandes : ActionsF
                             {
                                 if (ActionsF.consoleCode.etat == 1 && (ActionsF.rvlp.etape == 1 || ActionsF.rvlp.etape == 2))
                                 {
-                                    if (int.Parse(cutValeur0) >= 5 && int.Parse(cutValeur0) <= 99)
+                                    if (valeur1 >= 5 && valeur1 <= 99)
                                     {
                                         if (ActionsF.rvlp.etape == 1)
                                         {
                                             ActionsF.consoleCode.part2();
                                         }
-                                        ActionsF.rvlp.graph.secondes = int.Parse(cutValeur0);
+                                        ActionsF.rvlp.graph.secondes = valeur1;
                                         ActionsF.consoleCode.MSGchanger();
                                     }
                                     else

@@ -34,7 +34,7 @@ public class MSG : MonoBehaviour {
 			s = sentencesInstance.GetRow(mot).GetStringData(VarG.langage).Replace ("$", "\n");
 			if(s == string.Empty && VarG.langage != "en")
 			{
-				s = sentencesInstance.GetRow(mot)._en;
+				s = sentencesInstance.GetRow(mot)._en.Replace ("$", "\n");
 			}
 		}
 		catch

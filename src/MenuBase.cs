@@ -123,7 +123,7 @@ public class MenuBase : MonoBehaviour
         if (async != null)
         {
             filtreTransitionLoad.texteNum.text = ((async.progress * 100).ToString() + "%").ToString();
-            if (filtreTransitionLoad.texteNum.text == ((async.progress * 100).ToString() + "%").ToString())
+            if (async.progress >= 0.9f)
             {
                 filtreTransitionLoad.texteNum.text = "100%";
             }
@@ -738,7 +738,7 @@ public class MenuBase : MonoBehaviour
                         }
                         if (SavedPreferences.autoConnexionCoeurVirtuel.currentValue == 1)
                         {
-                            autoCoCoeurVBL.actionB(blAction, "autoconnexionCoeurVirtuel", SavedPreferences.autoConnexionCoeurVirtuel, true, true, false);
+                            autoCoCoeurVBL.actionB(blAction, "autoconnexionCv", SavedPreferences.autoConnexionCoeurVirtuel, true, true, false);
                         }
                         if (SavedPreferences.aelitaOnLyoko.currentValue == 1)
                         {
@@ -893,7 +893,7 @@ public class MenuBase : MonoBehaviour
                         else
                         {
                             bl.setText(blAction, "fullscreen", "on");
-                            Screen.SetResolution(2000, 2000, true);
+                            Screen.SetResolution(Screen.currentResolution.width, Screen.currentResolution.height, true);
                         }
                     }
                     else

@@ -102,20 +102,18 @@ public class ConsoleJobTests
         Assert.True(tour.isActivatedBy("lyoko"));
         Assert.Equal(energy, Energy);
 
-        // Short of energy (as if spent elsewhere), the cooling switched off takes the tower's energy
-        // back, and the transfer window shows it extracted.
-        game.Close(ActionsF.climSc);
+        // XANA taking a tower that Jeremie holds gives him his energy back, and the transfer window
+        // shows it extracted.
+        tour = Tour.getByID(1);
+        game.Type("energy." + tour.getTerritoire().Nom + "." + (tour.ID_de_secteur + 1));
         game.Type("energy.send");
-        Camps.jeremie.energieMANAGER.set(300);
-        game.Type("cooling");
-        game.Type("cooling.off");
-        Assert.True(tour.isActivatedBy("lyoko"));
+        VarG.debug = true;
+        game.Type("attaque");
+        VarG.debug = false;
+        Assert.True(tour.isActivatedBy("xana"));
         Assert.True(ActionsF.energieTransfert.graph.fondTour.GetCurrentAnimatorStateInfo(0).IsName("energieTourExtract"));
-        Camps.jeremie.energieMANAGER.set(energy - 400);
-        game.Type("cooling.on");
         Assert.Equal(energy, Energy);
-        game.Close(ActionsF.climSc);
-        ActionsAnomalie.liste.ForEach(game.Close);
+        game.Calm();
         game.Close(ActionsF.superscan);
     }
 

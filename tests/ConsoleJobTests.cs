@@ -101,6 +101,19 @@ public class ConsoleJobTests
         game.Type("energy.extract");
         Assert.True(tour.isActivatedBy("lyoko"));
         Assert.Equal(energy, Energy);
+
+        // XANA taking a tower that Jeremie holds gives him his energy back, and the transfer window
+        // shows it extracted.
+        tour = Tour.getByID(1);
+        game.Type("energy." + tour.getTerritoire().Nom + "." + (tour.ID_de_secteur + 1));
+        game.Type("energy.send");
+        VarG.debug = true;
+        game.Type("attaque");
+        VarG.debug = false;
+        Assert.True(tour.isActivatedBy("xana"));
+        Assert.True(ActionsF.energieTransfert.graph.fondTour.GetCurrentAnimatorStateInfo(0).IsName("energieTourExtract"));
+        Assert.Equal(energy, Energy);
+        game.Calm();
         game.Close(ActionsF.superscan);
     }
 

@@ -1154,7 +1154,7 @@ public class ActionsCommandes : ActionsF
                         }
                         else
 
-                        if (Territoire.isATerritoire(cutValeur0) && val1IsFloat && valeur2 > 0 && valeur2 < 11 && cutValeur2 == string.Empty)
+                        if (Territoire.isATerritoire(cutValeur0) && val1IsFloat && valeur2 > 0 && valeur2 <= Territoire.getByName(cutValeur0).listeTours.Count && cutValeur2 == string.Empty)
                         {
                             if (Territoire.getByName(cutValeur0).listeTours[valeur2 - 1].getIndispo() || Territoire.getByName(cutValeur0).getIndispo()) { MSG.aff("valeurIncorrecte"); } else
                             {
@@ -1234,7 +1234,7 @@ public class ActionsCommandes : ActionsF
                             inputFailed = false;
                             ActionsF.carteVirtuelle.locstart(CRDManager.c(cutValeur0));
                         }
-                        else if (Territoire.isATerritoire(cutValeur0) && (val1IsFloat && valeur2 > 0 && valeur2 < 11) && cmdValues.Count == 3)
+                        else if (Territoire.isATerritoire(cutValeur0) && (val1IsFloat && valeur2 > 0 && valeur2 <= Territoire.getByName(cutValeur0).listeTours.Count) && cmdValues.Count == 3)
                         {
                             inputFailed = false;
                             Debug.Log("is a tower " + cutValeur1);

@@ -74,6 +74,7 @@ public class LyokoJobTests
         Assert.Contains("- Localization complete\n", game.Answer(5f, "vmap.montagne.3"));
         Assert.Same(Territoire.getByName("montagne"), ActionsF.carteVirtuelle.secteurAff);
         Assert.Contains("- Unknown command\n", game.Answer("vmap.montagne.12"));
+        Assert.Contains("- Unknown command\n", game.Answer("vmap.carthage.2"));
 
         Assert.Contains("- Localization complete\n", game.Answer(5f, "vmap.ulrich", "vmap.foret"));
         Assert.Same(Territoire.getByName("banquise"), ActionsF.carteVirtuelle.secteurAff);

@@ -40,7 +40,6 @@ namespace Google2u
 			{ "quickgameDESCR", "Start right away with the default settings" },
 			{ "autoconnexionLyokoDESCR", "Connect the supercomputer to Lyoko as soon as the game starts" },
 			{ "autoconnexionCvDESCR", "Connect to Lyoko's core as soon as the game starts" },
-			{ "autoconnexionCoeurVirtuelDESCR", "Connect to Lyoko's core as soon as the game starts" },
 			{ "lyokoOnStartupDESCR", "Lyoko is running when the game starts" },
 			{ "garageSkidOnStartupDESCR", "The Skidbladnir garage exists when the game starts" },
 			{ "skidbladnirOnStartupDESCR", "The Skidbladnir is materialized when the game starts" },

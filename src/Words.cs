@@ -260,7 +260,6 @@ namespace Google2u
 			{ "trailer", "Trailer" },
 			{ "autoconnexionLyoko", "Auto-connect to Lyoko" },
 			{ "autoconnexionCv", "Auto-connect to the core" },
-			{ "autoconnexionCoeurVirtuel", "Auto-connect to the core" },
 			{ "lyokoOnStartup", "Lyoko on startup" },
 			{ "aelitaOnLyoko", "Aelita lives on Lyoko" },
 			{ "garageSkidOnStartup", "Skid garage on startup" },

@@ -222,7 +222,7 @@ public class BarreTransfert
 	{
 		if (looping) 
 		{
-			if(cartes.Count > previousCardIndex + 2)
+			if(cartes.Count > previousCardIndex + 1)
 			{
 				cartes[previousCardIndex + 1].GetComponent<CanvasGroup>().alpha = 0;
 				cartes[previousCardIndex + 1].gameObject.SetActive(true);

@@ -40,7 +40,12 @@ public class FlowTests
         LyokoGuerrier aelita = LyokoGuerrier.getByName("aelita");
         Assert.False(aelita.isVirt());
         game.Play(10f, "transf");
-        game.Play(10f, "aelita.transf", "link");
+        game.Play(2f, "aelita.transf");
+        // the cards are dealt one after the other (each card's clip calls the next): the fifth
+        // follows the fourth
+        BarreTransfert.cartes[3].callNextCard();
+        Assert.True(BarreTransfert.cartes[4].gameObject.activeSelf);
+        game.Play(10f, "link");
         game.Play(10f, "aelita.scan");
         string screen = game.Play(10f, "virt.montagne.1", "virt.exe");
         Assert.Contains("virt : procedure completed", screen);

@@ -248,7 +248,7 @@ public class ActionsCommandes : ActionsF
 
                             graph.commandes.text = dernieresCommandes[niveauCmd];
 
-                            if (niveauCmd > 0) { niveauCmd--; }
+                            if (niveauCmd < dernieresCommandes.Count - 1) { niveauCmd++; }
                         }
 
                         if (Input.GetKeyDown(KeyCode.UpArrow))
@@ -257,7 +257,7 @@ public class ActionsCommandes : ActionsF
 
 
                             graph.commandes.text = dernieresCommandes[niveauCmd];
-                            if (niveauCmd < dernieresCommandes.Count - 1) { niveauCmd++; }
+                            if (niveauCmd > 0) { niveauCmd--; }
                         }
                     }
 

@@ -8,7 +8,7 @@ public class MoreJobTests
     public MoreJobTests(Game game) { this.game = game; }
 
     // (6) A typed easter egg gets its reply and a mistyped command is unknown; <UpArrow> brings the
-    // last command back into the console's input, <DownArrow> the one before, which Enter runs again.
+    // last command back into the console's input, and again the one before, which Enter runs again.
     [Fact]
     public void TheConsoleAnswersKeepsItsHistoryAndRefusesAnUnknownCommand()
     {
@@ -16,7 +16,7 @@ public class MoreJobTests
         Assert.Contains("- Unknown command\n", game.Answer("blinkk"));
         game.Play(1f, "<UpArrow>");
         Assert.Equal("blinkk", ActionsF.commandes.graph.commandes.text);
-        game.Play(1f, "<DownArrow>", "<DownArrow>");
+        game.Play(1f, "<UpArrow>");
         Assert.Equal("dontblink", ActionsF.commandes.graph.commandes.text);
         Assert.Contains("- don't ever blink, blink and you're dead\n", game.Answer("<Return>"));
         Assert.Equal(string.Empty, ActionsF.commandes.graph.commandes.text);

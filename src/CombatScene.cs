@@ -852,7 +852,12 @@ public class CombatScene : MonoBehaviour
     private void targetMostPowerful()
     {
         if (debugCombatV) Debug.Log(">>>>>>>targetMostPowerful");
-        battleG_Target.Add(battleG_potentialEnemyTarget[0]);
+        BattleGuide plusPuissant = battleG_potentialEnemyTarget[0];
+        foreach (BattleGuide bg in battleG_potentialEnemyTarget)
+        {
+            if (bg.ATT > plusPuissant.ATT) plusPuissant = bg;
+        }
+        battleG_Target.Add(plusPuissant);
     }
 
     private bool needPowerfulAttack()

@@ -41,6 +41,35 @@ public class BattleTests
         }
     }
 
+    // On Yumi's turn against a kankrelat and a krabe, the player picks the powerful attack and
+    // lets the turn's time run out: the computer plays it on the most powerful enemy, the krabe.
+    [Fact]
+    public void APowerfulAttackLeftToTheComputerHitsTheMostPowerfulEnemy()
+    {
+        game.Calm();
+        try
+        {
+            VarG.debug = true;
+            game.Play(3f, "yumi", "cy");
+            LyokoGuide yumi = LyokoGuerrier.getByName("yumi").getGuide();
+            for (int i = 0; i < 20 && yumi.attendsBattleTurn; i++)
+            {
+                game.Play(0.5f);
+            }
+            Assert.StartsWith("- Turn of Yumi\n", game.Said);
+            BattleGuide krabe = yumi.getCurrentBattle().battleG_potentialEnemyTarget.Find(bg => bg.nom == "krabe");
+            int pv = krabe.PV;
+
+            game.Play(15f, "<click FComCard_yumi/FComCartePrefab(Clone)/menuPrincipal/btn1/btn>");
+            Assert.True(krabe.PV < pv || !krabe.doExists());
+        }
+        finally
+        {
+            game.Calm();
+            game.Play(5f);
+        }
+    }
+
     // Two battles at once (Yumi's in the mountain, then Odd's in the ice sector): a monster that
     // appears in the zone of the second joins it.
     [Fact]

@@ -628,6 +628,7 @@ public class LyokoGuerrier {
 			if(VarG.transfertliste[b] == this.nom || VarG.transfertliste[b] == "") {
 				VarG.transfertliste.RemoveAt(b);
 				VarG.transfertliste.Sort();
+				b = -1;//la liste retriee, on la reprend du debut
 			}
 		}
 		int scanernd = ActionsF.scanners.return_scannerid(this.nom);

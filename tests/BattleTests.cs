@@ -18,15 +18,7 @@ public class BattleTests
         game.Calm();
         try
         {
-            VarG.debug = true;
-            game.Play(3f, "b", "a");
-            LyokoGuide odd = LyokoGuerrier.getByName("odd").getGuide();
-            Assert.True(odd.en_combatEnCours);
-            for (int i = 0; i < 20 && odd.attendsBattleTurn; i++)
-            {
-                game.Play(0.5f);
-            }
-            Assert.StartsWith("- Turn of Odd\n", game.Said);
+            LyokoGuide odd = TurnOf("odd", "b", "a");
             BattleGuide monster = odd.getCurrentBattle().battleG_potentialEnemyTarget[0];
             int pv = monster.PV;
 
@@ -49,14 +41,7 @@ public class BattleTests
         game.Calm();
         try
         {
-            VarG.debug = true;
-            game.Play(3f, "yumi", "cy");
-            LyokoGuide yumi = LyokoGuerrier.getByName("yumi").getGuide();
-            for (int i = 0; i < 20 && yumi.attendsBattleTurn; i++)
-            {
-                game.Play(0.5f);
-            }
-            Assert.StartsWith("- Turn of Yumi\n", game.Said);
+            LyokoGuide yumi = TurnOf("yumi", "yumi", "cy");
             BattleGuide krabe = yumi.getCurrentBattle().battleG_potentialEnemyTarget.Find(bg => bg.nom == "krabe");
             int pv = krabe.PV;
 
@@ -68,6 +53,22 @@ public class BattleTests
             game.Calm();
             game.Play(5f);
         }
+    }
+
+    // The debug lines put the warrior and monsters together and a battle starts; waits for the
+    // warrior's turn, which the console names.
+    LyokoGuide TurnOf(string warrior, params string[] lines)
+    {
+        VarG.debug = true;
+        game.Play(3f, lines);
+        LyokoGuide guide = LyokoGuerrier.getByName(warrior).getGuide();
+        Assert.True(guide.en_combatEnCours);
+        for (int i = 0; i < 20 && guide.attendsBattleTurn; i++)
+        {
+            game.Play(0.5f);
+        }
+        Assert.StartsWith("- Turn of " + char.ToUpper(warrior[0]) + warrior.Substring(1) + "\n", game.Said);
+        return guide;
     }
 
     // Two battles at once (Yumi's in the mountain, then Odd's in the ice sector): a monster that

@@ -375,12 +375,9 @@ public class OtherCommands:MonoBehaviour
                 {
                     if (VarG.debug)
                     {
-                        using (List<Tour>.Enumerator e = Tour.liste.GetEnumerator())
+                        foreach (Tour tour in Tour.liste)
                         {
-                            while (e.MoveNext())
-                            {
-                                e.Current.desactiverInhibiteurs();
-                            }
+                            tour.desactiverInhibiteurs();
                         }
                         Camps.jeremie.energieMANAGER.sendTo(Tour.getByID(0).energieProfile, 70);
                         ActionsF.journalDecrypt.execution(true);
@@ -565,27 +562,23 @@ public class OtherCommands:MonoBehaviour
                 {
                     if (VarG.debug)
                     {
-                        using (List<LyokoGuerrier>.Enumerator e = LyokoGuerrier.liste.GetEnumerator())
+                        foreach (LyokoGuerrier guerrier in LyokoGuerrier.liste)
                         {
-                            while (e.MoveNext())
+                            if (!guerrier.isVirt())
                             {
-                                LyokoGuerrier g = e.Current;
-                                if (!g.isVirt())
-                                {
-                                    continue;
-                                }
-                                g.getGuide().PV = 100;
-                                if (g.getGuide().hasComCarte())
-                                {
-                                    ActionsComCarte.getByID(g.getGuide().numero_Ca).AnimregainPV();
-                                }
-                                g.getGuide().AP = 8;
-                                if (!g.getGuide().hasComCarte())
-                                {
-                                    continue;
-                                }
-                                ActionsComCarte.getByID(g.getGuide().numero_Ca).AnimregainAP();
+                                continue;
                             }
+                            guerrier.getGuide().PV = 100;
+                            if (guerrier.getGuide().hasComCarte())
+                            {
+                                ActionsComCarte.getByID(guerrier.getGuide().numero_Ca).AnimregainPV();
+                            }
+                            guerrier.getGuide().AP = 8;
+                            if (!guerrier.getGuide().hasComCarte())
+                            {
+                                continue;
+                            }
+                            ActionsComCarte.getByID(guerrier.getGuide().numero_Ca).AnimregainAP();
                         }
                     }
                     else
@@ -782,21 +775,17 @@ public class OtherCommands:MonoBehaviour
                 {
                     if (VarG.debug)
                     {
-                        using (List<LyokoGuerrier>.Enumerator e = LyokoGuerrier.liste.GetEnumerator())
+                        foreach (LyokoGuerrier guerrier in LyokoGuerrier.liste)
                         {
-                            while (e.MoveNext())
+                            if (!guerrier.isVirt())
                             {
-                                LyokoGuerrier g = e.Current;
-                                if (!g.isVirt())
-                                {
-                                    continue;
-                                }
-                                if (g.T_Inconscient.IsRunning())
-                                {
-                                    continue;
-                                }
-                                g.rendreInconscient(1, 30f);
+                                continue;
                             }
+                            if (guerrier.T_Inconscient.IsRunning())
+                            {
+                                continue;
+                            }
+                            guerrier.rendreInconscient(1, 30f);
                         }
                     }
                     else
@@ -809,21 +798,17 @@ public class OtherCommands:MonoBehaviour
                 {
                     if (VarG.debug)
                     {
-                        using (List<LyokoGuerrier>.Enumerator e = LyokoGuerrier.liste.GetEnumerator())
+                        foreach (LyokoGuerrier guerrier in LyokoGuerrier.liste)
                         {
-                            while (e.MoveNext())
+                            if (!guerrier.isVirt())
                             {
-                                LyokoGuerrier g = e.Current;
-                                if (!g.isVirt())
-                                {
-                                    continue;
-                                }
-                                if (!g.T_Inconscient.IsRunning())
-                                {
-                                    continue;
-                                }
-                                g.reveiller();
+                                continue;
                             }
+                            if (!guerrier.T_Inconscient.IsRunning())
+                            {
+                                continue;
+                            }
+                            guerrier.reveiller();
                         }
                     }
                     else
@@ -909,15 +894,11 @@ public class OtherCommands:MonoBehaviour
                 {
                     if (VarG.debug)
                     {
-                        using (List<LyokoGuerrier>.Enumerator e = LyokoGuerrier.liste.GetEnumerator())
+                        foreach (LyokoGuerrier guerrier in LyokoGuerrier.liste)
                         {
-                            while (e.MoveNext())
+                            if (guerrier.frontiereProfil.effacementActif)
                             {
-                                LyokoGuerrier g = e.Current;
-                                if (g.frontiereProfil.effacementActif)
-                                {
-                                    g.frontiereProfil.stopEffacement();
-                                }
+                                guerrier.frontiereProfil.stopEffacement();
                             }
                         }
                     }
@@ -995,12 +976,9 @@ public class OtherCommands:MonoBehaviour
                 {
                     if (VarG.debug)
                     {
-                        using (List<Tour>.Enumerator e = Tour.liste.GetEnumerator())
+                        foreach (Tour tour in Tour.liste)
                         {
-                            while (e.MoveNext())
-                            {
-                                e.Current.desactiverInhibiteurs();
-                            }
+                            tour.desactiverInhibiteurs();
                         }
                     }
                     else
@@ -1037,21 +1015,17 @@ public class OtherCommands:MonoBehaviour
                 {
                     if ((VarG.debug || VarG.debugBETA))
                     {
-                        using (List<LyokoGuerrier>.Enumerator e = LyokoGuerrier.liste.GetEnumerator())
+                        foreach (LyokoGuerrier guerrier in LyokoGuerrier.liste)
                         {
-                            while (e.MoveNext())
+                            if (!guerrier.isVirt())
                             {
-                                LyokoGuerrier g = e.Current;
-                                if (!g.isVirt())
-                                {
-                                    continue;
-                                }
-                                if (g.T_Inconscient.IsRunning())
-                                {
-                                    continue;
-                                }
-                                g.xanatifier(false);
+                                continue;
                             }
+                            if (guerrier.T_Inconscient.IsRunning())
+                            {
+                                continue;
+                            }
+                            guerrier.xanatifier(false);
                         }
                     }
                     else
@@ -1196,13 +1170,9 @@ public class OtherCommands:MonoBehaviour
                         }
 
                         List<Tour> tourxana = Tour.getListeToursActives().FindAll((x) => x.activation=="xana");
-                        using (List<Tour>.Enumerator e = tourxana.GetEnumerator())
+                        foreach (Tour tour in tourxana)
                         {
-                            while (e.MoveNext())
-                            {
-                                Tour T = e.Current;
-                                T.desactiver("lyoko");
-                            }
+                            tour.desactiver("lyoko");
                         }
 
                     }
@@ -1266,15 +1236,11 @@ public class OtherCommands:MonoBehaviour
                     if ((VarG.debug || VarG.debugBETA))
                     {
                         ActionsF.carteVirtuelle.execution(false);
-                        using (List<LyokoGuerrier>.Enumerator e = LyokoGuerrier.liste.GetEnumerator())
+                        foreach (LyokoGuerrier guerrier in LyokoGuerrier.liste)
                         {
-                            while (e.MoveNext())
+                            if ((guerrier.nom == "franz hopper" || guerrier.nom == "william" || guerrier.nom == "jeremie" || !guerrier.isDisponible() || guerrier.isVirt() || guerrier.isFront() || guerrier.isTransf() || guerrier.isInDevirt() || guerrier.isPerdu() ? false : !guerrier.isScann()))
                             {
-                                LyokoGuerrier g = e.Current;
-                                if ((g.nom == "franz hopper" || g.nom == "william" || g.nom == "jeremie" || !g.isDisponible() || g.isVirt() || g.isFront() || g.isTransf() || g.isInDevirt() || g.isPerdu() ? false : !g.isScann()))
-                                {
-                                    LyokoGuide.create(g.nom, CRDManager.c("montagne", 1), 0, true);
-                                }
+                                LyokoGuide.create(guerrier.nom, CRDManager.c("montagne", 1), 0, true);
                             }
                         }
                     }

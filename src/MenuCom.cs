@@ -142,12 +142,12 @@ public class MenuCom : MonoBehaviour {
 								if(!btnList[i].gameObject.activeSelf) btnList[i].gameObject.SetActive(true);
 								
 								int cout = VarG.difficultyAtk[VarG.difficultyLEVEL].getAPcost_atkCombo();
-								bool d =false;
+								bool desactivate =false;
 								if(acc.guideCible.AP < cout && liste[i].AP < cout)
 								{
-									d = true;
+									desactivate = true;
 								}
-								btnList[i].setName(acc.guideCible.nomTraduit + " + "+liste[i].nomTraduit+" ("+cout+")",false,d,true);
+								btnList[i].setName(acc.guideCible.nomTraduit + " + "+liste[i].nomTraduit+" ("+cout+")",false,desactivate,true);
 								
 							}
 							else

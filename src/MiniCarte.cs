@@ -310,14 +310,14 @@ public class MiniCarte : MonoBehaviour {
 
 						if (linkedGuide.nestedIN)
 						{
-							int num = 1;
+							int rangNested = 1;
 							foreach(LyokoGuide lg in linkedGuide.nestedIN.nestedLG)
 							{
 								if (lg == linkedGuide)
 									break;
-								num ++;
+								rangNested ++;
 							}
-							linkedGuide.Mcarte.transform.localPosition = Vector3.right * -ecartMiniCard_Nested * num;
+							linkedGuide.Mcarte.transform.localPosition = Vector3.right * -ecartMiniCard_Nested * rangNested;
 
 							if (transform.parent != linkedGuide.nestedIN.Mcarte.transform)
 								transform.SetParent(linkedGuide.nestedIN.Mcarte.transform);

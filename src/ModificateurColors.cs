@@ -14,9 +14,9 @@ public class ModificateurColors : MonoBehaviour {
 	
 	public Color32 inconscient;
 
-	public Color32 GetNColor(int a)
+	public Color32 GetNColor(int modifieurID)
 	{
-		switch (a)
+		switch (modifieurID)
 		{
 			case 2:
 		return supersmoke;

@@ -23,11 +23,11 @@ public class RawLocator : MonoBehaviour
 		animBigBar.speed =1f;
     }
     //#################################################################
-    public void locChangeSectorSigle(string a)
+    public void locChangeSectorSigle(string nomTerritoire)
     {
-        if (ActionsF.carteVirtuelle.logoCanChange && !Territoire.getByName(a).getIndispo())
+        if (ActionsF.carteVirtuelle.logoCanChange && !Territoire.getByName(nomTerritoire).getIndispo())
         {
-            logo.GetComponent<Image>().sprite = SpriteSheet.getByName(GameScene.territoiresLogos_sp, "logo_" + a);
+            logo.GetComponent<Image>().sprite = SpriteSheet.getByName(GameScene.territoiresLogos_sp, "logo_" + nomTerritoire);
         }
     }
     public void locChangeSectorSigleD() { }

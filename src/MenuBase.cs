@@ -122,7 +122,7 @@ public class MenuBase : MonoBehaviour
 
         if (async != null)
         {
-            filtreTransitionLoad.texteNum.text = ((async.progress * 100).ToString() + "%").ToString();
+            filtreTransitionLoad.texteNum.text = (async.progress * 100).ToString() + "%";
             if (async.progress >= 0.9f)
             {
                 filtreTransitionLoad.texteNum.text = "100%";

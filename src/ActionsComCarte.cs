@@ -49,8 +49,8 @@ public class ActionsComCarte : ActionsF {
 	}
 
 
-	static public ActionsComCarte getByID(int a) {
-		return liste [a];
+	static public ActionsComCarte getByID(int id) {
+		return liste [id];
 	}
 	static public void openFor(string nomLG, bool withErrorMessage = true) {
 		if (nomLG != string.Empty && LyokoGuerrier.isLyokoGuerrier (nomLG)) {
@@ -353,8 +353,8 @@ public class ActionsComCarte : ActionsF {
 		graph.menuPrincipal.affichage (false);
 	}
 
-	public void afficherblocTXT(string g="", bool reduced=false) {
-		graph.blocTXT.text = g;
+	public void afficherblocTXT(string texte="", bool reduced=false) {
+		graph.blocTXT.text = texte;
 		if (reduced) {
 			if (graph.bloc.localPosition.y != -61) {
 				graph.bloc.localPosition = new Vector2 (-181f, -61f);
@@ -443,8 +443,8 @@ public class ActionsComCarte : ActionsF {
 			}
 		}
 	}
-	public void changerID(string a) {
-		nom = a;
+	public void changerID(string nomLG) {
+		nom = nomLG;
 		fGameObject.name = "FComCard_" + nom;
 		majImage ();
 		foreach (LyokoGuide lg in LyokoGuide.liste) {
@@ -525,9 +525,9 @@ public class ActionsComCarte : ActionsF {
 	}
 	public void MAJchute(int milisecondeAvChute, int secondeAvChute) {
 	}
-	public void btnaction3set(bool a) {
-		btnaction3ONOFF = a;
-		if (a) {
+	public void btnaction3set(bool onOff) {
+		btnaction3ONOFF = onOff;
+		if (onOff) {
 		} else {
 		}
 	}
@@ -562,14 +562,14 @@ public class ActionsComCarte : ActionsF {
 	public void AnimregainAP() {
 		graph.carteanim.regainAP.SetActive (true);
 	}
-	static public int identifier(string a) {
-		int b = 999;
+	static public int identifier(string nomLG) {
+		int numeroCarte = 999;
 		foreach (ActionsComCarte ac in liste) {
-			if (a == ac.nom) {
-				b = ac.numero;
+			if (nomLG == ac.nom) {
+				numeroCarte = ac.numero;
 				break;
 			}
 		}
-		return b;
+		return numeroCarte;
 	}
 }

@@ -115,12 +115,12 @@ using Random = UnityEngine.Random;
 
         #region controles
 
-        public void lockCamControl(bool a)
+        public void lockCamControl(bool locked)
         {
             if (!locateMode)
             {
                 camStrategicRTSmouse = camStrategic.GetComponent<RtsCameraMouse>();
-                camStrategicRTSmouse.enabled = !a;
+                camStrategicRTSmouse.enabled = !locked;
             }
         }
 
@@ -212,22 +212,22 @@ using Random = UnityEngine.Random;
         {
         }
 
-        public void centrer(LyokoElement gb)
+        public void centrer(LyokoElement le)
         {
             if (!VarG.modePause)
             {
-                if (camStrategicRTS.FollowTarget != gb.gameObject.transform)
+                if (camStrategicRTS.FollowTarget != le.gameObject.transform)
                 {
                     GameScene.objectiveLine.SetNull();
 
-                    gb.gameObject.GetComponent<FollowOnClick>().OnMouseDown();
+                    le.gameObject.GetComponent<FollowOnClick>().OnMouseDown();
 
-                    if (gb.elementType == ElementTypes.Tour)
+                    if (le.elementType == ElementTypes.Tour)
                     {
                         camStrategicRTS.LookAtHeightOffset = 10f;
-                        if (gb.gameObject.GetComponent<Tour>().isActivatedBy("xana"))
+                        if (le.gameObject.GetComponent<Tour>().isActivatedBy("xana"))
                         {
-                            gb.gameObject.GetComponent<Tour>().zoneNoVirtAFF(true);
+                            le.gameObject.GetComponent<Tour>().zoneNoVirtAFF(true);
                         }
                     }
                     else
@@ -236,14 +236,14 @@ using Random = UnityEngine.Random;
                     }
 
                     audioSourceFenetre.PlayOneShot(BanqueSonore.Instance.sonLyokoGuideBip);
-                    FXtarget.FX_at(gb);
+                    FXtarget.FX_at(le);
                 }
 
-                if (gb.elementType == ElementTypes.Tour)
+                if (le.elementType == ElementTypes.Tour)
                 {
                     foreach (var L in LyokoGuide.liste)
                     {
-                        if (L.InTour && (L.id_UNIV_tourEntrable == gb.gameObject.GetComponent<Tour>().ID_universel))
+                        if (L.InTour && (L.id_UNIV_tourEntrable == le.gameObject.GetComponent<Tour>().ID_universel))
                         {
                             if (L.lgType == LgTypes.Overv)
                             {
@@ -274,9 +274,9 @@ using Random = UnityEngine.Random;
                     }
                 }
 
-                if (gb.elementType == ElementTypes.LyokoGuide)
+                if (le.elementType == ElementTypes.LyokoGuide)
                 {
-                    LyokoGuide LG = gb.gameObject.GetComponent<LyokoGuide>();
+                    LyokoGuide LG = le.gameObject.GetComponent<LyokoGuide>();
                     if (LG.lgType == LgTypes.Res)
                     {
                         if (LG.hasComCarte())

@@ -64,10 +64,10 @@ public class ActionsCombat : ActionsF {
 				lg_list.Add (lg);
 			}
 		}
-		foreach (LyokoGuide bg in lg_list) {
-			if (!LyokoGuerrier.getByName (bg.nom).controleXana) {
-				if (!bg.hasComCarte ()) {
-					ActionsComCarte.openFor (bg.nom, false);
+		foreach (LyokoGuide lg in lg_list) {
+			if (!LyokoGuerrier.getByName (lg.nom).controleXana) {
+				if (!lg.hasComCarte ()) {
+					ActionsComCarte.openFor (lg.nom, false);
 				}
 			}
 		}

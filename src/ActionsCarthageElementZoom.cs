@@ -81,7 +81,7 @@ using UnityEngine;
         {
         }
 
-        public void tunnel_choixTerritoire(Territoire a)
+        public void tunnel_choixTerritoire(Territoire territoire)
         {
         }
 

@@ -958,9 +958,9 @@ public class ActionsCommandes : ActionsF
                 int valeur1 = 0;
                 int valeur2 = 0;
                 int valeur3 = 0;
-                float testFloat;
-                float testFloat2;
-                float testFloat3;
+                float floatValeur0;
+                float floatValeur1;
+                float floatValeur2;
 
                 inputFailed = true;
                 #endregion
@@ -1007,13 +1007,13 @@ public class ActionsCommandes : ActionsF
 
 
 
-                bool val0IsFloat = float.TryParse(cutValeur0, out testFloat);
-                bool val1IsFloat = float.TryParse(cutValeur1, out testFloat2);
-                bool val2IsFloat = float.TryParse(cutValeur2, out testFloat3);
+                bool val0IsFloat = float.TryParse(cutValeur0, out floatValeur0);
+                bool val1IsFloat = float.TryParse(cutValeur1, out floatValeur1);
+                bool val2IsFloat = float.TryParse(cutValeur2, out floatValeur2);
 
-                if (val0IsFloat) { valeur1 = (int)testFloat; }
-                if (val1IsFloat) { valeur2 = (int)testFloat2; }
-                if (val2IsFloat) { valeur3 = (int)testFloat3; }
+                if (val0IsFloat) { valeur1 = (int)floatValeur0; }
+                if (val1IsFloat) { valeur2 = (int)floatValeur1; }
+                if (val2IsFloat) { valeur3 = (int)floatValeur2; }
 
 
                 if (cmdValues.Count >= 3 && cmdValues.Count < 7 &&

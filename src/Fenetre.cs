@@ -804,10 +804,10 @@ public class Fenetre : MonoBehaviour {
 
         fixCS_tailleAndReduc(true);
 
-        StartCoroutine("SomeCoroutineX");
+        StartCoroutine("clignotementSurbrillance");
     }
 
-    public IEnumerator SomeCoroutineX () {
+    public IEnumerator clignotementSurbrillance () {
         for (int i=0; i <= 7; i++) {
             if (!VarG.modePause) {
                 Color tempColor = surbrillance.GetComponent<UnityEngine.UI.Image>().color;
@@ -820,7 +820,7 @@ public class Fenetre : MonoBehaviour {
             yield return new WaitForSeconds(0.06f);
         }
 
-        StopCoroutine("SomeCoroutineX");
+        StopCoroutine("clignotementSurbrillance");
 
 
 
@@ -888,12 +888,12 @@ public class Fenetre : MonoBehaviour {
 
             actionLink.onOpenStarted();
 
-         StartCoroutine("SomeCoroutine");
+         StartCoroutine("finOuverture");
 
     }
 
 
-    public IEnumerator SomeCoroutine () {
+    public IEnumerator finOuverture () {
 
         yield return myTween.WaitForCompletion();
 
@@ -912,7 +912,7 @@ public class Fenetre : MonoBehaviour {
 
         actionLink.onOpenFinished();
 
-        StopCoroutine("SomeCoroutine");
+        StopCoroutine("finOuverture");
 
 
     }
@@ -969,7 +969,7 @@ public class Fenetre : MonoBehaviour {
         surbrillance.SetActive(true);
 		if (gameObject.activeInHierarchy)
 		{
-            StartCoroutine("SomeCoroutineX");
+            StartCoroutine("clignotementSurbrillance");
         }
 		else
 		{

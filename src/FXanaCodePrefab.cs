@@ -7,9 +7,9 @@ public class FXanaCodePrefab : FContentPrefab
 
     private ActionsXanaCode axc;
     public Animator anm;
-    public void setAction(ActionsXanaCode aa)
+    public void setAction(ActionsXanaCode action)
     {
-        this.axc = aa;
+        this.axc = action;
     }
     public void callEndAnim()
     {

@@ -148,8 +148,8 @@ public class Fenetre : MonoBehaviour {
         }
     }
 
-    public static GameObject getByID (int zz) {
-      return liste[zz];
+    public static GameObject getByID (int id) {
+      return liste[id];
     }
 
     public void MAJtaillefenetre () {
@@ -632,8 +632,8 @@ public class Fenetre : MonoBehaviour {
     }
 
     // repositionnement local
-    public void setSiblingTo (int a) {
-        transform.SetSiblingIndex(a);
+    public void setSiblingTo (int index) {
+        transform.SetSiblingIndex(index);
     }
 
     public void startDragging () {
@@ -921,18 +921,18 @@ public class Fenetre : MonoBehaviour {
         if (actionLink.etat != 0 && actionLink.etat != 3) { //ignore les demandes de fermeture consecutifs
             actionLink.etat = 3;
             if (minimized) {
-                suite();
+                suiteFermeture();
             }
 
             if (nf == "coeur virtuel")
                 deactivateFollowMAJ = true;
 
             if (!minimized)
-                suite();
+                suiteFermeture();
         }
     }
 
-    private void suite () {
+    private void suiteFermeture () {
         //partie son
         if (actionLink is ActionsComCarte && ActionsComCarte.lockGlobal) {
             ActionsComCarte ac = (ActionsComCarte)actionLink;

@@ -35,10 +35,10 @@ public class FComCartePrefab : FContentPrefab
 
     public CarteGraph addCG()
     {
-        this.carteanim = GameObject.Instantiate(GameScene.CGPrefab,new Vector3(0,0,0), Quaternion.identity) as CarteGraph;
+        this.carteanim = GameObject.Instantiate(GameScene.CGPrefab,new Vector3(0,0,0), Quaternion.identity);
         this.annexe.setOrigins(this.af, this.transform);
         this.carteanim.transform.SetParent(this.annexe.objectMove.transform);
-        this.carteanim.transform.localPosition = (Vector2) new Vector2(0,0);
+        this.carteanim.transform.localPosition = new Vector2(0,0);
         return this.carteanim;
     }
 

@@ -26,7 +26,7 @@ public  class FJournalJeremiePrefab : FContentPrefab
     public GameObject addCG()
     {
         this.carteanim.transform.SetParent(this.annexe.objectMove.transform);
-        this.carteanim.transform.localPosition = (Vector2) new Vector2(0,0);
+        this.carteanim.transform.localPosition = new Vector2(0,0);
         return this.carteanim;
     }
 

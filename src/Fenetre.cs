@@ -89,11 +89,11 @@ public class Fenetre : MonoBehaviour {
             openLargeur = content.GetComponent<RectTransform>().rect.width;
         }
         else {
-            openHauteur = (float)sizeY;
-            openLargeur = (float)sizeX;
+            openHauteur = sizeY;
+            openLargeur = sizeX;
         }
         transform.GetComponent<RectTransform>().transform.localScale = new Vector3(1, 1, 1);
-        transform.GetComponent<RectTransform>().sizeDelta = new Vector3((float)openLargeur * facteurReduction, 0, 1);
+        transform.GetComponent<RectTransform>().sizeDelta = new Vector3(openLargeur * facteurReduction, 0, 1);
 
         transform.localPosition = new Vector3(crdX, crdY, 0);
         //liaisons
@@ -257,12 +257,12 @@ public class Fenetre : MonoBehaviour {
         }
         
         content.gameObject.transform.GetComponent<RectTransform>().transform.DOScale(facteurReduction, 0.5f).SetEase(Ease.OutExpo);
-        ombreB.GetComponent<RectTransform>().DOSizeDelta(new Vector2((float)(openLargeur + facteurOmbreX) * facteurReduction, (float)(openHauteur + facteurOmbreY) * facteurReduction), 0.5f).SetEase(Ease.OutExpo);
+        ombreB.GetComponent<RectTransform>().DOSizeDelta(new Vector2((openLargeur + facteurOmbreX) * facteurReduction, (openHauteur + facteurOmbreY) * facteurReduction), 0.5f).SetEase(Ease.OutExpo);
 
         if (!minimized)
-            GetComponent<RectTransform>().DOSizeDelta(new Vector2((float)openLargeur * facteurReduction, (float)openHauteur * facteurReduction), 0.5f).SetEase(Ease.OutExpo);
+            GetComponent<RectTransform>().DOSizeDelta(new Vector2(openLargeur * facteurReduction, openHauteur * facteurReduction), 0.5f).SetEase(Ease.OutExpo);
         else
-            GetComponent<RectTransform>().DOSizeDelta(new Vector2((float)openLargeur * facteurReduction, 0), 0.5f).SetEase(Ease.OutExpo);
+            GetComponent<RectTransform>().DOSizeDelta(new Vector2(openLargeur * facteurReduction, 0), 0.5f).SetEase(Ease.OutExpo);
 
         tailleReduite = true;
         if(actionLink is ActionsXanaTerrestre){
@@ -309,12 +309,12 @@ public class Fenetre : MonoBehaviour {
 
         content.gameObject.transform.GetComponent<RectTransform>().transform.DOScale(1f, 0.5f).SetEase(Ease.OutExpo);
         
-        ombreB.GetComponent<RectTransform>().DOSizeDelta(new Vector2((float)(openLargeur + facteurOmbreX) * facteurReduction, (float)(openHauteur + facteurOmbreY) * facteurReduction), 0.5f).SetEase(Ease.OutExpo);
+        ombreB.GetComponent<RectTransform>().DOSizeDelta(new Vector2((openLargeur + facteurOmbreX) * facteurReduction, (openHauteur + facteurOmbreY) * facteurReduction), 0.5f).SetEase(Ease.OutExpo);
 
         if (!minimized)
-            GetComponent<RectTransform>().DOSizeDelta(new Vector2((float)openLargeur * facteurReduction, (float)openHauteur * facteurReduction), 0.5f).SetEase(Ease.OutExpo);
+            GetComponent<RectTransform>().DOSizeDelta(new Vector2(openLargeur * facteurReduction, openHauteur * facteurReduction), 0.5f).SetEase(Ease.OutExpo);
         else
-            GetComponent<RectTransform>().DOSizeDelta(new Vector2((float)openLargeur * facteurReduction, 0), 0.5f).SetEase(Ease.OutExpo);
+            GetComponent<RectTransform>().DOSizeDelta(new Vector2(openLargeur * facteurReduction, 0), 0.5f).SetEase(Ease.OutExpo);
 
 
         tailleReduite = false;

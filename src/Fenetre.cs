@@ -219,7 +219,6 @@ public class Fenetre : MonoBehaviour {
 
     public void reduireTaille (bool manual = true) {
         if (actionLink is ActionsCarteScann && !tailleReduite && actionLink.etat == 1) {
-            ActionsCarteScann carteScanncc = actionLink as ActionsCarteScann;
 
                 if (isCST) {
                 if (!manual) {
@@ -276,7 +275,6 @@ public class Fenetre : MonoBehaviour {
 
     public void agrandirTaille (bool manual = true) {
         if(actionLink is ActionsCarteScann && tailleReduite  && actionLink.etat == 1){
-           ActionsCarteScann carteScanncc = actionLink as ActionsCarteScann;
 
            if (isCST){
                if (!manual) {
@@ -672,8 +670,7 @@ public class Fenetre : MonoBehaviour {
     }
 
     public bool fenetresInterdites (int numF) {
-        bool b = false;
-        return b;
+        return false;
     }
 
     public void ouvrir (bool withErrorMessage = false) {

@@ -349,7 +349,7 @@ public class Fenetre : MonoBehaviour {
 		}
 		if(actionLink is ActionsXanaTerrestre){
 			if (tailleReduite){
-				ActionsF.xanaTerrestre.graph.sbbarre.transform.DOScaleY(0.65f,time).SetEase(Ease.OutExpo);
+				ActionsF.xanaTerrestre.graph.sbbarre.transform.DOScaleY(sbBarre_Heightreduced,time).SetEase(Ease.OutExpo);
 			}
 			else{
 				ActionsF.xanaTerrestre.graph.sbbarre.transform.DOScaleY(1f,time).SetEase(Ease.OutExpo);

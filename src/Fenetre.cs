@@ -89,11 +89,11 @@ public class Fenetre : MonoBehaviour {
             openLargeur = content.GetComponent<RectTransform>().rect.width;
         }
         else {
-            openHauteur = (float)sizeY;
-            openLargeur = (float)sizeX;
+            openHauteur = sizeY;
+            openLargeur = sizeX;
         }
         transform.GetComponent<RectTransform>().transform.localScale = new Vector3(1, 1, 1);
-        transform.GetComponent<RectTransform>().sizeDelta = new Vector3((float)openLargeur * facteurReduction, 0, 1);
+        transform.GetComponent<RectTransform>().sizeDelta = new Vector3(openLargeur * facteurReduction, 0, 1);
 
         transform.localPosition = new Vector3(crdX, crdY, 0);
         //liaisons
@@ -148,8 +148,8 @@ public class Fenetre : MonoBehaviour {
         }
     }
 
-    public static GameObject getByID (int zz) {
-      return liste[zz];
+    public static GameObject getByID (int id) {
+      return liste[id];
     }
 
     public void MAJtaillefenetre () {
@@ -219,7 +219,6 @@ public class Fenetre : MonoBehaviour {
 
     public void reduireTaille (bool manual = true) {
         if (actionLink is ActionsCarteScann && !tailleReduite && actionLink.etat == 1) {
-            ActionsCarteScann carteScanncc = actionLink as ActionsCarteScann;
 
                 if (isCST) {
                 if (!manual) {
@@ -257,12 +256,12 @@ public class Fenetre : MonoBehaviour {
         }
         
         content.gameObject.transform.GetComponent<RectTransform>().transform.DOScale(facteurReduction, 0.5f).SetEase(Ease.OutExpo);
-        ombreB.GetComponent<RectTransform>().DOSizeDelta(new Vector2((float)(openLargeur + facteurOmbreX) * facteurReduction, (float)(openHauteur + facteurOmbreY) * facteurReduction), 0.5f).SetEase(Ease.OutExpo);
+        ombreB.GetComponent<RectTransform>().DOSizeDelta(new Vector2((openLargeur + facteurOmbreX) * facteurReduction, (openHauteur + facteurOmbreY) * facteurReduction), 0.5f).SetEase(Ease.OutExpo);
 
         if (!minimized)
-            GetComponent<RectTransform>().DOSizeDelta(new Vector2((float)openLargeur * facteurReduction, (float)openHauteur * facteurReduction), 0.5f).SetEase(Ease.OutExpo);
+            GetComponent<RectTransform>().DOSizeDelta(new Vector2(openLargeur * facteurReduction, openHauteur * facteurReduction), 0.5f).SetEase(Ease.OutExpo);
         else
-            GetComponent<RectTransform>().DOSizeDelta(new Vector2((float)openLargeur * facteurReduction, 0), 0.5f).SetEase(Ease.OutExpo);
+            GetComponent<RectTransform>().DOSizeDelta(new Vector2(openLargeur * facteurReduction, 0), 0.5f).SetEase(Ease.OutExpo);
 
         tailleReduite = true;
         if(actionLink is ActionsXanaTerrestre){
@@ -276,7 +275,6 @@ public class Fenetre : MonoBehaviour {
 
     public void agrandirTaille (bool manual = true) {
         if(actionLink is ActionsCarteScann && tailleReduite  && actionLink.etat == 1){
-           ActionsCarteScann carteScanncc = actionLink as ActionsCarteScann;
 
            if (isCST){
                if (!manual) {
@@ -309,12 +307,12 @@ public class Fenetre : MonoBehaviour {
 
         content.gameObject.transform.GetComponent<RectTransform>().transform.DOScale(1f, 0.5f).SetEase(Ease.OutExpo);
         
-        ombreB.GetComponent<RectTransform>().DOSizeDelta(new Vector2((float)(openLargeur + facteurOmbreX) * facteurReduction, (float)(openHauteur + facteurOmbreY) * facteurReduction), 0.5f).SetEase(Ease.OutExpo);
+        ombreB.GetComponent<RectTransform>().DOSizeDelta(new Vector2((openLargeur + facteurOmbreX) * facteurReduction, (openHauteur + facteurOmbreY) * facteurReduction), 0.5f).SetEase(Ease.OutExpo);
 
         if (!minimized)
-            GetComponent<RectTransform>().DOSizeDelta(new Vector2((float)openLargeur * facteurReduction, (float)openHauteur * facteurReduction), 0.5f).SetEase(Ease.OutExpo);
+            GetComponent<RectTransform>().DOSizeDelta(new Vector2(openLargeur * facteurReduction, openHauteur * facteurReduction), 0.5f).SetEase(Ease.OutExpo);
         else
-            GetComponent<RectTransform>().DOSizeDelta(new Vector2((float)openLargeur * facteurReduction, 0), 0.5f).SetEase(Ease.OutExpo);
+            GetComponent<RectTransform>().DOSizeDelta(new Vector2(openLargeur * facteurReduction, 0), 0.5f).SetEase(Ease.OutExpo);
 
 
         tailleReduite = false;
@@ -351,7 +349,7 @@ public class Fenetre : MonoBehaviour {
 		}
 		if(actionLink is ActionsXanaTerrestre){
 			if (tailleReduite){
-				ActionsF.xanaTerrestre.graph.sbbarre.transform.DOScaleY(0.65f,time).SetEase(Ease.OutExpo);
+				ActionsF.xanaTerrestre.graph.sbbarre.transform.DOScaleY(sbBarre_Heightreduced,time).SetEase(Ease.OutExpo);
 			}
 			else{
 				ActionsF.xanaTerrestre.graph.sbbarre.transform.DOScaleY(1f,time).SetEase(Ease.OutExpo);
@@ -632,8 +630,8 @@ public class Fenetre : MonoBehaviour {
     }
 
     // repositionnement local
-    public void setSiblingTo (int a) {
-        transform.SetSiblingIndex(a);
+    public void setSiblingTo (int index) {
+        transform.SetSiblingIndex(index);
     }
 
     public void startDragging () {
@@ -672,8 +670,7 @@ public class Fenetre : MonoBehaviour {
     }
 
     public bool fenetresInterdites (int numF) {
-        bool b = false;
-        return b;
+        return false;
     }
 
     public void ouvrir (bool withErrorMessage = false) {
@@ -804,10 +801,10 @@ public class Fenetre : MonoBehaviour {
 
         fixCS_tailleAndReduc(true);
 
-        StartCoroutine("SomeCoroutineX");
+        StartCoroutine("clignotementSurbrillance");
     }
 
-    public IEnumerator SomeCoroutineX () {
+    public IEnumerator clignotementSurbrillance () {
         for (int i=0; i <= 7; i++) {
             if (!VarG.modePause) {
                 Color tempColor = surbrillance.GetComponent<UnityEngine.UI.Image>().color;
@@ -820,7 +817,7 @@ public class Fenetre : MonoBehaviour {
             yield return new WaitForSeconds(0.06f);
         }
 
-        StopCoroutine("SomeCoroutineX");
+        StopCoroutine("clignotementSurbrillance");
 
 
 
@@ -888,12 +885,12 @@ public class Fenetre : MonoBehaviour {
 
             actionLink.onOpenStarted();
 
-         StartCoroutine("SomeCoroutine");
+         StartCoroutine("finOuverture");
 
     }
 
 
-    public IEnumerator SomeCoroutine () {
+    public IEnumerator finOuverture () {
 
         yield return myTween.WaitForCompletion();
 
@@ -912,7 +909,7 @@ public class Fenetre : MonoBehaviour {
 
         actionLink.onOpenFinished();
 
-        StopCoroutine("SomeCoroutine");
+        StopCoroutine("finOuverture");
 
 
     }
@@ -921,18 +918,18 @@ public class Fenetre : MonoBehaviour {
         if (actionLink.etat != 0 && actionLink.etat != 3) { //ignore les demandes de fermeture consecutifs
             actionLink.etat = 3;
             if (minimized) {
-                suite();
+                suiteFermeture();
             }
 
             if (nf == "coeur virtuel")
                 deactivateFollowMAJ = true;
 
             if (!minimized)
-                suite();
+                suiteFermeture();
         }
     }
 
-    private void suite () {
+    private void suiteFermeture () {
         //partie son
         if (actionLink is ActionsComCarte && ActionsComCarte.lockGlobal) {
             ActionsComCarte ac = (ActionsComCarte)actionLink;
@@ -969,7 +966,7 @@ public class Fenetre : MonoBehaviour {
         surbrillance.SetActive(true);
 		if (gameObject.activeInHierarchy)
 		{
-            StartCoroutine("SomeCoroutineX");
+            StartCoroutine("clignotementSurbrillance");
         }
 		else
 		{

@@ -188,10 +188,10 @@ public class ActionsOvervehicule : ActionsF
 	{
 		for (int i = 0; i < utilisateurListe.Count; i++)
 		{
-			int num = LyokoGuide.identifierGuide(utilisateurListe[i]);
-			if (num != 999)
+			int idGuide = LyokoGuide.identifierGuide(utilisateurListe[i]);
+			if (idGuide != 999)
 			{
-				LyokoGuide.getByID(num).descendre_vehicule(false);
+				LyokoGuide.getByID(idGuide).descendre_vehicule(false);
 			}
 		}
 		utilisateurListe.Clear();
@@ -325,12 +325,12 @@ public class ActionsOvervehicule : ActionsF
 		LyokoGuide guide = LGRef.getGuide();
 		if (guide.enChute)
 		{
-			LyokoGuide lyokoGuide = LyokoGuide.create(nom, CRDManager.c(guide.getTerritoire(), guide.transform.localPosition + Vector3.down * 10f), 0, true);
+			LyokoGuide guideVehicule = LyokoGuide.create(nom, CRDManager.c(guide.getTerritoire(), guide.transform.localPosition + Vector3.down * 10f), 0, true);
 			if (!guide._currentVehicule)
 			{
-				guide.setObjectif(lyokoGuide, false);
+				guide.setObjectif(guideVehicule, false);
 				guide.monter_vehicule();
-				lyokoGuide.rvoController.gravity = false;
+				guideVehicule.rvoController.gravity = false;
 			}
 		}
 		else

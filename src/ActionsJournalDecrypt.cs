@@ -110,7 +110,7 @@ public class ActionsJournalDecrypt : ActionsF
 
     public bool verifDecryptageLancement()
     {
-        bool j = false;
+        bool lance = false;
         if (decryptageTaux != 100)
         {
             if (Tour.isThereActive("jeremie"))
@@ -129,7 +129,7 @@ public class ActionsJournalDecrypt : ActionsF
                             if (Camps.getByName(t.activation).energieMANAGER.hasEnoughEnergie(DepensesEnergetiques.decryptageJournal.maintien))
                             {
                                 startDecrypt(t);
-                                j = true;
+                                lance = true;
                             }
                             else // pas assez d'energie
                             {
@@ -161,7 +161,7 @@ public class ActionsJournalDecrypt : ActionsF
             MSG.aff("decryptDejaEffect");
         }
 
-        return j;
+        return lance;
     }
 
     public void set_Tour_Decryptage(int a)

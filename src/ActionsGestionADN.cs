@@ -54,9 +54,9 @@ public class ActionsGestionADN : ActionsF
     {
         if (etat == 1)
         {
-            foreach (GameObject i in graphListe)
+            foreach (GameObject graphe in graphListe)
             {
-                i.SetActive(false);
+                graphe.SetActive(false);
             }
             if (a == 1 || a == 3 || a == 5) //jeremie & aelita & yumi
             {
@@ -123,17 +123,17 @@ public class ActionsGestionADN : ActionsF
         }
         else if (which_one_is_visible() == 1 && LG.get_ADN_state() == 2)
         {
-            bool next = false;
-            foreach (LyokoGuerrier i in LyokoGuerrier.liste)
+            bool autreBrouille = false;
+            foreach (LyokoGuerrier autre in LyokoGuerrier.liste)
             {
-                if (i.isVirt() && i.get_ADN_state() == 2 && i != LG)
+                if (autre.isVirt() && autre.get_ADN_state() == 2 && autre != LG)
                 {
-                    next = true;
+                    autreBrouille = true;
                     break;
                 }
             }
 
-            return next;
+            return autreBrouille;
         }
         else if (which_one_is_visible() == 3 && LG.get_ADN_state() == 3)
         {
@@ -170,13 +170,13 @@ public class ActionsGestionADN : ActionsF
                 compt++;
                 if (l.isVirt() && l.get_ADN_state() != 0)
                 {
-                    LyokoGuide l1 = l.getGuide();
+                    LyokoGuide guide = l.getGuide();
 
-                    if (l1.InTour == true)
+                    if (guide.InTour == true)
                     {
-                        Debug.Log("TRYtoSolve_LyokoGuide.getByID(LGuide).id_UNIV_tourEntrable : " + l1.id_UNIV_tourEntrable);
+                        Debug.Log("TRYtoSolve_LyokoGuide.getByID(LGuide).id_UNIV_tourEntrable : " + guide.id_UNIV_tourEntrable);
 
-                        if (l1.id_UNIV_tourEntrable == l.get_TourCorrectrice_ADN().ID_universel)
+                        if (guide.id_UNIV_tourEntrable == l.get_TourCorrectrice_ADN().ID_universel)
                         {
                             if (l.get_TourCorrectrice_ADN().isKo() == false)
                             {

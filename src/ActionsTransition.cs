@@ -167,7 +167,7 @@ public class ActionsTransition : ActionsF {
 		graph.barrecharggauche.CrossFade("ChargeGaucheTransApparition",0.2f);
 		graph.icperso.Play("icPersoAnimOnScan");
 	}
-    public void scannexecut(string nomperso2 = "", bool canAutoOpen = false)
+    public void scannexecut(string nomperso = "", bool canAutoOpen = false)
     {
         if (ActionsF.transition.isOpen(false) || canAutoOpen)
         {
@@ -175,13 +175,13 @@ public class ActionsTransition : ActionsF {
             {//on ouvre la fenetre si elle est fermée
                 ActionsF.transition.execution(false);
             }
-            LyokoGuerrier lg = LyokoGuerrier.getByName(nomperso2);
+            LyokoGuerrier lg = LyokoGuerrier.getByName(nomperso);
             if (VarG.scannencours == false)
             {
                 int i = 0;
                 foreach (TransfCase t in graph.transfcases)
                 {
-                    if (t.txtC.text == nomperso2)
+                    if (t.txtC.text == nomperso)
                     {
                         if (!lg.isScann() && !lg.isFront())
                         {
@@ -199,12 +199,12 @@ public class ActionsTransition : ActionsF {
                             }
                             else
                             {
-                                MSG.aff2(nomperso2 + " " + MSG.getWord("Dejascanvirt"));
+                                MSG.aff2(nomperso + " " + MSG.getWord("Dejascanvirt"));
                             }
                         }
                         else
                         {
-                            MSG.aff2(nomperso2 + " " + MSG.getWord("deja") + " " + MSG.getWord("scanned"));
+                            MSG.aff2(nomperso + " " + MSG.getWord("deja") + " " + MSG.getWord("scanned"));
                         }
                         break;
                     }
@@ -761,8 +761,8 @@ public class ActionsTransition : ActionsF {
 						a.SetActive(true);
 					}
 				}
-				foreach(GameObject a2 in graph.camSectorInsideListe){
-					a2.GetComponent<RawImage> ().color=GameScene.colorParameters.whiteTransparent;
+				foreach(GameObject cam in graph.camSectorInsideListe){
+					cam.GetComponent<RawImage> ().color=GameScene.colorParameters.whiteTransparent;
 				}
 			}else{
 				foreach(GameObject a in graph.camSectorInsideListe){
@@ -770,9 +770,9 @@ public class ActionsTransition : ActionsF {
 						a.GetComponent<RawImage> ().DOFade(0f,1f);
 					}
 				}
-				foreach(GameObject a3 in graph.camSectorListe){
-					if(a3.activeSelf==true){
-						a3.SetActive(false);
+				foreach(GameObject cam in graph.camSectorListe){
+					if(cam.activeSelf==true){
+						cam.SetActive(false);
 					}
 				}
 			}

@@ -298,15 +298,15 @@ public class ActionsVisuelUHD : ActionsF{
                 confirmIsLookingAtVehicle = false;
                 if (g.listeEntitiesProx.Count > 0)
                 {
-                    foreach(LyokoGuide lgold in g.GetAllLgProx(LgTypes.Overv))
+                    foreach(LyokoGuide overvProche in g.GetAllLgProx(LgTypes.Overv))
                     {
-                        if(Overvehicule.getByName(lgold.nom).isUHDanimatorPlaying())
+                        if(Overvehicule.getByName(overvProche.nom).isUHDanimatorPlaying())
                         {
                             if(!isLookingAtVehicle)
                             {
                                 rotateUp = false;
                                 graph.camPivot.transform.DOKill();
-                                graph.camPivot.transform.DOLookAt(lgold.graph.transform.position, 1f);
+                                graph.camPivot.transform.DOLookAt(overvProche.graph.transform.position, 1f);
                                 isLookingAtVehicle = true;
                             }
                             confirmIsLookingAtVehicle = true;

@@ -34,15 +34,15 @@ public class ActionsHelp : ActionsF
     public override void onOpenStarted()
     {
         int a = 0;
-        foreach (UnityEngine.UI.Image i in graph.pages)
+        foreach (UnityEngine.UI.Image page in graph.pages)
         {
             a++;
-            i.sprite = graph.spriteBlank;
-            foreach (Sprite j in graph.spritePages)
+            page.sprite = graph.spriteBlank;
+            foreach (Sprite sprite in graph.spritePages)
             {
-                if (j.name == "help_" + VarG.langage + "-" + a)
+                if (sprite.name == "help_" + VarG.langage + "-" + a)
                 {
-                    i.sprite = j;
+                    page.sprite = sprite;
                 }
             }
         }

@@ -39,7 +39,7 @@ public class ActionsHorloge : ActionsF
     {
     }
 
-    public void BTN(uint num)
+    public void BTN(uint numBouton)
     {
     }
 

@@ -16,7 +16,7 @@ public class ActionsKadikeon : ActionsF {
 		graph.anim.speed=0f;
 	}
 
-	public void BTN(uint num) {
+	public void BTN(uint numBouton) {
 		audioSourceFenetre.PlayOneShot(BanqueSonore.Instance.sonKadikeonButton);
 		MSG.aff("indispoVersion");
 	}

@@ -361,7 +361,7 @@ public class ActionsTransition : ActionsF {
 		int i = 0;
 		for (i=0; i < 1000; i++) {
 			inVirtZone = true;
-			GameScene.gVirtData.SetAll (new Vector3 ((float)Mathf.FloorToInt (Random.Range (-400, 400)), 0f, (float)Mathf.FloorToInt (Random.Range (-250, 250))), s.Id, null);
+			GameScene.gVirtData.SetAll (new Vector3 (Mathf.FloorToInt (Random.Range (-400, 400)), 0f, Mathf.FloorToInt (Random.Range (-250, 250))), s.Id, null);
 			foreach (Tour t in s.listeTours) {
 				if (t.isActivatedBy("xana") && t.isInNoVirt (GameScene.gVirtData.getCrdWorld ())) {
 					inVirtZone = false;
@@ -645,7 +645,7 @@ public class ActionsTransition : ActionsF {
 
 			if (a.etat != 0) {
 				graph.scanJaugesListe [i].gameObject.SetActive (true);
-				graph.scanJaugesListe [i].Play ("scanJaugeAnim" + i, -1, 0.2f + ((float)(i)) / 10f);
+				graph.scanJaugesListe [i].Play ("scanJaugeAnim" + i, -1, 0.2f + i / 10f);
 			} else {
 				graph.scanJaugesListe [i].gameObject.SetActive (false);
 			}

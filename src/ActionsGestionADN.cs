@@ -149,8 +149,7 @@ public class ActionsGestionADN : ActionsF
 
     public int which_one_is_visible()
     {
-        int i = 0;
-        return i;
+        return 0;
     }
 
     public void tryToSolve()

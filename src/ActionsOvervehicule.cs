@@ -335,7 +335,7 @@ public class ActionsOvervehicule : ActionsF
 		}
 		else
 		{
-			LyokoGuide lyokoGuide2 = LyokoGuide.create(nom, CRDManager.c(guide), 0, true);
+			LyokoGuide.create(nom, CRDManager.c(guide), 0, true);
 		}
 	}
 }

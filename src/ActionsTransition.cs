@@ -942,7 +942,7 @@ public class ActionsTransition : ActionsF {
 							if(boutonouauto){
 								MSG.aff2(MSG.getWord("selection")+" : "+nom+" ("+MSG.getWord("virtV")+")");
 							}
-							int n = LyokoGuide.identifierGuide(lg.nom);
+							LyokoGuide.identifierGuide(lg.nom);
 						}
 						if(lg.isFront()){
 							graph.choiceLG.transLG_anim.Play("TransLG_scanIdle");

@@ -50,8 +50,7 @@ public class ActionsTransporteur : ActionsF {
 
     public int getdestinationCoords(Territoire destination, int XorY)
     {
-        int coord = 0;
-        return coord;
+        return 0;
     }
 
     public void envoyer(Territoire origine, Territoire destination, bool isThereMoreToCarthage)

@@ -570,10 +570,8 @@ public class ActionsTransition : ActionsF {
 		UpdateTextesCases ();
 	}
 	void choixSecteurVirt(string a){
-		Territoire s;
 		if (Territoire.isATerritoire(a)) {
-			s = Territoire.getByName (a);
-			GameScene.gVirtData.territoire= s;
+			GameScene.gVirtData.territoire= Territoire.getByName (a);
 
 			audioSourceFenetre.PlayOneShot(BanqueSonore.Instance.sonConfirmSector);
 			MSG.aff2(MSG.getWord("territoire")+" "+a.ToString()+" "+MSG.getWord("selected"));

@@ -167,7 +167,7 @@ public class ActionsTransition : ActionsF {
 		graph.barrecharggauche.CrossFade("ChargeGaucheTransApparition",0.2f);
 		graph.icperso.Play("icPersoAnimOnScan");
 	}
-    public void scannexecut(string nomperso2 = "", bool canAutoOpen = false)
+    public void scannexecut(string nomperso = "", bool canAutoOpen = false)
     {
         if (ActionsF.transition.isOpen(false) || canAutoOpen)
         {
@@ -175,13 +175,13 @@ public class ActionsTransition : ActionsF {
             {//on ouvre la fenetre si elle est fermée
                 ActionsF.transition.execution(false);
             }
-            LyokoGuerrier lg = LyokoGuerrier.getByName(nomperso2);
+            LyokoGuerrier lg = LyokoGuerrier.getByName(nomperso);
             if (VarG.scannencours == false)
             {
                 int i = 0;
                 foreach (TransfCase t in graph.transfcases)
                 {
-                    if (t.txtC.text == nomperso2)
+                    if (t.txtC.text == nomperso)
                     {
                         if (!lg.isScann() && !lg.isFront())
                         {
@@ -199,12 +199,12 @@ public class ActionsTransition : ActionsF {
                             }
                             else
                             {
-                                MSG.aff2(nomperso2 + " " + MSG.getWord("Dejascanvirt"));
+                                MSG.aff2(nomperso + " " + MSG.getWord("Dejascanvirt"));
                             }
                         }
                         else
                         {
-                            MSG.aff2(nomperso2 + " " + MSG.getWord("deja") + " " + MSG.getWord("scanned"));
+                            MSG.aff2(nomperso + " " + MSG.getWord("deja") + " " + MSG.getWord("scanned"));
                         }
                         break;
                     }
@@ -361,7 +361,7 @@ public class ActionsTransition : ActionsF {
 		int i = 0;
 		for (i=0; i < 1000; i++) {
 			inVirtZone = true;
-			GameScene.gVirtData.SetAll (new Vector3 ((float)Mathf.FloorToInt (Random.Range (-400, 400)), 0f, (float)Mathf.FloorToInt (Random.Range (-250, 250))), s.Id, null);
+			GameScene.gVirtData.SetAll (new Vector3 (Mathf.FloorToInt (Random.Range (-400, 400)), 0f, Mathf.FloorToInt (Random.Range (-250, 250))), s.Id, null);
 			foreach (Tour t in s.listeTours) {
 				if (t.isActivatedBy("xana") && t.isInNoVirt (GameScene.gVirtData.getCrdWorld ())) {
 					inVirtZone = false;
@@ -570,10 +570,8 @@ public class ActionsTransition : ActionsF {
 		UpdateTextesCases ();
 	}
 	void choixSecteurVirt(string a){
-		Territoire s;
 		if (Territoire.isATerritoire(a)) {
-			s = Territoire.getByName (a);
-			GameScene.gVirtData.territoire= s;
+			GameScene.gVirtData.territoire= Territoire.getByName (a);
 
 			audioSourceFenetre.PlayOneShot(BanqueSonore.Instance.sonConfirmSector);
 			MSG.aff2(MSG.getWord("territoire")+" "+a.ToString()+" "+MSG.getWord("selected"));
@@ -645,7 +643,7 @@ public class ActionsTransition : ActionsF {
 
 			if (a.etat != 0) {
 				graph.scanJaugesListe [i].gameObject.SetActive (true);
-				graph.scanJaugesListe [i].Play ("scanJaugeAnim" + i, -1, 0.2f + ((float)(i)) / 10f);
+				graph.scanJaugesListe [i].Play ("scanJaugeAnim" + i, -1, 0.2f + i / 10f);
 			} else {
 				graph.scanJaugesListe [i].gameObject.SetActive (false);
 			}
@@ -761,8 +759,8 @@ public class ActionsTransition : ActionsF {
 						a.SetActive(true);
 					}
 				}
-				foreach(GameObject a2 in graph.camSectorInsideListe){
-					a2.GetComponent<RawImage> ().color=GameScene.colorParameters.whiteTransparent;
+				foreach(GameObject cam in graph.camSectorInsideListe){
+					cam.GetComponent<RawImage> ().color=GameScene.colorParameters.whiteTransparent;
 				}
 			}else{
 				foreach(GameObject a in graph.camSectorInsideListe){
@@ -770,9 +768,9 @@ public class ActionsTransition : ActionsF {
 						a.GetComponent<RawImage> ().DOFade(0f,1f);
 					}
 				}
-				foreach(GameObject a3 in graph.camSectorListe){
-					if(a3.activeSelf==true){
-						a3.SetActive(false);
+				foreach(GameObject cam in graph.camSectorListe){
+					if(cam.activeSelf==true){
+						cam.SetActive(false);
 					}
 				}
 			}
@@ -942,7 +940,7 @@ public class ActionsTransition : ActionsF {
 							if(boutonouauto){
 								MSG.aff2(MSG.getWord("selection")+" : "+nom+" ("+MSG.getWord("virtV")+")");
 							}
-							int n = LyokoGuide.identifierGuide(lg.nom);
+							LyokoGuide.identifierGuide(lg.nom);
 						}
 						if(lg.isFront()){
 							graph.choiceLG.transLG_anim.Play("TransLG_scanIdle");

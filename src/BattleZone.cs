@@ -86,39 +86,39 @@ public class BattleZone : LyokoElement
     {
         RaycastHit hit = new RaycastHit();
         Vector3 toReturn = new Vector3(9999, 9999, 9999);
-        bool go = true;
-        foreach (var item in VirtTargetConfig.offsetList)
+        bool placeFree = true;
+        foreach (var offset in VirtTargetConfig.offsetList)
         {
-            go = true;
-            Vector2 localPos = new Vector2(item.x, item.z);
-            foreach (Vector2 item2 in removedLocations)
+            placeFree = true;
+            Vector2 localPos = new Vector2(offset.x, offset.z);
+            foreach (Vector2 removedLocation in removedLocations)
             {
-                if (item2 == localPos)
+                if (removedLocation == localPos)
                 {
-                    go = false;
+                    placeFree = false;
                     break;
                 }
             }
-            if (go == true && ((withTerrainSurvol == false && Physics.Raycast(transform.position + item + Vector3.up * 5, Vector3.down, out hit, 10f, LayerMask.GetMask(new string[] { "territoireVmap" }))) || (withTerrainSurvol == true && Physics.Raycast(transform.position + item + Vector3.up * 5, Vector3.down, out hit, 10f, LayerMask.GetMask(new string[] { "territoireVmap", "terrainSurvol" })))))
+            if (placeFree == true && ((withTerrainSurvol == false && Physics.Raycast(transform.position + offset + Vector3.up * 5, Vector3.down, out hit, 10f, LayerMask.GetMask(new string[] { "territoireVmap" }))) || (withTerrainSurvol == true && Physics.Raycast(transform.position + offset + Vector3.up * 5, Vector3.down, out hit, 10f, LayerMask.GetMask(new string[] { "territoireVmap", "terrainSurvol" })))))
             {
-                Debug.DrawLine(transform.position + item + Vector3.up * 5, hit.point, Color.green, 10);
-                foreach (var i in LyokoGuide.liste)
+                Debug.DrawLine(transform.position + offset + Vector3.up * 5, hit.point, Color.green, 10);
+                foreach (var lg in LyokoGuide.liste)
                 {
-                    if (!i.recyclable && i.getTerritoire() == getTerritoire())
+                    if (!lg.recyclable && lg.getTerritoire() == getTerritoire())
                     {
-                        if (Vector3.Distance(hit.point, i.transform.position) < 2)
+                        if (Vector3.Distance(hit.point, lg.transform.position) < 2)
                         {
-                            go = false;
+                            placeFree = false;
                             break;
                         }
-                        if (Vector3.Distance(hit.point - LyokoGuide.virtOffset, i.transform.position) < 2)
+                        if (Vector3.Distance(hit.point - LyokoGuide.virtOffset, lg.transform.position) < 2)
                         {
-                            go = false;
+                            placeFree = false;
                             break;
                         }
-                        if (Vector3.Distance(hit.point + LyokoGuide.virtOffset, i.transform.position) < 2)
+                        if (Vector3.Distance(hit.point + LyokoGuide.virtOffset, lg.transform.position) < 2)
                         {
-                            go = false;
+                            placeFree = false;
                             break;
                         }
                     }
@@ -126,13 +126,13 @@ public class BattleZone : LyokoElement
             }
             else
             {
-                Debug.DrawLine(transform.position + item + Vector3.up * 5, Vector3.down * 10, Color.grey, 7);
-                go = false;
+                Debug.DrawLine(transform.position + offset + Vector3.up * 5, Vector3.down * 10, Color.grey, 7);
+                placeFree = false;
             }
-            if (go == true)
+            if (placeFree == true)
             {
                 toReturn = getTerritoire().transform.InverseTransformPoint(hit.point);
-                removedLocations.Add(new Vector2(item.x, item.z));
+                removedLocations.Add(new Vector2(offset.x, offset.z));
                 break;
             }
         }

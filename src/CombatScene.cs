@@ -121,61 +121,61 @@ public class CombatScene : MonoBehaviour
 
         for (int i = 0; i < CartesPosJeremie.Count; i++)
         {
-            GameObject cartetest = Instantiate(Resources.Load("Autres/CarteGraph")) as GameObject;
+            GameObject carte = Instantiate(Resources.Load("Autres/CarteGraph")) as GameObject;
 
-            cartetest.name = "CG_carteJeremie_" + i;
+            carte.name = "CG_carteJeremie_" + i;
 
-            cartetest.transform.SetParent(conteneurJeremieResize);
-            cartetest.transform.localScale = CartesPosJeremie[i].localScale;
-            cartetest.transform.localPosition = CartesPosJeremie[i].localPosition;
+            carte.transform.SetParent(conteneurJeremieResize);
+            carte.transform.localScale = CartesPosJeremie[i].localScale;
+            carte.transform.localPosition = CartesPosJeremie[i].localPosition;
 
-            CartesGraphJeremie.Add(cartetest.GetComponent<CarteGraph>());
+            CartesGraphJeremie.Add(carte.GetComponent<CarteGraph>());
 
 
 
-            BattleGuide bgtest = new BattleGuide(this, cartetest.GetComponent<CarteGraph>(), CartesPosJeremie[i]);
-            bgtest.indexOrder = JeremieBattleGuides.Count;
-            JeremieBattleGuides.Add(bgtest);
-            AllBattleGuides.Add(bgtest);
+            BattleGuide bg = new BattleGuide(this, carte.GetComponent<CarteGraph>(), CartesPosJeremie[i]);
+            bg.indexOrder = JeremieBattleGuides.Count;
+            JeremieBattleGuides.Add(bg);
+            AllBattleGuides.Add(bg);
 
         }
         for (int i = 0; i < CartesPosXana.Count; i++)
         {
-            GameObject cartetest = Instantiate(Resources.Load("Autres/CarteGraph")) as GameObject;
+            GameObject carte = Instantiate(Resources.Load("Autres/CarteGraph")) as GameObject;
 
-            cartetest.name = "CG_carteXana_" + i;
+            carte.name = "CG_carteXana_" + i;
 
-            cartetest.transform.SetParent(conteneurXanaResize);
-            cartetest.transform.localScale = CartesPosXana[i].localScale;
-            cartetest.transform.localPosition = CartesPosXana[i].localPosition;
+            carte.transform.SetParent(conteneurXanaResize);
+            carte.transform.localScale = CartesPosXana[i].localScale;
+            carte.transform.localPosition = CartesPosXana[i].localPosition;
 
 
-            CartesGraphXana.Add(cartetest.GetComponent<CarteGraph>());
+            CartesGraphXana.Add(carte.GetComponent<CarteGraph>());
 
-            BattleGuide bgtest = new BattleGuide(this, cartetest.GetComponent<CarteGraph>(), CartesPosXana[i]);
-            bgtest.indexOrder = XanaBattleGuides.Count;
-            XanaBattleGuides.Add(bgtest);
-            AllBattleGuides.Add(bgtest);
+            BattleGuide bg = new BattleGuide(this, carte.GetComponent<CarteGraph>(), CartesPosXana[i]);
+            bg.indexOrder = XanaBattleGuides.Count;
+            XanaBattleGuides.Add(bg);
+            AllBattleGuides.Add(bg);
 
         }
         for (int i = 0; i < CartesPosOverV.Count; i++)
         {
-            GameObject cartetest = Instantiate(Resources.Load("Autres/CarteGraph")) as GameObject;
+            GameObject carte = Instantiate(Resources.Load("Autres/CarteGraph")) as GameObject;
 
-            cartetest.name = "CG_carteOverv_" + i;
+            carte.name = "CG_carteOverv_" + i;
 
-            cartetest.transform.SetParent(conteneurOverVResize);
-            cartetest.transform.localScale = CartesPosOverV[i].localScale;
-            cartetest.transform.localPosition = CartesPosOverV[i].localPosition;
+            carte.transform.SetParent(conteneurOverVResize);
+            carte.transform.localScale = CartesPosOverV[i].localScale;
+            carte.transform.localPosition = CartesPosOverV[i].localPosition;
 
 
-            CartesGraphOverV.Add(cartetest.GetComponent<CarteGraph>());
+            CartesGraphOverV.Add(carte.GetComponent<CarteGraph>());
 
-            BattleGuide bgtest = new BattleGuide(this, cartetest.GetComponent<CarteGraph>(), CartesPosOverV[i]);
-            bgtest.isOverV = true;
-            bgtest.indexOrder = OverVBattleGuides.Count;
-            OverVBattleGuides.Add(bgtest);
-            AllBattleGuides.Add(bgtest);
+            BattleGuide bg = new BattleGuide(this, carte.GetComponent<CarteGraph>(), CartesPosOverV[i]);
+            bg.isOverV = true;
+            bg.indexOrder = OverVBattleGuides.Count;
+            OverVBattleGuides.Add(bg);
+            AllBattleGuides.Add(bg);
 
         }
 
@@ -235,38 +235,38 @@ public class CombatScene : MonoBehaviour
     }
 
 
-    public void addBattleGuide(LyokoGuide a = null, bool meneur = true)
+    public void addBattleGuide(LyokoGuide guide = null, bool meneur = true)
     {
-        if (a.en_combatEnCours == false)
+        if (guide.en_combatEnCours == false)
         {
-            Debug.Log("addBattleGuide : " + a.nom);
-            if (a.lgType == LgTypes.Overv)
+            Debug.Log("addBattleGuide : " + guide.nom);
+            if (guide.lgType == LgTypes.Overv)
             {
-                OverVGuides_rajout.Add(a);
+                OverVGuides_rajout.Add(guide);
             }
             else
             {
-                if (a.camp == CampEnum.xana)
+                if (guide.camp == CampEnum.xana)
                 {
-                    XanaGuides_rajout.Add(a);
+                    XanaGuides_rajout.Add(guide);
                 }
                 else
                 {
-                    if (a.camp == CampEnum.jeremie)
+                    if (guide.camp == CampEnum.jeremie)
                     {
-                        JeremieGuides_rajout.Add(a);
+                        JeremieGuides_rajout.Add(guide);
                     }
                 }
             }
 
-            a.engager_combat(this);
+            guide.engager_combat(this);
 
-            if (a.nestedIN != null && a.nestedLG.Count > 0)
+            if (guide.nestedIN != null && guide.nestedLG.Count > 0)
             {
                 Debug.LogError("erreur, un LG est à la fois meneur ET dans un groupe");
             }
 
-            foreach (LyokoGuide lg in a.nestedLG)
+            foreach (LyokoGuide lg in guide.nestedLG)
             {
                 addBattleGuide(lg);
             } 
@@ -299,21 +299,21 @@ public class CombatScene : MonoBehaviour
 
         foreach (LyokoGuide lg in JeremieGuides_rajout)
         {
-            BattleGuide bgTest = BattleGuide.getFreeBattleGuide(JeremieBattleGuides);
-            waitForEndAnm.Add(bgTest);
-            bgTest.assign(lg);
+            BattleGuide bg = BattleGuide.getFreeBattleGuide(JeremieBattleGuides);
+            waitForEndAnm.Add(bg);
+            bg.assign(lg);
         }
         foreach (LyokoGuide lg in XanaGuides_rajout)
         {
-            BattleGuide bgTest = BattleGuide.getFreeBattleGuide(XanaBattleGuides);
-            waitForEndAnm.Add(bgTest);
-            bgTest.assign(lg);
+            BattleGuide bg = BattleGuide.getFreeBattleGuide(XanaBattleGuides);
+            waitForEndAnm.Add(bg);
+            bg.assign(lg);
         }
         foreach (LyokoGuide lg in OverVGuides_rajout)
         {
-            BattleGuide bgTest = BattleGuide.getFreeBattleGuide(OverVBattleGuides);
-            waitForEndAnm.Add(bgTest);
-            bgTest.assign(lg);
+            BattleGuide bg = BattleGuide.getFreeBattleGuide(OverVBattleGuides);
+            waitForEndAnm.Add(bg);
+            bg.assign(lg);
         }
 
         XanaGuides_rajout.Clear();
@@ -1078,12 +1078,12 @@ public class CombatScene : MonoBehaviour
         float result = 0f;
         foreach (BattleGuide bg in battleG_Target)
         {
-            BattleGuide bgTEST = bg;
+            BattleGuide bgTouche = bg;
             if (bg.ModeDefense == true)
             {
                 if (bg.nom == "odd" && battleG_Attaquants == XanaBattleGuides)
                 {
-                    bgTEST = currentBattleGuide;
+                    bgTouche = currentBattleGuide;
                 }
             }
             if (toParalyze == false && typeCombatSelection != 5)
@@ -1119,29 +1119,29 @@ public class CombatScene : MonoBehaviour
 
                 if (result > 0)
                 {
-                    if (bgTEST.lgType == LgTypes.Overv)
+                    if (bgTouche.lgType == LgTypes.Overv)
                     {
-                        if (bgTEST.PV == 50)
+                        if (bgTouche.PV == 50)
                         {
-                            bgTEST.PV = 0;
+                            bgTouche.PV = 0;
                         }
                         else
                         {
-                            bgTEST.PV = 50;
+                            bgTouche.PV = 50;
                         }
                     }
                     else
                     {
                         if (bg.ModeDefense == true && bg.nom == "odd")
                         {
-                            bgTEST.operatePV(-Mathf.FloorToInt(result / 2f));
+                            bgTouche.operatePV(-Mathf.FloorToInt(result / 2f));
                         }
                         else
                         {
-                            bgTEST.operatePV(Mathf.FloorToInt(-result));
+                            bgTouche.operatePV(Mathf.FloorToInt(-result));
                         }
 
-                        if (bgTEST.PV <= 0)
+                        if (bgTouche.PV <= 0)
                         {
                             if (canBeCritical)
                             {
@@ -1188,7 +1188,7 @@ public class CombatScene : MonoBehaviour
                 bg.operateTourSupp(2);
             }
             /////////// POLYMORPHISM ////////////
-            if (bgTEST.nom == "clone_polymorphe" && bgTEST.PV <= 20 && bgTEST.AP >= VarG.coutPolymorphage[VarG.difficultyLEVEL])
+            if (bgTouche.nom == "clone_polymorphe" && bgTouche.PV <= 20 && bgTouche.AP >= VarG.coutPolymorphage[VarG.difficultyLEVEL])
             {
                 Debug.Log("LE GUIDE SE POLYMORPHE!");
 
@@ -1211,11 +1211,11 @@ public class CombatScene : MonoBehaviour
                     }
                 }
 
-                bgTEST.operateAP(-4);
-                bgTEST.PV = 100;
+                bgTouche.operateAP(-4);
+                bgTouche.PV = 100;
             }
             /////////// POLYMORPHISM ////////////
-            bgTEST.correpondanceAP_PV();
+            bgTouche.correpondanceAP_PV();
             Debug.Log(" target " + bg.nom + " n'a plus que " + bg.PV + " PV");
         }
         Debug.Log("typeCombatSelection " + typeCombatSelection + " // new AP for " + currentBattleGuide.nom + " : " + currentBattleGuide.AP);

@@ -1171,7 +1171,7 @@ public class CombatScene : MonoBehaviour
                 bg.blocageATT = 4;  // 4 = MINED'HUILE
             }
 
-            if (typeCombatSelection == 3 && currentBattleGuide.nom == "william" && currentBattleGuide.camp == 0)
+            if (typeCombatSelection == 3 && currentBattleGuide.nom == "william" && currentBattleGuide.camp == CampEnum.xana)
             {
                 Debug.Log("william a empeche l 'ir_decontamination!");
                 bg.blocageATT = 2;

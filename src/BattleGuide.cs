@@ -188,11 +188,11 @@ public class BattleGuide
     public static BattleGuide getFreeBattleGuide(List<BattleGuide> lBG)
     {
         BattleGuide toReturn = null;
-        foreach (var item in lBG)
+        foreach (var bg in lBG)
         {
-            if (item.recyclable == true && !item.engagement)
+            if (bg.recyclable == true && !bg.engagement)
             {
-                toReturn = item;
+                toReturn = bg;
                 break;
             }
         }
@@ -374,11 +374,11 @@ public class BattleGuide
         duel = true;
         if (camp == CampEnum.jeremie || camp == CampEnum.hopper)
         {
-            RectTransform pos2 = (!secondaire) ? CS.JeremiePosBigCombo1 : CS.JeremiePosBigCombo2;
+            RectTransform posCombo = (!secondaire) ? CS.JeremiePosBigCombo1 : CS.JeremiePosBigCombo2;
             cg.transform.SetParent(CS.transform);
-            cg.transform.DOMove(pos2.transform.position, CombatScene.vitesseTransition);
-            cg.transform.DORotate(pos2.transform.rotation.eulerAngles, CombatScene.vitesseTransition);
-            cg.transform.DOScale(pos2.transform.localScale, CombatScene.vitesseTransition);
+            cg.transform.DOMove(posCombo.transform.position, CombatScene.vitesseTransition);
+            cg.transform.DORotate(posCombo.transform.rotation.eulerAngles, CombatScene.vitesseTransition);
+            cg.transform.DOScale(posCombo.transform.localScale, CombatScene.vitesseTransition);
         }
     }
 

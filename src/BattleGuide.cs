@@ -105,7 +105,7 @@ public class BattleGuide
         {
             if (!linkedGuide.attendsBattleTurn)
             {
-                cg.majJauge((float)battleTimer);
+                cg.majJauge(battleTimer);
             }
             else {
                 cg.majJauge(100);

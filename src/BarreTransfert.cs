@@ -25,7 +25,7 @@ public class BarreTransfert
 	public static void initialisation()
 	{
 		graph = GameObject.Find("BarreTransfert").GetComponent<Barretransfgraph>();
-		gg = graph.GetComponent<RectTransform>();
+		graphRect = graph.GetComponent<RectTransform>();
 		cartes.Clear ();
 		cartes.AddMany (new CarteGraph[]{
 			graph.cartetransf1,
@@ -52,9 +52,9 @@ public class BarreTransfert
 			graph.gameObject.SetActive (true);
 			if (!direct)
 			{
-				gg.DOAnchorPos(new Vector2(-1300,0),0f);
+				graphRect.DOAnchorPos(new Vector2(-1300,0),0f);
 				graph.GetComponent<CanvasGroup>().alpha = 0f;
-				gg.DOAnchorPos(new Vector2(0,0),1).SetEase(Ease.InOutSine);
+				graphRect.DOAnchorPos(new Vector2(0,0),1).SetEase(Ease.InOutSine);
 				graph.GetComponent<CanvasGroup>().DOFade(1,1).SetEase(Ease.InOutSine);
 			}
 		}
@@ -76,7 +76,7 @@ public class BarreTransfert
 		isMoving = false;//EVITE LE SPAM
 		LGrecherche = null;
 		lastCardIndexOnTop = 0;
-		gg.anchoredPosition = new Vector2(0,0);
+		graphRect.anchoredPosition = new Vector2(0,0);
 
 		graph.cadreTransf.SetActive (false);
 		graph.btca.SetActive (false);
@@ -140,11 +140,11 @@ public class BarreTransfert
 				graph.cadreTransf.GetComponent<Animator>().Play("cadreTransfReverse",-1,0);
 
 				BanqueSonore.Instance.sourceBruitagesInterface.PlayOneShot(BanqueSonore.Instance.sonBarreTransfertSlideOut);
-				gg.DOAnchorPos(new Vector2(0,0),0.8f,true).SetEase(Ease.InOutSine).OnComplete(verif);
+				graphRect.DOAnchorPos(new Vector2(0,0),0.8f,true).SetEase(Ease.InOutSine).OnComplete(verif);
 			}else
 			{
 				BanqueSonore.Instance.sourceBruitagesInterface.PlayOneShot(BanqueSonore.Instance.sonBarreTransfertSlideIn);
-				gg.DOAnchorPos(new Vector2(0,200),0.9f,true).SetEase(Ease.InOutSine).OnComplete(verif);
+				graphRect.DOAnchorPos(new Vector2(0,200),0.9f,true).SetEase(Ease.InOutSine).OnComplete(verif);
 			}
 		}
 	}
@@ -168,7 +168,7 @@ public class BarreTransfert
 		}
 	}
 
-	private static RectTransform gg;
+	private static RectTransform graphRect;
 
 	public static void transfbtn1()
 	{

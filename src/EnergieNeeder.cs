@@ -53,12 +53,12 @@ public class EnergieNeeder{
 	public void rendreEnergieCamp(int idCamp = 0)
 	{
 		Debug.Log ("rendreEnergie_parCamp//////" + getName());
-		int tauxXana = 0;
+		int taux = 0;
 		
-			tauxXana = listeTAUX [idCamp];
+			taux = listeTAUX [idCamp];
 			listeTAUX [idCamp] = 0;
 			
-			if (tauxXana != 0)
+			if (taux != 0)
 			{
 				if (typeNeeder == "tour")
 				{
@@ -66,7 +66,7 @@ public class EnergieNeeder{
 					Tour.getByID(typeNeederTOURID).blipPriseDeControle = false;
 				}
 				
-				Camps.liste[idCamp].energieMANAGER.getBack(tauxXana, typeNeeder);
+				Camps.liste[idCamp].energieMANAGER.getBack(taux, typeNeeder);
 			}
 	}
 	
@@ -127,33 +127,33 @@ public class EnergieNeeder{
 	
 	public int getTauxByName(string a)
 	{
-		int tauxRe = 0;
+		int campId = 0;
 		
 		if (a == "xana")
-			tauxRe = 0;
+			campId = 0;
 		
 		else if (a == "jeremie")
-			tauxRe = 1;
+			campId = 1;
 		
 		else if (a == "hopper")
-			tauxRe = 2;
+			campId = 2;
 		
 		else if (a == "neutre" || a == "lyoko")
-			tauxRe = 3;
+			campId = 3;
 		
-		return listeTAUX[tauxRe];
+		return listeTAUX[campId];
 	}
 
 	public int getEnergieTotale()
 	{
-		int Ta = 0;
+		int total = 0;
 
 		foreach (int taux in listeTAUX)
 		{
-			Ta += taux;
+			total += taux;
 		}
 
-		return Ta;
+		return total;
 	}
 	
 		public string getCampMineur_name()

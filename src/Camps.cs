@@ -37,11 +37,11 @@ public class Camps
     public static Camps getByName(string searchName = "neutre")
     {
         Camps resultat = Camps.neutre;//return neutral camp by default
-        foreach (Camps item in Camps.liste)
+        foreach (Camps camp in Camps.liste)
         {
-            if( item.nom == searchName )
+            if( camp.nom == searchName )
             {
-                resultat = item;
+                resultat = camp;
                 break;//We exit the foreach loop as the result was found
             }
         }

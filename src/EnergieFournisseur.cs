@@ -103,8 +103,8 @@ public class EnergieFournisseur{
 	
 	private void suite(EnergieNeeder eN, int a)
 	{
-		int d = (tauxACTUEL - a);
-		int enAvant = tauxACTUEL - d;
+		int reste = (tauxACTUEL - a);
+		int enAvant = tauxACTUEL - reste;
 		
 		tauxACTUEL -= a;
 		

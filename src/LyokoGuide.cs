@@ -178,7 +178,7 @@ public class LyokoGuide : LyokoElement
 			{
 				text = text + obj.ToString() + " ";
 			}
-			Debug.Log((object)("--LGuide--" + nom + ":" + text));
+			Debug.Log("--LGuide--" + nom + ":" + text);
 		}
 	}
 
@@ -221,16 +221,16 @@ public class LyokoGuide : LyokoElement
 			dictionary.Add("nom", REF_string);
 			dictionary.Add("territoire", CRD_Extract.getTerritoire().Nom);
 			dictionary.Add("NBcopies", NBcopies);
-			Analytics.CustomEvent(eventName, (IDictionary<string, object>)dictionary);
+			Analytics.CustomEvent(eventName, dictionary);
 		}
-		if ((Object)CRD_Extract.getTour() == (Object)null)
+		if (CRD_Extract.getTour() == null)
 		{
 			foreach (Tour listeTour in CRD_Extract.getTerritoire().listeTours)
 			{
 				if (listeTour.isCollidingWith(CRD_Extract.getXYZvirt()))
 				{
 					CRD_Extract = CRDManager.c(CRD_Extract.getTerritoire(), listeTour.ID_de_secteur + 1);
-					Debug.Log((object)("create " + REF_string + ": erreur le perso arrive dans la tour, coordonnées redirigées à l'exterieur de la tour"));
+					Debug.Log("create " + REF_string + ": erreur le perso arrive dans la tour, coordonnées redirigées à l'exterieur de la tour");
 					break;
 				}
 			}
@@ -275,7 +275,7 @@ public class LyokoGuide : LyokoElement
 	public Vector3 getCrdToVirt()
 	{
 		LyokoGuide component = GetComponent<LyokoGuide>();
-		if ((bool)(Object)nestedIN)
+		if (nestedIN)
 		{
 			component = nestedIN;
 		}
@@ -290,7 +290,7 @@ public class LyokoGuide : LyokoElement
 				flag = true;
 				foreach (LyokoGuide item in liste)
 				{
-					if (!item.recyclable && (Object)item.getTerritoire() == (Object)getTerritoire())
+					if (!item.recyclable && item.getTerritoire() == getTerritoire())
 					{
 						if ((int)Vector3.Distance(hitInfo.point, item.transform.position) < 2)
 						{
@@ -326,7 +326,7 @@ public class LyokoGuide : LyokoElement
 			for (int i = 0; i < 1000; i++)
 			{
 				flag2 = true;
-				zero = new Vector3((float)Mathf.FloorToInt((float)Random.Range(-400, 400)), 0f, (float)Mathf.FloorToInt((float)Random.Range(-250, 250)));
+				zero = new Vector3(Mathf.FloorToInt(Random.Range(-400, 400)), 0f, Mathf.FloorToInt(Random.Range(-250, 250)));
 				foreach (Tour listeTour in getTerritoire().listeTours)
 				{
 					if (listeTour.isActivatedBy("xana") && listeTour.isInNoVirt(getTerritoire().transform.TransformPoint(zero)))
@@ -337,7 +337,7 @@ public class LyokoGuide : LyokoElement
 				}
 				if (flag2)
 				{
-					Debug.Log((object)("randomVirt found after " + i + " attempts"));
+					Debug.Log("randomVirt found after " + i + " attempts");
 					break;
 				}
 			}
@@ -357,7 +357,7 @@ public class LyokoGuide : LyokoElement
 
 	public Vector3 getPosToVirt()
 	{
-		if ((bool)(Object)nestedIN)
+		if (nestedIN)
 		{
 			return nestedIN.graph.transform.localPosition;
 		}
@@ -367,7 +367,7 @@ public class LyokoGuide : LyokoElement
 	private void determiner(string REF_string, CRDManager CRD_Extract, int NBcopies = 0, bool autoLocateForLg = true)
 	{
 		enCreationDestruction = true;
-		if ((bool)(Object)Mcarte)
+		if (Mcarte)
 		{
 			Mcarte.gameObject.transform.rotation = Quaternion.identity;
 		}
@@ -424,7 +424,7 @@ public class LyokoGuide : LyokoElement
 				}
 			}
 			VarG.virtliste.Add(nom);
-			if ((Object)refLyokoLife.UHD != (Object)null)
+			if (refLyokoLife.UHD != null)
 			{
 				refLyokoLife.add3D_UHD(this);
 			}
@@ -450,7 +450,7 @@ public class LyokoGuide : LyokoElement
 		}
 		liste.Add(this);
 		AI.speed = refLyokoLife.vitesse;
-		Debug.Log((object)("create " + nom + " " + CRD_Extract.getXYZloc() + " " + CRD_Extract.getXYZvirt() + " " + getTerritoire().transform.TransformPoint(CRD_Extract.getXYZvirt())));
+		Debug.Log("create " + nom + " " + CRD_Extract.getXYZloc() + " " + CRD_Extract.getXYZvirt() + " " + getTerritoire().transform.TransformPoint(CRD_Extract.getXYZvirt()));
 		if (lgType == LgTypes.Overv)
 		{
 			rvoController.vol = true;
@@ -486,14 +486,14 @@ public class LyokoGuide : LyokoElement
 		{
 			foreach (LyokoGuide item in liste)
 			{
-				if (!item.recyclable && (Object)item.getTerritoire() == (Object)CRD_Extract.getTerritoire() && item.camp == CampEnum.xana)
+				if (!item.recyclable && item.getTerritoire() == CRD_Extract.getTerritoire() && item.camp == CampEnum.xana)
 				{
 					num++;
 				}
 			}
 			if (num > 6)
 			{
-				Debug.LogError((object)("Nombre max de monstre par territoire surpassé! ajoute malgré tout : " + nom + ", territoire : " + getTerritoire().Nom));
+				Debug.LogError("Nombre max de monstre par territoire surpassé! ajoute malgré tout : " + nom + ", territoire : " + getTerritoire().Nom);
 			}
 		}
 		else if (camp == CampEnum.jeremie && lgType == LgTypes.LyokoGuerrier)
@@ -509,7 +509,7 @@ public class LyokoGuide : LyokoElement
 
 	public void enableRVO()
 	{
-		if ((Object)nestedIN == (Object)null && !(bool)(Object)_currentVehicule)
+		if (nestedIN == null && !_currentVehicule)
 		{
 			rvoController.enabled = true;
 		}
@@ -613,7 +613,7 @@ public class LyokoGuide : LyokoElement
 
 	public void checkHarcelement()
 	{
-		if (camp == CampEnum.xana && !recyclable && (Object)nestedIN == (Object)null && !enChute && !en_combatEnCours && !isInTransition())
+		if (camp == CampEnum.xana && !recyclable && nestedIN == null && !enChute && !en_combatEnCours && !isInTransition())
 		{
 			if (defendreTour || attaquerTour)
 			{
@@ -627,7 +627,7 @@ public class LyokoGuide : LyokoElement
 				}
 			}
 		}
-		if (!(camp == CampEnum.xana) || !(!recyclable) || (Object)nestedIN != (Object)null || enChute || en_combatEnCours || isInTransition())
+		if (!(camp == CampEnum.xana) || !(!recyclable) || nestedIN != null || enChute || en_combatEnCours || isInTransition())
 		{
 			return;
 		}
@@ -636,7 +636,7 @@ public class LyokoGuide : LyokoElement
 			if (LyokoGuerrier.getByName(harcelerWhichLG).isVirt())
 			{
 				LyokoGuide guide = LyokoGuerrier.getByName(harcelerWhichLG).getGuide();
-				if (guide.camp == camp || (Object)guide.territoire != (Object)territoire)
+				if (guide.camp == camp || guide.territoire != territoire)
 				{
 					debugLyokoGuide(nom, "arrete d'harceler", harcelerWhichLG);
 					stopHarcelement();
@@ -657,7 +657,7 @@ public class LyokoGuide : LyokoElement
 					continue;
 				}
 				LyokoGuide guide2 = item2.getGuide();
-				if (guide2.paralysie || guide2.enChute || !((Object)getTerritoire() == (Object)guide2.getTerritoire()))
+				if (guide2.paralysie || guide2.enChute || !(getTerritoire() == guide2.getTerritoire()))
 				{
 					continue;
 				}
@@ -697,7 +697,7 @@ public class LyokoGuide : LyokoElement
 		List<LyokoGuide> list = new List<LyokoGuide>();
 		foreach (LyokoGuerrier item3 in LyokoGuerrier.liste)
 		{
-			if (item3.isVirt() && !item3.getGuide().paralysie && !item3.controleXana && !item3.isInconscient() && !item3.getGuide().en_combatEnCours && !item3.getGuide().enChute && (Object)getTerritoire() == (Object)item3.getGuide().getTerritoire() && !(Vector3.Distance(Tour.getByID(defendreTourIDuniv).transform.position, item3.getGuide().transform.position) > 50f))
+			if (item3.isVirt() && !item3.getGuide().paralysie && !item3.controleXana && !item3.isInconscient() && !item3.getGuide().en_combatEnCours && !item3.getGuide().enChute && getTerritoire() == item3.getGuide().getTerritoire() && !(Vector3.Distance(Tour.getByID(defendreTourIDuniv).transform.position, item3.getGuide().transform.position) > 50f))
 			{
 				if (item3.nom == "aelita")
 				{
@@ -797,7 +797,7 @@ public class LyokoGuide : LyokoElement
 			{
 				for (int num = listeEntitiesProx.Count - 1; num >= 0; num--)
 				{
-					if ((bool)(Object)listeEntitiesProx[num] && listeEntitiesProx[num].recyclable)
+					if (listeEntitiesProx[num] && listeEntitiesProx[num].recyclable)
 					{
 						listeEntitiesProx.Remove(listeEntitiesProx[num]);
 					}
@@ -819,13 +819,13 @@ public class LyokoGuide : LyokoElement
 				id_UNIV_tourEntrable = -1;
 				saveIDtourTemp = -1;
 			}
-			if ((Object)nestedIN == (Object)null || isVehicule() || camp == CampEnum.xana)
+			if (nestedIN == null || isVehicule() || camp == CampEnum.xana)
 			{
 				bool flag2 = false;
 				for (int num2 = 0; num2 < liste.Count; num2++)
 				{
 					LyokoGuide lyokoGuide = liste[num2];
-					if (!(this != lyokoGuide) || lyokoGuide.recyclable || !((Object)lyokoGuide.getTerritoire() == (Object)getTerritoire()))
+					if (!(this != lyokoGuide) || lyokoGuide.recyclable || !(lyokoGuide.getTerritoire() == getTerritoire()))
 					{
 						listeEntitiesProx.Remove(lyokoGuide);
 						continue;
@@ -840,7 +840,7 @@ public class LyokoGuide : LyokoElement
 					}
 					if (Vector3.Distance(base.transform.position, lyokoGuide.transform.position) <= 12f)
 					{
-						if (camp != CampEnum.xana && lyokoGuide.camp == CampEnum.xana && !en_combatEnCours && !((Object)lyokoGuide.nestedIN != (Object)null))
+						if (camp != CampEnum.xana && lyokoGuide.camp == CampEnum.xana && !en_combatEnCours && !(lyokoGuide.nestedIN != null))
 						{
 							bool flag3 = true;
 							foreach (ActionsCombat item in ActionsCombat.liste)
@@ -866,7 +866,7 @@ public class LyokoGuide : LyokoElement
 				if (!flag2 && !en_combatEnCours && !InTour && !isInTransition() && !enChute)
 				{
 					bool flag4 = false;
-					if ((bool)(Object)_currentVehicule)
+					if (_currentVehicule)
 					{
 						if (!_currentVehicule.InTour && !_currentVehicule.isInTransition())
 						{
@@ -890,7 +890,7 @@ public class LyokoGuide : LyokoElement
 						{
 							if (!item2.recyclable && Vector3.Distance(base.transform.position, item2.graph.battleZone.transform.position) < item2.graph.battleZone.transform.localScale.x)
 							{
-								Debug.Log((object)(nom + " en_combatEnCours " + en_combatEnCours));
+								Debug.Log(nom + " en_combatEnCours " + en_combatEnCours);
 								item2.graph.combatScene.addBattleGuide(this, true);
 								break;
 							}
@@ -899,7 +899,7 @@ public class LyokoGuide : LyokoElement
 				}
 			}
 		}
-		if (camp == CampEnum.xana && !en_combatEnCours && (Object)nestedIN == (Object)null)
+		if (camp == CampEnum.xana && !en_combatEnCours && nestedIN == null)
 		{
 			checkHarcelement();
 		}
@@ -922,7 +922,7 @@ public class LyokoGuide : LyokoElement
 		}
 		else if (!isInTransition())
 		{
-			if (AI.TargetReached || (Object)AI.target == (Object)null || !(Vector3.Distance(graph.transform.localPosition, rvoController.lastPosition) > 3f))
+			if (AI.TargetReached || AI.target == null || !(Vector3.Distance(graph.transform.localPosition, rvoController.lastPosition) > 3f))
 			{
 				enDeplacement = false;
 			}
@@ -935,10 +935,10 @@ public class LyokoGuide : LyokoElement
 		{
 			if (base.transform.localPosition.y < getTerritoire().mer.transform.localPosition.y)
 			{
-				Debug.Log((object)("transform.localPosition.y " + base.transform.localPosition.y));
-				Debug.Log((object)("territoire.mer.transform.localPosition.y " + getTerritoire().mer.transform.localPosition.y));
+				Debug.Log("transform.localPosition.y " + base.transform.localPosition.y);
+				Debug.Log("territoire.mer.transform.localPosition.y " + getTerritoire().mer.transform.localPosition.y);
 				rvoController.gravity = false;
-				Debug.Log((object)("lyokoGuide > dévirtualisation par Chute" + graph.gameObject.layer));
+				Debug.Log("lyokoGuide > dévirtualisation par Chute" + graph.gameObject.layer);
 				ChuteFX.create(base.transform.localPosition, getTerritoire(), graph.gameObject.layer);
 				if (lgType == LgTypes.LyokoGuerrier)
 				{
@@ -950,14 +950,14 @@ public class LyokoGuide : LyokoElement
 				}
 			}
 		}
-		if (!en_combatEnCours && (Object)objectif != (Object)null && lgType != LgTypes.Monstre && (Object)nestedIN == (Object)null && objectif.elementType == ElementTypes.LyokoGuide)
+		if (!en_combatEnCours && objectif != null && lgType != LgTypes.Monstre && nestedIN == null && objectif.elementType == ElementTypes.LyokoGuide)
 		{
 			LyokoGuide component = objectif.GetComponent<LyokoGuide>();
 			if (!component.enDestruction && !component.recyclable)
 			{
-				if (getTerritoire().tType == TypesTerritoire.virtuel && (Object)component.getTerritoire() != (Object)getTerritoire() && component.getTerritoire().tType == TypesTerritoire.virtuel)
+				if (getTerritoire().tType == TypesTerritoire.virtuel && component.getTerritoire() != getTerritoire() && component.getTerritoire().tType == TypesTerritoire.virtuel)
 				{
-					if (!(bool)(Object)objectifAlternatif)
+					if (!objectifAlternatif)
 					{
 						if (getTerritoire().listeTours[0].getPassageNom() == component.getTerritoire().Nom)
 						{
@@ -973,16 +973,16 @@ public class LyokoGuide : LyokoElement
 						}
 					}
 				}
-				else if ((bool)(Object)objectifAlternatif)
+				else if (objectifAlternatif)
 				{
 					deleteObjectifAlternatif(true);
 				}
-				if (InTour && !(bool)(Object)objectifAlternatif && ((Object)component.getTerritoire() != (Object)getTerritoire() || !component.InTour || component.id_UNIV_tourEntrable != id_UNIV_tourEntrable))
+				if (InTour && !objectifAlternatif && (component.getTerritoire() != getTerritoire() || !component.InTour || component.id_UNIV_tourEntrable != id_UNIV_tourEntrable))
 				{
 					sortir_tour();
-					Debug.Log((object)("objectif " + objectif.nom));
+					Debug.Log("objectif " + objectif.nom);
 				}
-				if ((Object)component.getTerritoire() == (Object)getTerritoire() && component.InTour && !InTour && component.id_UNIV_tourEntrable == id_UNIV_tourEntrable && !isInTransition())
+				if (component.getTerritoire() == getTerritoire() && component.InTour && !InTour && component.id_UNIV_tourEntrable == id_UNIV_tourEntrable && !isInTransition())
 				{
 					stopMove(false);
 					entrer_tour();
@@ -992,15 +992,15 @@ public class LyokoGuide : LyokoElement
 			{
 				deleteObjectif();
 			}
-			if ((Object)objectifAlternatif != (Object)null && objectifAlternatif.elementType == ElementTypes.Tour)
+			if (objectifAlternatif != null && objectifAlternatif.elementType == ElementTypes.Tour)
 			{
 				Tour component2 = objectifAlternatif.GetComponent<Tour>();
 				if (AI.TargetReached || (InTour && component2.ID_universel == id_UNIV_tourEntrable))
 				{
-					Debug.Log((object)(nom + " targetReached " + (((Object)objectif != (Object)null) ? objectif.nom : string.Empty)));
-					if ((bool)(Object)objectifAlternatif)
+					Debug.Log(nom + " targetReached " + ((objectif != null) ? objectif.nom : string.Empty));
+					if (objectifAlternatif)
 					{
-						Debug.Log((object)(nom + " targetAlternatifReached " + objectifAlternatif.nom));
+						Debug.Log(nom + " targetAlternatifReached " + objectifAlternatif.nom);
 					}
 					if (!isInTransition())
 					{
@@ -1027,8 +1027,8 @@ public class LyokoGuide : LyokoElement
 
 	private void collideWithMonster(LyokoGuide lgTest)
 	{
-		Debug.Log((object)("*****************" + nom + " collideWithMonster " + lgTest.nom));
-		if (lgTest.en_combatEnCours || InTour || enCreationDestruction || isInTransition() || inTransporteur || inSkidbladnir || PV <= 0 || enChute || paralysie || lgTest.InTour || lgTest.enChute || lgTest.enCreationDestruction || lgTest.isInTransition() || (Object)lgTest.nestedIN != (Object)null)
+		Debug.Log("*****************" + nom + " collideWithMonster " + lgTest.nom);
+		if (lgTest.en_combatEnCours || InTour || enCreationDestruction || isInTransition() || inTransporteur || inSkidbladnir || PV <= 0 || enChute || paralysie || lgTest.InTour || lgTest.enChute || lgTest.enCreationDestruction || lgTest.isInTransition() || lgTest.nestedIN != null)
 		{
 			return;
 		}
@@ -1052,7 +1052,7 @@ public class LyokoGuide : LyokoElement
 					lgTest.devirtualiser();
 					ActionsF.clonageLG.endClone(false);
 				}
-				else if ((bool)(Object)_currentVehicule)
+				else if (_currentVehicule)
 				{
 					descendre_vehicule();
 				}
@@ -1061,7 +1061,7 @@ public class LyokoGuide : LyokoElement
 					if (Camps.xana.detruireTerritoire_Par_Xanatification)
 					{
 						VarG.meduseFonction.modePouvoir = 1;
-						if (nom != "aelita" && (Object)getTerritoire() != (Object)VarG.carthage)
+						if (nom != "aelita" && getTerritoire() != VarG.carthage)
 						{
 							debugLyokoGuide("aucun lyokoguerrier n'est controlable pour détruire le territoire");
 							debugLyokoGuide(">>la méduse xanatifie donc dans le seul but d'envoyer les lyokoguerriers attaquer le territoire");
@@ -1125,7 +1125,7 @@ public class LyokoGuide : LyokoElement
 				}
 				else
 				{
-					Debug.Log((object)(lgTest.nom + " n'est pas en chute et se fait donc attaquer : en chute : " + lgTest.enChute));
+					Debug.Log(lgTest.nom + " n'est pas en chute et se fait donc attaquer : en chute : " + lgTest.enChute);
 					ActionsCombat.battleCollide(this, lgTest);
 				}
 			}
@@ -1148,7 +1148,7 @@ public class LyokoGuide : LyokoElement
 
 	public void upSuperVitesseValues()
 	{
-		if ((bool)(Object)_currentVehicule)
+		if (_currentVehicule)
 		{
 			AI.speed = RefLyokoLife.get(_currentVehicule.nom).vitesse;
 			AI.turningSpeed = RefLyokoLife.get(_currentVehicule.nom).vitesse;
@@ -1309,7 +1309,7 @@ public class LyokoGuide : LyokoElement
 	{
 		if (!enChute && lgType != LgTypes.Overv)
 		{
-			if ((Object)ActionsF.carteVirtuelle.camStrategicRTS.FollowTarget == (Object)this)
+			if (ActionsF.carteVirtuelle.camStrategicRTS.FollowTarget == this)
 			{
 				GameScene.objectiveLine.SetNull();
 			}
@@ -1331,7 +1331,7 @@ public class LyokoGuide : LyokoElement
 
 	public bool isConducteur()
 	{
-		if ((bool)(Object)_currentVehicule && _currentVehiculeAction.utilisateurListe.Count > 0 && _currentVehiculeAction.utilisateurListe[0] == nom)
+		if (_currentVehicule && _currentVehiculeAction.utilisateurListe.Count > 0 && _currentVehiculeAction.utilisateurListe[0] == nom)
 		{
 			return true;
 		}
@@ -1340,7 +1340,7 @@ public class LyokoGuide : LyokoElement
 
 	public bool isPassager()
 	{
-		if ((bool)(Object)_currentVehicule && _currentVehiculeAction.utilisateurListe.Count > 0 && _currentVehiculeAction.utilisateurListe[0] != nom)
+		if (_currentVehicule && _currentVehiculeAction.utilisateurListe.Count > 0 && _currentVehiculeAction.utilisateurListe[0] != nom)
 		{
 			return true;
 		}
@@ -1382,7 +1382,7 @@ public class LyokoGuide : LyokoElement
 		debugLyokoGuide(nom + " engageCombat");
 		currentCombatScene = CS;
 		stopMove();
-		if ((bool)(Object)_currentVehicule && !_currentVehicule.en_combatEnCours)
+		if (_currentVehicule && !_currentVehicule.en_combatEnCours)
 		{
 			_currentVehicule.stopMove();
 		}
@@ -1392,7 +1392,7 @@ public class LyokoGuide : LyokoElement
 		objectiveSaveBeforeBattle.Add(objectifAlternatif);
 		rvoController.enabled = false;
 		Vector3 crd = CS.actionCombat.graph.battleZone.getCrdToMove(rvoController.vol);
-		if ((Object)nestedIN == (Object)null && crd != new Vector3(9999f, 9999f, 9999f))
+		if (nestedIN == null && crd != new Vector3(9999f, 9999f, 9999f))
 		{
 			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, crd, 2f, false), new TweenCallback(opposantsLookAt));
 		}
@@ -1405,7 +1405,7 @@ public class LyokoGuide : LyokoElement
 		{
 			foreach (global::BattleGuide item in currentCombatScene.battleG_Opposants)
 			{
-				if (item.doExists() && !(bool)(Object)item.linkedGuide.nestedIN)
+				if (item.doExists() && !item.linkedGuide.nestedIN)
 				{
 					item.linkedGuide.lookAt(this);
 					break;
@@ -1416,7 +1416,7 @@ public class LyokoGuide : LyokoElement
 
 	private void lookAt(LyokoGuide t)
 	{
-		if ((bool)(Object)t.nestedIN)
+		if (t.nestedIN)
 		{
 			base.transform.rotation = Quaternion.LookRotation(t.nestedIN.transform.position - base.transform.position);
 		}
@@ -1442,11 +1442,11 @@ public class LyokoGuide : LyokoElement
 			ModeDefense = false;
 			currentCombatScene = null;
 			blocageATT = 0;
-			if (objectiveSaveBeforeBattle.Count >= 1 && (bool)(Object)objectiveSaveBeforeBattle[0])
+			if (objectiveSaveBeforeBattle.Count >= 1 && objectiveSaveBeforeBattle[0])
 			{
 				setObjectif(objectiveSaveBeforeBattle[0]);
 			}
-			if (objectiveSaveBeforeBattle.Count >= 2 && (bool)(Object)objectiveSaveBeforeBattle[1])
+			if (objectiveSaveBeforeBattle.Count >= 2 && objectiveSaveBeforeBattle[1])
 			{
 				setObjectif(objectiveSaveBeforeBattle[1], true);
 			}
@@ -1458,15 +1458,15 @@ public class LyokoGuide : LyokoElement
 	public void autoSet_EndReachDistance()
 	{
 		LyokoElement lyokoElement = null;
-		if ((Object)objectifAlternatif != (Object)null)
+		if (objectifAlternatif != null)
 		{
 			lyokoElement = objectifAlternatif;
 		}
-		else if ((Object)objectif != (Object)null)
+		else if (objectif != null)
 		{
 			lyokoElement = objectif;
 		}
-		if ((Object)lyokoElement != (Object)null)
+		if (lyokoElement != null)
 		{
 			if (lyokoElement.elementType == ElementTypes.Tour)
 			{
@@ -1537,7 +1537,7 @@ public class LyokoGuide : LyokoElement
 			ActionsF.visuelUHD.setVisual(false, false, true);
 		}
 		RefLyokoLife refLyokoLife = RefLyokoLife.get(nom);
-		if ((Object)refLyokoLife.UHD != (Object)null)
+		if (refLyokoLife.UHD != null)
 		{
 			refLyokoLife.remove3D_UHD();
 		}
@@ -1545,7 +1545,7 @@ public class LyokoGuide : LyokoElement
 		enDestruction = true;
 		if (LyokoGuerrier.isLyokoGuerrier(nom) && !confirmForLyokoGuerrier)
 		{
-			Debug.LogError((object)"devirtualisation appelée direct par un LG impossible. Passe par une fonction de type devirtR(); ou LyokoGuerrierName.setInDevirt(false, false, false);");
+			Debug.LogError("devirtualisation appelée direct par un LG impossible. Passe par une fonction de type devirtR(); ou LyokoGuerrierName.setInDevirt(false, false, false);");
 		}
 		else
 		{
@@ -1554,7 +1554,7 @@ public class LyokoGuide : LyokoElement
 				LyokoGuerrier.getByName(nom).lastSavedPV = PV;
 				LyokoGuerrier.getByName(nom).lastSavedAP = AP;
 			}
-			if ((Object)diffVirtInfo_lastVirt == (Object)this)
+			if (diffVirtInfo_lastVirt == this)
 			{
 				diffVirtInfo_lastVirt = null;
 			}
@@ -1577,7 +1577,7 @@ public class LyokoGuide : LyokoElement
 			}
 			else
 			{
-				Debug.LogError((object)"on a contourner un truc et la devirt se produit deux fois, ce n'est pas normal");
+				Debug.LogError("on a contourner un truc et la devirt se produit deux fois, ce n'est pas normal");
 				base.gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
 				base.gameObject.SetActive(false);
 				rvoController.gravity = false;
@@ -1593,7 +1593,7 @@ public class LyokoGuide : LyokoElement
 			}
 			else
 			{
-				Debug.Log((object)(nom + " has no com card to close"));
+				Debug.Log(nom + " has no com card to close");
 			}
 			if (VarG.meduseFonction.LGunderControl != null && VarG.meduseFonction.LGunderControl == LyokoGuerrier.getByName(nom))
 			{
@@ -1680,7 +1680,7 @@ public class LyokoGuide : LyokoElement
 		else if (!isInTransition())
 		{
 			LyokoGuide component = objectif.GetComponent<LyokoGuide>();
-			Debug.Log((object)(nom + " tente de monter sur " + component.nom));
+			Debug.Log(nom + " tente de monter sur " + component.nom);
 			if (ActionsOvervehicule.getByName(component.nom).utilisateurListe.Count <= 1)
 			{
 				bool flag = false;
@@ -1700,7 +1700,7 @@ public class LyokoGuide : LyokoElement
 			}
 			else
 			{
-				Debug.Log((object)"trop d'utilisateurs");
+				Debug.Log("trop d'utilisateurs");
 			}
 		}
 		else
@@ -1714,7 +1714,7 @@ public class LyokoGuide : LyokoElement
 		annulerChute();
 		_currentVehicule = (LyokoGuide)objectif;
 		_currentVehiculeAction = ActionsOvervehicule.getByName(_currentVehicule.nom);
-		Debug.Log((object)(nom + " MONTE SUR" + _currentVehicule.nom));
+		Debug.Log(nom + " MONTE SUR" + _currentVehicule.nom);
 		enDeplacement = true;
 		lgTransition = LgTransitions.vehicule;
 		rvoController.gravity = false;
@@ -1729,21 +1729,21 @@ public class LyokoGuide : LyokoElement
 		setObjectif(null);
 		if (isPassager())
 		{
-			Debug.Log((object)(nom + "isPASSAGER - let's kill conductor objective"));
+			Debug.Log(nom + "isPASSAGER - let's kill conductor objective");
 			LyokoGuide lyokoGuide = getByName(_currentVehiculeAction.getConducteur());
-			if ((Object)lyokoGuide.objectifAlternatif == (Object)this)
+			if (lyokoGuide.objectifAlternatif == this)
 			{
 				lyokoGuide.setObjectif(null, true);
 			}
-			if ((Object)lyokoGuide.objectif == (Object)this)
+			if (lyokoGuide.objectif == this)
 			{
 				lyokoGuide.setObjectif();
 			}
-			if ((Object)lyokoGuide._currentVehicule.objectifAlternatif == (Object)this)
+			if (lyokoGuide._currentVehicule.objectifAlternatif == this)
 			{
 				lyokoGuide._currentVehicule.setObjectif(null, true);
 			}
-			if ((Object)lyokoGuide._currentVehicule.objectif == (Object)this)
+			if (lyokoGuide._currentVehicule.objectif == this)
 			{
 				lyokoGuide._currentVehicule.setObjectif();
 			}
@@ -1758,7 +1758,7 @@ public class LyokoGuide : LyokoElement
 
 	public void descendre_vehicule(bool direct = false)
 	{
-		if (!recyclable && (bool)(Object)_currentVehicule && lgTransition != LgTransitions.vehicule)
+		if (!recyclable && _currentVehicule && lgTransition != LgTransitions.vehicule)
 		{
 			rvoController.enabled = false;
 			Mcarte.transform.SetParent(base.transform);
@@ -1766,7 +1766,7 @@ public class LyokoGuide : LyokoElement
 			bool tourD = false;
 			if (_currentVehicule.InTour)
 			{
-				Debug.Log((object)"descendreVehiculeWasInTour");
+				Debug.Log("descendreVehiculeWasInTour");
 				id_UNIV_tourEntrable = _currentVehicule.id_UNIV_tourEntrable;
 				entrer_tour(true);
 				tourD = true;
@@ -1846,7 +1846,7 @@ public class LyokoGuide : LyokoElement
 
 	private void monter_tourSuite(bool direct = false)
 	{
-		Debug.Log((object)("monterTourSuite direct: " + direct));
+		Debug.Log("monterTourSuite direct: " + direct);
 		lgTransition = LgTransitions.tourUp;
 		if (direct)
 		{
@@ -1874,7 +1874,7 @@ public class LyokoGuide : LyokoElement
 
 	private void descendre_tourSuite(bool direct = false)
 	{
-		Debug.Log((object)("descendreTourSuite direct: " + direct));
+		Debug.Log("descendreTourSuite direct: " + direct);
 		lgTransition = LgTransitions.tourUp;
 		if (direct)
 		{
@@ -1894,13 +1894,13 @@ public class LyokoGuide : LyokoElement
 
 	public void entrer_tour(bool direct = false, bool manual = false)
 	{
-		if (manual && (Object)objectif != (Object)null)
+		if (manual && objectif != null)
 		{
 			if (objectif.elementType == ElementTypes.LyokoGuide)
 			{
 				deleteObjectif();
 			}
-			if ((Object)objectif == (Object)Tour.getByID(id_UNIV_tourEntrable))
+			if (objectif == Tour.getByID(id_UNIV_tourEntrable))
 			{
 				deleteObjectif();
 			}
@@ -1941,7 +1941,7 @@ public class LyokoGuide : LyokoElement
 
 	private void entrer_tourSuite(bool direct = false)
 	{
-		Debug.Log((object)("entrerTourSuite direct: " + direct));
+		Debug.Log("entrerTourSuite direct: " + direct);
 		enDeplacement = true;
 		lgTransition = LgTransitions.tour;
 		triggerCollider.enabled = false;
@@ -1953,8 +1953,8 @@ public class LyokoGuide : LyokoElement
 		Mcarte.setPosInsideTower(0.6f, 0, true);
 		Color32 color = currentLineColor;
 		color.a = 0;
-		Color2 val = new Color2((Color)currentLineColor, (Color)currentLineColor);
-		Color2 val2 = new Color2((Color)currentLineColor, (Color)color);
+		Color2 val = new Color2(currentLineColor, currentLineColor);
+		Color2 val2 = new Color2(currentLineColor, color);
 		ShortcutExtensions.DOColor(lineR, val, val2, 0.4f);
 		if (direct)
 		{
@@ -1994,7 +1994,7 @@ public class LyokoGuide : LyokoElement
 
 	public void sortir_tour(bool direct = false, bool manual = false)
 	{
-		if (manual && (Object)objectif != (Object)null && objectif.elementType == ElementTypes.LyokoGuide)
+		if (manual && objectif != null && objectif.elementType == ElementTypes.LyokoGuide)
 		{
 			deleteObjectif();
 		}
@@ -2017,9 +2017,9 @@ public class LyokoGuide : LyokoElement
 		AI.enabled = true;
 		rvoController.gravity = true;
 		ShortcutExtensions43.DOFade(Mpoint.GetComponent<SpriteRenderer>(), 1f, 1f);
-		Debug.Log((object)(nom + " sort de la tour"));
+		Debug.Log(nom + " sort de la tour");
 		Mcarte.setBackOriginalPos2();
-		Color2 val = new Color2((Color)currentLineColor, (Color)currentLineColor);
+		Color2 val = new Color2(currentLineColor, currentLineColor);
 		ShortcutExtensions.DOColor(lineR, val, val, 0.4f);
 		TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, Tour.getByID(id_UNIV_tourEntrable).getCrdToGoOut(), 1f, false), new TweenCallback(sortir_tourEnd));
 	}
@@ -2056,7 +2056,7 @@ public class LyokoGuide : LyokoElement
 				Debug.DrawLine(base.gameObject.transform.position + offset + Vector3.down * 4f, hitInfo.point, Color.green, 10f);
 				flag = false;
 				targetPos = (Vector3)AstarPath.active.GetNearest(hitInfo.point).node.position;
-				Debug.Log((object)("SURFACE HIT POINT from BELOW " + targetPos));
+				Debug.Log("SURFACE HIT POINT from BELOW " + targetPos);
 				break;
 			}
 			Debug.DrawLine(base.gameObject.transform.position + offset + Vector3.down * 4f, Vector3.up * 500f, Color.red, 7f);
@@ -2070,7 +2070,7 @@ public class LyokoGuide : LyokoElement
 					Debug.DrawLine(base.gameObject.transform.position + offset2 + Vector3.up * 400f, hitInfo.point, Color.green, 10f);
 					flag = false;
 					targetPos = (Vector3)AstarPath.active.GetNearest(hitInfo.point).node.position;
-					Debug.Log((object)("SURFACE HIT POINT from ABOVE" + targetPos));
+					Debug.Log("SURFACE HIT POINT from ABOVE" + targetPos);
 					break;
 				}
 				Debug.DrawLine(base.gameObject.transform.position + offset2 + Vector3.up * 400f, Vector3.down * 400f, Color.magenta, 7f);
@@ -2079,7 +2079,7 @@ public class LyokoGuide : LyokoElement
 		Tour tour = null;
 		if (flag)
 		{
-			if ((Object)getTerritoire() == (Object)VarG.carthage)
+			if (getTerritoire() == VarG.carthage)
 			{
 				targetPos = new Vector3(VarG.carthage.getEmplacementByName("interface").transform.position.x, VarG.carthage.getEmplacementByName("interface").transform.position.y, VarG.carthage.getEmplacementByName("interface").transform.position.z);
 			}
@@ -2089,7 +2089,7 @@ public class LyokoGuide : LyokoElement
 				{
 					if (!listeTour.isActivatedBy("xana"))
 					{
-						if ((Object)tour == (Object)null)
+						if (tour == null)
 						{
 							tour = listeTour;
 						}
@@ -2099,13 +2099,13 @@ public class LyokoGuide : LyokoElement
 						}
 					}
 				}
-				if ((Object)tour != (Object)null)
+				if (tour != null)
 				{
 					targetPos = getTerritoire().transform.TransformPoint(tour.getCrdToGoOut());
 				}
 				else
 				{
-					Debug.LogWarning((object)"aucuneTourTrouvée pour remonter à la surface!!");
+					Debug.LogWarning("aucuneTourTrouvée pour remonter à la surface!!");
 				}
 			}
 		}
@@ -2116,11 +2116,11 @@ public class LyokoGuide : LyokoElement
 		else
 		{
 			ShortcutExtensions43.DOFade(Mpoint.GetComponent<SpriteRenderer>(), 0f, 1f);
-			Debug.Log((object)(nom + " remonte à la surface"));
+			Debug.Log(nom + " remonte à la surface");
 			Color32 color = currentLineColor;
 			color.a = 0;
-			Color2 val = new Color2((Color)currentLineColor, (Color)currentLineColor);
-			Color2 val2 = new Color2((Color)currentLineColor, (Color)color);
+			Color2 val = new Color2(currentLineColor, currentLineColor);
+			Color2 val2 = new Color2(currentLineColor, color);
 			ShortcutExtensions.DOColor(lineR, val, val2, 0.4f);
 			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, base.transform.localPosition + new Vector3(0f, 10f, 0f), 2f, false), new TweenCallback(() => remonter_surfaceEnd(direct, targetPos)));
 		}
@@ -2135,7 +2135,7 @@ public class LyokoGuide : LyokoElement
 		rvoController.gravity = true;
 		enableRVO();
 		lgTransition = LgTransitions.nothing;
-		if (!(bool)(Object)_currentVehicule)
+		if (!_currentVehicule)
 		{
 			rvoController.Teleport(posTarget);
 		}
@@ -2145,16 +2145,16 @@ public class LyokoGuide : LyokoElement
 			Mcarte.setBackOriginalPos2();
 			Color32 color = currentLineColor;
 			color.a = 0;
-			Color2 val = new Color2((Color)color, (Color)color);
-			Color2 val2 = new Color2((Color)currentLineColor, (Color)currentLineColor);
+			Color2 val = new Color2(color, color);
+			Color2 val2 = new Color2(currentLineColor, currentLineColor);
 			ShortcutExtensions.DOColor(lineR, val, val2, 0.4f);
 		}
-		Debug.Log((object)(nom + " est remonté à la surface"));
+		Debug.Log(nom + " est remonté à la surface");
 	}
 
 	public void changerTerritoire(bool direct = false, bool manual = false, bool utiliseTunnel = false)
 	{
-		if (manual && (Object)objectif != (Object)null && objectif.elementType == ElementTypes.LyokoGuide)
+		if (manual && objectif != null && objectif.elementType == ElementTypes.LyokoGuide)
 		{
 			deleteObjectif();
 		}
@@ -2178,7 +2178,7 @@ public class LyokoGuide : LyokoElement
 	public void changerTerritoireSuite(bool direct = false, bool utiliseTunnel = false)
 	{
 		bool flag = false;
-		if ((Object)ActionsF.carteVirtuelle.camStrategicRTS.FollowTarget == (Object)base.transform)
+		if (ActionsF.carteVirtuelle.camStrategicRTS.FollowTarget == base.transform)
 		{
 			ActionsF.carteVirtuelle.stopCentrage();
 			flag = true;
@@ -2197,7 +2197,7 @@ public class LyokoGuide : LyokoElement
 			rvoController.enabled = false;
 			graph.transform.SetParent(getTerritoire().graph.transform);
 			graph.layer = getTerritoire().graph.layer;
-			Debug.Log((object)("tourOrigine.getPassage().transform.localPosition" + t.getPassage().transform.localPosition));
+			Debug.Log("tourOrigine.getPassage().transform.localPosition" + t.getPassage().transform.localPosition);
 			if (direct)
 			{
 				rvoController.Teleport(t.getPassage().transform.position);
@@ -2224,7 +2224,7 @@ public class LyokoGuide : LyokoElement
 		}
 		else
 		{
-			Debug.Log((object)("this.graph.transform.localPosition" + graph.transform.localPosition));
+			Debug.Log("this.graph.transform.localPosition" + graph.transform.localPosition);
 			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, t.getPassage().transform.localPosition, 2f, false), new TweenCallback(changerTerritoireEnd));
 		}
 	}
@@ -2259,7 +2259,7 @@ public class LyokoGuide : LyokoElement
 		}
 		if (code == ActionTour.recupDonnees)
 		{
-			Debug.Log((object)"willRetrieveData");
+			Debug.Log("willRetrieveData");
 			isRetrievingData = true;
 			if (ActionsF.transition.etat != 1)
 			{
@@ -2299,7 +2299,7 @@ public class LyokoGuide : LyokoElement
 					dictionary.Add("tour_sector", (tour.ID_de_secteur + 1).ToString() + "_" + tour.getTerritoire().Nom);
 					dictionary.Add("territoire", tour.getTerritoire().Nom);
 					dictionary.Add("par", camp.ToString());
-					Analytics.CustomEvent(eventName, (IDictionary<string, object>)dictionary);
+					Analytics.CustomEvent(eventName, dictionary);
 				}
 				tour.desactiver("lyoko");
 			}
@@ -2342,7 +2342,7 @@ public class LyokoGuide : LyokoElement
 			else
 			{
 				int num = 1;
-				if ((bool)(Object)nestedIN)
+				if (nestedIN)
 				{
 					foreach (LyokoGuide item in nestedIN.nestedLG)
 					{
@@ -2433,7 +2433,7 @@ public class LyokoGuide : LyokoElement
 		{
 			sameWithAlpha.a = 0;
 		}
-		lineR.SetColors((Color)baseColor, (Color)sameWithAlpha);
+		lineR.SetColors(baseColor, sameWithAlpha);
 		currentLineColor = baseColor;
 	}
 
@@ -2450,7 +2450,7 @@ public class LyokoGuide : LyokoElement
 
 	public void startMove()
 	{
-		if ((Object)nestedIN == (Object)null)
+		if (nestedIN == null)
 		{
 			AI.canMove = true;
 			enDeplacement = true;
@@ -2526,7 +2526,7 @@ public class LyokoGuide : LyokoElement
 
 	public void ordonnerHarcelement(LyokoGuide lg_a_harceler)
 	{
-		if (!isMeduseGardienOccuper() && (Object)nestedIN == (Object)null)
+		if (!isMeduseGardienOccuper() && nestedIN == null)
 		{
 			debugLyokoGuide("s'est fait ordonné d'harceler" + lg_a_harceler);
 			stopAttaqueTour();
@@ -2538,7 +2538,7 @@ public class LyokoGuide : LyokoElement
 
 	public void ordonnerHarcelement(string lg_a_harceler)
 	{
-		if (!isMeduseGardienOccuper() && (Object)nestedIN == (Object)null)
+		if (!isMeduseGardienOccuper() && nestedIN == null)
 		{
 			debugLyokoGuide("s'est fait ordonné d'harceler" + lg_a_harceler);
 			stopAttaqueTour();
@@ -2555,7 +2555,7 @@ public class LyokoGuide : LyokoElement
 
 	public void ordonnerAttaqueCoeur()
 	{
-		if (!isMeduseGardienOccuper() && (Object)nestedIN == (Object)null)
+		if (!isMeduseGardienOccuper() && nestedIN == null)
 		{
 			stopHarcelement();
 			attaquerCoeur = true;
@@ -2564,7 +2564,7 @@ public class LyokoGuide : LyokoElement
 
 	public void ordonnerDefenseTour(int numTour_IDuniv)
 	{
-		if (!isMeduseGardienOccuper() && (Object)nestedIN == (Object)null)
+		if (!isMeduseGardienOccuper() && nestedIN == null)
 		{
 			debugLyokoGuide(nom + "s'est fait ordonné de defendre la tour" + (numTour_IDuniv + 1));
 			stopHarcelement();
@@ -2577,7 +2577,7 @@ public class LyokoGuide : LyokoElement
 
 	public void ordonnerAttaqueTour(int numTour_IDuniv)
 	{
-		if (!isMeduseGardienOccuper() && (Object)nestedIN == (Object)null)
+		if (!isMeduseGardienOccuper() && nestedIN == null)
 		{
 			stopHarcelement();
 			stopDefenseTour();
@@ -2618,7 +2618,7 @@ public class LyokoGuide : LyokoElement
 	public static List<LyokoGuide> GetAllFighters_FromIdenticBattle(LyokoGuide fightingLG, bool opposite)
 	{
 		List<LyokoGuide> list = new List<LyokoGuide>();
-		if ((bool)(Object)fightingLG.currentCombatScene)
+		if (fightingLG.currentCombatScene)
 		{
 			CampEnum campEnum = CampEnum.xana;
 			campEnum = ((fightingLG.camp == CampEnum.xana && opposite) || (fightingLG.camp == CampEnum.jeremie && !opposite) ? CampEnum.jeremie : CampEnum.xana);
@@ -2642,7 +2642,7 @@ public class LyokoGuide : LyokoElement
 			{
 				continue;
 			}
-			if (noSameGroup && ((bool)thisLGuide.nestedIN || thisLGuide.nestedLG.Count > 0))
+			if (noSameGroup && (thisLGuide.nestedIN || thisLGuide.nestedLG.Count > 0))
 			{
 				if (thisLGuide.nestedIN != item && thisLGuide.nestedIN != item.nestedIN)
 				{
@@ -2674,7 +2674,7 @@ public class LyokoGuide : LyokoElement
 		int num = 0;
 		foreach (LyokoGuide item in liste)
 		{
-			if ((Object)item.nestedIN == (Object)null && !item.recyclable && (item.attaquerTour || item.defendreTour) && item.getTerritoire() == tSearch && item.camp == side)
+			if (item.nestedIN == null && !item.recyclable && (item.attaquerTour || item.defendreTour) && item.getTerritoire() == tSearch && item.camp == side)
 			{
 				num = num + 1 + item.nestedLG.Count;
 			}
@@ -2687,7 +2687,7 @@ public class LyokoGuide : LyokoElement
 		int num = 0;
 		foreach (LyokoGuide item in liste)
 		{
-			if ((Object)item.nestedIN == (Object)null && !item.recyclable && item.lgType == lgT && item.attaquerCoeur && item.camp == side)
+			if (item.nestedIN == null && !item.recyclable && item.lgType == lgT && item.attaquerCoeur && item.camp == side)
 			{
 				num = num + 1 + item.nestedLG.Count;
 			}
@@ -2700,7 +2700,7 @@ public class LyokoGuide : LyokoElement
 		int num = 0;
 		foreach (LyokoGuide item in liste)
 		{
-			if ((Object)item.nestedIN == (Object)null && !item.recyclable && item.lgType == lgT && item.attaquerTour && item.attaquerTourIDuniv == numTour && item.camp == side)
+			if (item.nestedIN == null && !item.recyclable && item.lgType == lgT && item.attaquerTour && item.attaquerTourIDuniv == numTour && item.camp == side)
 			{
 				num = num + 1 + item.nestedLG.Count;
 			}
@@ -2713,7 +2713,7 @@ public class LyokoGuide : LyokoElement
 		int num = 0;
 		foreach (LyokoGuide item in liste)
 		{
-			if ((Object)item.nestedIN == (Object)null && !item.recyclable && item.lgType == lgT && item.defendreTour && item.defendreTourIDuniv == numTour && item.camp == side)
+			if (item.nestedIN == null && !item.recyclable && item.lgType == lgT && item.defendreTour && item.defendreTourIDuniv == numTour && item.camp == side)
 			{
 				num = num + 1 + item.nestedLG.Count;
 			}
@@ -2726,7 +2726,7 @@ public class LyokoGuide : LyokoElement
 		int num = 0;
 		foreach (LyokoGuide item in liste)
 		{
-			if ((Object)item.nestedIN == (Object)null && !item.recyclable && item.lgType == lgT && item.getTerritoire() == tSearch)
+			if (item.nestedIN == null && !item.recyclable && item.lgType == lgT && item.getTerritoire() == tSearch)
 			{
 				num = num + 1 + item.nestedLG.Count;
 			}
@@ -2739,7 +2739,7 @@ public class LyokoGuide : LyokoElement
 		List<LyokoGuide> list = new List<LyokoGuide>();
 		foreach (LyokoGuide item in listeEntitiesProx)
 		{
-			if ((Object)item != (Object)this && item.lgType == ofType && !item.recyclable)
+			if (item != this && item.lgType == ofType && !item.recyclable)
 			{
 				list.Add(item);
 			}
@@ -2819,12 +2819,12 @@ public class LyokoGuide : LyokoElement
 
 	public void setObjectif(LyokoElement a = null, bool alternatif = false)
 	{
-		if ((Object)a != (Object)null)
+		if (a != null)
 		{
-			if ((Object)nestedIN == (Object)null)
+			if (nestedIN == null)
 			{
 				bool flag = false;
-				if ((bool)(Object)a.GetComponent<LyokoGuide>())
+				if (a.GetComponent<LyokoGuide>())
 				{
 					if (!a.GetComponent<LyokoGuide>().recyclable)
 					{
@@ -2845,7 +2845,7 @@ public class LyokoGuide : LyokoElement
 					{
 						objectif = a;
 					}
-					if ((bool)(Object)a)
+					if (a)
 					{
 						AI.target = a.gameObject.transform;
 					}
@@ -2878,7 +2878,7 @@ public class LyokoGuide : LyokoElement
 
 	public void deleteObjectif()
 	{
-		if ((Object)objectif != (Object)null)
+		if (objectif != null)
 		{
 			objectif = null;
 			stopMove();
@@ -2887,7 +2887,7 @@ public class LyokoGuide : LyokoElement
 
 	private void deleteObjectifAlternatif(bool getBackOriginalObjectif = false)
 	{
-		if ((Object)objectifAlternatif != (Object)null)
+		if (objectifAlternatif != null)
 		{
 			objectifAlternatif = null;
 		}

@@ -172,13 +172,13 @@ public class LyokoGuide : LyokoElement
 	{
 		if (debugLyokoGuideV)
 		{
-			string text = string.Empty;
+			string message = string.Empty;
 			object[] array = rest;
-			foreach (object obj in array)
+			foreach (object element in array)
 			{
-				text = text + obj.ToString() + " ";
+				message = message + element.ToString() + " ";
 			}
-			Debug.Log("--LGuide--" + nom + ":" + text);
+			Debug.Log("--LGuide--" + nom + ":" + message);
 		}
 	}
 
@@ -203,9 +203,9 @@ public class LyokoGuide : LyokoElement
 		return currentCombatScene;
 	}
 
-	public static LyokoGuide getByID(int a)
+	public static LyokoGuide getByID(int id)
 	{
-		return liste[a];
+		return liste[id];
 	}
 
 	public void Update()
@@ -217,19 +217,19 @@ public class LyokoGuide : LyokoElement
 		if (!Application.isEditor)
 		{
 			string eventName = "createLyokoGuide";
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("nom", REF_string);
-			dictionary.Add("territoire", CRD_Extract.getTerritoire().Nom);
-			dictionary.Add("NBcopies", NBcopies);
-			Analytics.CustomEvent(eventName, dictionary);
+			Dictionary<string, object> eventData = new Dictionary<string, object>();
+			eventData.Add("nom", REF_string);
+			eventData.Add("territoire", CRD_Extract.getTerritoire().Nom);
+			eventData.Add("NBcopies", NBcopies);
+			Analytics.CustomEvent(eventName, eventData);
 		}
 		if (CRD_Extract.getTour() == null)
 		{
-			foreach (Tour listeTour in CRD_Extract.getTerritoire().listeTours)
+			foreach (Tour tour in CRD_Extract.getTerritoire().listeTours)
 			{
-				if (listeTour.isCollidingWith(CRD_Extract.getXYZvirt()))
+				if (tour.isCollidingWith(CRD_Extract.getXYZvirt()))
 				{
-					CRD_Extract = CRDManager.c(CRD_Extract.getTerritoire(), listeTour.ID_de_secteur + 1);
+					CRD_Extract = CRDManager.c(CRD_Extract.getTerritoire(), tour.ID_de_secteur + 1);
 					Debug.Log("create " + REF_string + ": erreur le perso arrive dans la tour, coordonnées redirigées à l'exterieur de la tour");
 					break;
 				}
@@ -260,10 +260,10 @@ public class LyokoGuide : LyokoElement
 			return lyokoGuide;
 		}
 		GameObject gameObject = Object.Instantiate(Resources.Load("Autres/LyokoGuidePrefab")) as GameObject;
-		LyokoGuide component = gameObject.GetComponent<LyokoGuide>();
-		OptimizationManager.LyokoGuideToOptim(component);
-		component.determiner(REF_string, CRD_Extract, NBcopies);
-		lyokoGuide = component;
+		LyokoGuide nouveauGuide = gameObject.GetComponent<LyokoGuide>();
+		OptimizationManager.LyokoGuideToOptim(nouveauGuide);
+		nouveauGuide.determiner(REF_string, CRD_Extract, NBcopies);
+		lyokoGuide = nouveauGuide;
 		return lyokoGuide;
 	}
 
@@ -274,44 +274,44 @@ public class LyokoGuide : LyokoElement
 
 	public Vector3 getCrdToVirt()
 	{
-		LyokoGuide component = GetComponent<LyokoGuide>();
+		LyokoGuide carrier = GetComponent<LyokoGuide>();
 		if (nestedIN)
 		{
-			component = nestedIN;
+			carrier = nestedIN;
 		}
 		RaycastHit hitInfo = default(RaycastHit);
-		Vector3 zero = Vector3.zero;
-		bool flag = true;
+		Vector3 crdVirt = Vector3.zero;
+		bool placeFree = true;
 		foreach (Vector3 offset in VirtTargetConfig.offsetList)
 		{
 			if (Physics.Raycast(base.gameObject.transform.position + offset + Vector3.up * 5f, Vector3.down, out hitInfo, 50f, LayerMask.GetMask("territoireVmap", "terrainSurvol")))
 			{
 				Debug.DrawLine(base.gameObject.transform.position + offset + Vector3.up * 5f, hitInfo.point, Color.green, 10f);
-				flag = true;
-				foreach (LyokoGuide item in liste)
+				placeFree = true;
+				foreach (LyokoGuide lg in liste)
 				{
-					if (!item.recyclable && item.getTerritoire() == getTerritoire())
+					if (!lg.recyclable && lg.getTerritoire() == getTerritoire())
 					{
-						if ((int)Vector3.Distance(hitInfo.point, item.transform.position) < 2)
+						if ((int)Vector3.Distance(hitInfo.point, lg.transform.position) < 2)
 						{
-							flag = false;
+							placeFree = false;
 							break;
 						}
-						if ((int)Vector3.Distance(hitInfo.point - LyokoGuide.virtOffset, item.transform.position) < 2)
+						if ((int)Vector3.Distance(hitInfo.point - LyokoGuide.virtOffset, lg.transform.position) < 2)
 						{
-							flag = false;
+							placeFree = false;
 							break;
 						}
-						if ((int)Vector3.Distance(hitInfo.point + LyokoGuide.virtOffset, item.transform.position) < 2)
+						if ((int)Vector3.Distance(hitInfo.point + LyokoGuide.virtOffset, lg.transform.position) < 2)
 						{
-							flag = false;
+							placeFree = false;
 							break;
 						}
 					}
 				}
-				if (flag)
+				if (placeFree)
 				{
-					zero = getTerritoire().transform.InverseTransformPoint(hitInfo.point);
+					crdVirt = getTerritoire().transform.InverseTransformPoint(hitInfo.point);
 					break;
 				}
 			}
@@ -320,39 +320,39 @@ public class LyokoGuide : LyokoElement
 				Debug.DrawLine(base.gameObject.transform.position + offset + Vector3.up * 5f, Vector3.down * 50f, Color.grey, 7f);
 			}
 		}
-		if (!flag)
+		if (!placeFree)
 		{
-			bool flag2 = true;
+			bool outsideNoVirt = true;
 			for (int i = 0; i < 1000; i++)
 			{
-				flag2 = true;
-				zero = new Vector3(Mathf.FloorToInt(Random.Range(-400, 400)), 0f, Mathf.FloorToInt(Random.Range(-250, 250)));
-				foreach (Tour listeTour in getTerritoire().listeTours)
+				outsideNoVirt = true;
+				crdVirt = new Vector3(Mathf.FloorToInt(Random.Range(-400, 400)), 0f, Mathf.FloorToInt(Random.Range(-250, 250)));
+				foreach (Tour tour in getTerritoire().listeTours)
 				{
-					if (listeTour.isActivatedBy("xana") && listeTour.isInNoVirt(getTerritoire().transform.TransformPoint(zero)))
+					if (tour.isActivatedBy("xana") && tour.isInNoVirt(getTerritoire().transform.TransformPoint(crdVirt)))
 					{
-						flag2 = false;
+						outsideNoVirt = false;
 						break;
 					}
 				}
-				if (flag2)
+				if (outsideNoVirt)
 				{
 					Debug.Log("randomVirt found after " + i + " attempts");
 					break;
 				}
 			}
-			zero += Vector3.up * 400f;
+			crdVirt += Vector3.up * 400f;
 		}
-		Debug.DrawLine(component.gameObject.transform.position + Vector3.up * 30f, getTerritoire().transform.TransformPoint(zero), Color.red, 5f);
-		foreach (Tour listeTour2 in component.getTerritoire().listeTours)
+		Debug.DrawLine(carrier.gameObject.transform.position + Vector3.up * 30f, getTerritoire().transform.TransformPoint(crdVirt), Color.red, 5f);
+		foreach (Tour tour in carrier.getTerritoire().listeTours)
 		{
-			if (listeTour2.isCollidingWith(component.transform))
+			if (tour.isCollidingWith(carrier.transform))
 			{
-				zero = listeTour2.getCrdToVirt();
+				crdVirt = tour.getCrdToVirt();
 				break;
 			}
 		}
-		return zero;
+		return crdVirt;
 	}
 
 	public Vector3 getPosToVirt()
@@ -477,21 +477,21 @@ public class LyokoGuide : LyokoElement
 		base.name = "lyokoGuide_" + nom;
 		for (int i = 0; i < NBcopies; i++)
 		{
-			LyokoGuide lyokoGuide = create(nom, CRD_Extract);
-			Grouping.grouper(this, lyokoGuide);
+			LyokoGuide copie = create(nom, CRD_Extract);
+			Grouping.grouper(this, copie);
 		}
 		StartCoroutine("CoroutineAnimApparition");
-		int num = 0;
+		int nbMonstres = 0;
 		if (camp == CampEnum.xana)
 		{
-			foreach (LyokoGuide item in liste)
+			foreach (LyokoGuide lg in liste)
 			{
-				if (!item.recyclable && item.getTerritoire() == CRD_Extract.getTerritoire() && item.camp == CampEnum.xana)
+				if (!lg.recyclable && lg.getTerritoire() == CRD_Extract.getTerritoire() && lg.camp == CampEnum.xana)
 				{
-					num++;
+					nbMonstres++;
 				}
 			}
-			if (num > 6)
+			if (nbMonstres > 6)
 			{
 				Debug.LogError("Nombre max de monstre par territoire surpassé! ajoute malgré tout : " + nom + ", territoire : " + getTerritoire().Nom);
 			}
@@ -618,11 +618,11 @@ public class LyokoGuide : LyokoElement
 			if (defendreTour || attaquerTour)
 			{
 				List<LyokoGuide> allLgProx = GetAllLgProx(LgTypes.Monstre);
-				foreach (LyokoGuide item in allLgProx)
+				foreach (LyokoGuide voisin in allLgProx)
 				{
-					if (this != item && item.camp == CampEnum.xana && !item.recyclable && nestedLG.Count == 0 && nestedLG.Count == 0 && item.nestedIN == null && !item.enChute && !item.en_combatEnCours && !item.isInTransition() && ((item.defendreTourIDuniv == defendreTourIDuniv && defendreTour && item.defendreTour) || (item.attaquerTourIDuniv == attaquerTourIDuniv && attaquerTour && item.attaquerTour)))
+					if (this != voisin && voisin.camp == CampEnum.xana && !voisin.recyclable && nestedLG.Count == 0 && nestedLG.Count == 0 && voisin.nestedIN == null && !voisin.enChute && !voisin.en_combatEnCours && !voisin.isInTransition() && ((voisin.defendreTourIDuniv == defendreTourIDuniv && defendreTour && voisin.defendreTour) || (voisin.attaquerTourIDuniv == attaquerTourIDuniv && attaquerTour && voisin.attaquerTour)))
 					{
-						Grouping.grouper(this, item);
+						Grouping.grouper(this, voisin);
 					}
 				}
 			}
@@ -650,37 +650,37 @@ public class LyokoGuide : LyokoElement
 		}
 		if ((attaquerTour || defendreTour) && !isMeduseGardienOccuper() && !(nom == "kolosse"))
 		{
-			foreach (LyokoGuerrier item2 in LyokoGuerrier.liste)
+			foreach (LyokoGuerrier guerrier in LyokoGuerrier.liste)
 			{
-				if (!item2.isVirt() || item2.isInconscient() || item2.controleXana)
+				if (!guerrier.isVirt() || guerrier.isInconscient() || guerrier.controleXana)
 				{
 					continue;
 				}
-				LyokoGuide guide2 = item2.getGuide();
-				if (guide2.paralysie || guide2.enChute || !(getTerritoire() == guide2.getTerritoire()))
+				LyokoGuide cible = guerrier.getGuide();
+				if (cible.paralysie || cible.enChute || !(getTerritoire() == cible.getTerritoire()))
 				{
 					continue;
 				}
-				if ((int)Vector3.Distance(base.transform.position, guide2.transform.position) < 600)
+				if ((int)Vector3.Distance(base.transform.position, cible.transform.position) < 600)
 				{
 					if (((nom == "megatank" || nom == "tarentule") && nestedLG.Count >= 1) || ((nom == "manta" || nom == "krabe" || nom == "block") && nestedLG.Count >= 2) || ((nom == "frolion" || nom == "kankrelat" || nom == "rampant") && nestedLG.Count >= 3))
 					{
 						if (nestedLG.Count >= 3)
 						{
-							LyokoGuide lyokoGuide = nestedLG[0];
-							LyokoGuide lyokoGuide2 = nestedLG[1];
-							Grouping.degrouper(lyokoGuide);
-							Grouping.degrouper(lyokoGuide2);
-							Grouping.grouper(lyokoGuide, lyokoGuide2);
+							LyokoGuide premier = nestedLG[0];
+							LyokoGuide second = nestedLG[1];
+							Grouping.degrouper(premier);
+							Grouping.degrouper(second);
+							Grouping.grouper(premier, second);
 							debugLyokoGuide("degroupage et regroupage réussi en 2/2");
-							lyokoGuide.ordonnerHarcelement(guide2.nom);
+							premier.ordonnerHarcelement(cible.nom);
 						}
 						else
 						{
-							LyokoGuide lyokoGuide3 = nestedLG[0];
-							Grouping.degrouper(lyokoGuide3);
+							LyokoGuide membre = nestedLG[0];
+							Grouping.degrouper(membre);
 							debugLyokoGuide("degroupage réussi! un monstre qui se trouvait dans un groupe attaquant ou défendant une tour s'est dégrouper pour attaquer un LG proche");
-							lyokoGuide3.ordonnerHarcelement(guide2.nom);
+							membre.ordonnerHarcelement(cible.nom);
 						}
 					}
 				}
@@ -694,39 +694,39 @@ public class LyokoGuide : LyokoElement
 		{
 			return;
 		}
-		List<LyokoGuide> list = new List<LyokoGuide>();
-		foreach (LyokoGuerrier item3 in LyokoGuerrier.liste)
+		List<LyokoGuide> cibles = new List<LyokoGuide>();
+		foreach (LyokoGuerrier guerrier in LyokoGuerrier.liste)
 		{
-			if (item3.isVirt() && !item3.getGuide().paralysie && !item3.controleXana && !item3.isInconscient() && !item3.getGuide().en_combatEnCours && !item3.getGuide().enChute && getTerritoire() == item3.getGuide().getTerritoire() && !(Vector3.Distance(Tour.getByID(defendreTourIDuniv).transform.position, item3.getGuide().transform.position) > 50f))
+			if (guerrier.isVirt() && !guerrier.getGuide().paralysie && !guerrier.controleXana && !guerrier.isInconscient() && !guerrier.getGuide().en_combatEnCours && !guerrier.getGuide().enChute && getTerritoire() == guerrier.getGuide().getTerritoire() && !(Vector3.Distance(Tour.getByID(defendreTourIDuniv).transform.position, guerrier.getGuide().transform.position) > 50f))
 			{
-				if (item3.nom == "aelita")
+				if (guerrier.nom == "aelita")
 				{
-					list.Clear();
-					list.Add(item3.getGuide());
+					cibles.Clear();
+					cibles.Add(guerrier.getGuide());
 					break;
 				}
-				list.Add(item3.getGuide());
+				cibles.Add(guerrier.getGuide());
 			}
 		}
-		if (list.Count <= 0)
+		if (cibles.Count <= 0)
 		{
 			return;
 		}
-		for (int j = 0; j < list.Count; j++)
+		for (int j = 0; j < cibles.Count; j++)
 		{
-			bool flag = false;
-			foreach (LyokoGuide item4 in liste)
+			bool dejaHarcele = false;
+			foreach (LyokoGuide lg in liste)
 			{
-				if (item4.harcelerWhichLG == list[j].nom)
+				if (lg.harcelerWhichLG == cibles[j].nom)
 				{
-					flag = true;
+					dejaHarcele = true;
 					debugLyokoGuide("LG enought harcelement > pas besoin d'un groupe de défenseurs de tours qui se détacherait");
 					break;
 				}
 			}
-			if (!flag)
+			if (!dejaHarcele)
 			{
-				ordonnerHarcelement(list[j]);
+				ordonnerHarcelement(cibles[j]);
 			}
 		}
 	}
@@ -795,103 +795,103 @@ public class LyokoGuide : LyokoElement
 			}
 			if (listeEntitiesProx.Count > 0)
 			{
-				for (int num = listeEntitiesProx.Count - 1; num >= 0; num--)
+				for (int i = listeEntitiesProx.Count - 1; i >= 0; i--)
 				{
-					if (listeEntitiesProx[num] && listeEntitiesProx[num].recyclable)
+					if (listeEntitiesProx[i] && listeEntitiesProx[i].recyclable)
 					{
-						listeEntitiesProx.Remove(listeEntitiesProx[num]);
+						listeEntitiesProx.Remove(listeEntitiesProx[i]);
 					}
 				}
 			}
-			bool flag = false;
-			foreach (Tour listeTour in getTerritoire().listeTours)
+			bool tourProche = false;
+			foreach (Tour tour in getTerritoire().listeTours)
 			{
-				if (Vector3.Distance(base.transform.position, listeTour.transform.position) < 25f)
+				if (Vector3.Distance(base.transform.position, tour.transform.position) < 25f)
 				{
-					id_UNIV_tourEntrable = listeTour.ID_universel;
+					id_UNIV_tourEntrable = tour.ID_universel;
 					saveIDtourTemp = id_UNIV_tourEntrable;
-					flag = true;
+					tourProche = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!tourProche)
 			{
 				id_UNIV_tourEntrable = -1;
 				saveIDtourTemp = -1;
 			}
 			if (nestedIN == null || isVehicule() || camp == CampEnum.xana)
 			{
-				bool flag2 = false;
-				for (int num2 = 0; num2 < liste.Count; num2++)
+				bool collisionMonstre = false;
+				for (int i = 0; i < liste.Count; i++)
 				{
-					LyokoGuide lyokoGuide = liste[num2];
-					if (!(this != lyokoGuide) || lyokoGuide.recyclable || !(lyokoGuide.getTerritoire() == getTerritoire()))
+					LyokoGuide autre = liste[i];
+					if (!(this != autre) || autre.recyclable || !(autre.getTerritoire() == getTerritoire()))
 					{
-						listeEntitiesProx.Remove(lyokoGuide);
+						listeEntitiesProx.Remove(autre);
 						continue;
 					}
-					if (!listeEntitiesProx.Contains(lyokoGuide) && Vector3.Distance(base.transform.position, lyokoGuide.transform.position) < 12f)
+					if (!listeEntitiesProx.Contains(autre) && Vector3.Distance(base.transform.position, autre.transform.position) < 12f)
 					{
-						listeEntitiesProx.Add(lyokoGuide);
+						listeEntitiesProx.Add(autre);
 					}
-					if (!listeEntitiesProx.Contains(lyokoGuide))
+					if (!listeEntitiesProx.Contains(autre))
 					{
 						continue;
 					}
-					if (Vector3.Distance(base.transform.position, lyokoGuide.transform.position) <= 12f)
+					if (Vector3.Distance(base.transform.position, autre.transform.position) <= 12f)
 					{
-						if (camp != CampEnum.xana && lyokoGuide.camp == CampEnum.xana && !en_combatEnCours && !(lyokoGuide.nestedIN != null))
+						if (camp != CampEnum.xana && autre.camp == CampEnum.xana && !en_combatEnCours && !(autre.nestedIN != null))
 						{
-							bool flag3 = true;
-							foreach (ActionsCombat item in ActionsCombat.liste)
+							bool horsZoneCombat = true;
+							foreach (ActionsCombat combat in ActionsCombat.liste)
 							{
-								if (!item.recyclable && Vector3.Distance(base.transform.position, item.graph.battleZone.transform.position) < item.graph.battleZone.transform.localScale.x)
+								if (!combat.recyclable && Vector3.Distance(base.transform.position, combat.graph.battleZone.transform.position) < combat.graph.battleZone.transform.localScale.x)
 								{
-									flag3 = false;
+									horsZoneCombat = false;
 									break;
 								}
 							}
-							if (flag3)
+							if (horsZoneCombat)
 							{
-								flag2 = true;
-								collideWithMonster(lyokoGuide);
+								collisionMonstre = true;
+								collideWithMonster(autre);
 							}
 						}
 					}
 					else
 					{
-						listeEntitiesProx.Remove(lyokoGuide);
+						listeEntitiesProx.Remove(autre);
 					}
 				}
-				if (!flag2 && !en_combatEnCours && !InTour && !isInTransition() && !enChute)
+				if (!collisionMonstre && !en_combatEnCours && !InTour && !isInTransition() && !enChute)
 				{
-					bool flag4 = false;
+					bool peutRejoindre = false;
 					if (_currentVehicule)
 					{
 						if (!_currentVehicule.InTour && !_currentVehicule.isInTransition())
 						{
-							flag4 = true;
+							peutRejoindre = true;
 						}
 					}
 					else if (isVehicule() && nestedLG.Count > 0)
 					{
 						if (!nestedLG[0].en_combatEnCours)
 						{
-							flag4 = true;
+							peutRejoindre = true;
 						}
 					}
 					else
 					{
-						flag4 = true;
+						peutRejoindre = true;
 					}
-					if (flag4)
+					if (peutRejoindre)
 					{
-						foreach (ActionsCombat item2 in ActionsCombat.liste)
+						foreach (ActionsCombat combat in ActionsCombat.liste)
 						{
-							if (!item2.recyclable && Vector3.Distance(base.transform.position, item2.graph.battleZone.transform.position) < item2.graph.battleZone.transform.localScale.x)
+							if (!combat.recyclable && Vector3.Distance(base.transform.position, combat.graph.battleZone.transform.position) < combat.graph.battleZone.transform.localScale.x)
 							{
 								Debug.Log(nom + " en_combatEnCours " + en_combatEnCours);
-								item2.graph.combatScene.addBattleGuide(this, true);
+								combat.graph.combatScene.addBattleGuide(this, true);
 								break;
 							}
 						}
@@ -952,18 +952,18 @@ public class LyokoGuide : LyokoElement
 		}
 		if (!en_combatEnCours && objectif != null && lgType != LgTypes.Monstre && nestedIN == null && objectif.elementType == ElementTypes.LyokoGuide)
 		{
-			LyokoGuide component = objectif.GetComponent<LyokoGuide>();
-			if (!component.enDestruction && !component.recyclable)
+			LyokoGuide guideObjectif = objectif.GetComponent<LyokoGuide>();
+			if (!guideObjectif.enDestruction && !guideObjectif.recyclable)
 			{
-				if (getTerritoire().tType == TypesTerritoire.virtuel && component.getTerritoire() != getTerritoire() && component.getTerritoire().tType == TypesTerritoire.virtuel)
+				if (getTerritoire().tType == TypesTerritoire.virtuel && guideObjectif.getTerritoire() != getTerritoire() && guideObjectif.getTerritoire().tType == TypesTerritoire.virtuel)
 				{
 					if (!objectifAlternatif)
 					{
-						if (getTerritoire().listeTours[0].getPassageNom() == component.getTerritoire().Nom)
+						if (getTerritoire().listeTours[0].getPassageNom() == guideObjectif.getTerritoire().Nom)
 						{
 							setObjectif(getTerritoire().listeTours[0], true);
 						}
-						else if (getTerritoire().listeTours[9].getPassageNom() == component.getTerritoire().Nom)
+						else if (getTerritoire().listeTours[9].getPassageNom() == guideObjectif.getTerritoire().Nom)
 						{
 							setObjectif(getTerritoire().listeTours[9], true);
 						}
@@ -977,12 +977,12 @@ public class LyokoGuide : LyokoElement
 				{
 					deleteObjectifAlternatif(true);
 				}
-				if (InTour && !objectifAlternatif && (component.getTerritoire() != getTerritoire() || !component.InTour || component.id_UNIV_tourEntrable != id_UNIV_tourEntrable))
+				if (InTour && !objectifAlternatif && (guideObjectif.getTerritoire() != getTerritoire() || !guideObjectif.InTour || guideObjectif.id_UNIV_tourEntrable != id_UNIV_tourEntrable))
 				{
 					sortir_tour();
 					Debug.Log("objectif " + objectif.nom);
 				}
-				if (component.getTerritoire() == getTerritoire() && component.InTour && !InTour && component.id_UNIV_tourEntrable == id_UNIV_tourEntrable && !isInTransition())
+				if (guideObjectif.getTerritoire() == getTerritoire() && guideObjectif.InTour && !InTour && guideObjectif.id_UNIV_tourEntrable == id_UNIV_tourEntrable && !isInTransition())
 				{
 					stopMove(false);
 					entrer_tour();
@@ -994,8 +994,8 @@ public class LyokoGuide : LyokoElement
 			}
 			if (objectifAlternatif != null && objectifAlternatif.elementType == ElementTypes.Tour)
 			{
-				Tour component2 = objectifAlternatif.GetComponent<Tour>();
-				if (AI.TargetReached || (InTour && component2.ID_universel == id_UNIV_tourEntrable))
+				Tour tourAlternative = objectifAlternatif.GetComponent<Tour>();
+				if (AI.TargetReached || (InTour && tourAlternative.ID_universel == id_UNIV_tourEntrable))
 				{
 					Debug.Log(nom + " targetReached " + ((objectif != null) ? objectif.nom : string.Empty));
 					if (objectifAlternatif)
@@ -1137,9 +1137,9 @@ public class LyokoGuide : LyokoElement
 		return superVitesseJauge;
 	}
 
-	public void set_superVitesse(float a)
+	public void set_superVitesse(float valeur)
 	{
-		superVitesseJauge = a;
+		superVitesseJauge = valeur;
 		if (superVitesseJauge <= 0f)
 		{
 			superVitesseJauge = 0f;
@@ -1226,11 +1226,11 @@ public class LyokoGuide : LyokoElement
 		polymorphisme = nomPolymorphat;
 		if (en_combatEnCours)
 		{
-			foreach (global::BattleGuide item in currentCombatScene.AllBattleGuides)
+			foreach (BattleGuide battleGuide in currentCombatScene.AllBattleGuides)
 			{
-				if (item.nom == "clone_polymorphe")
+				if (battleGuide.nom == "clone_polymorphe")
 				{
-					item.cg.polymorpher();
+					battleGuide.cg.polymorpher();
 					break;
 				}
 			}
@@ -1403,11 +1403,11 @@ public class LyokoGuide : LyokoElement
 		rvoController.lastPosition = base.transform.localPosition;
 		if (en_combatEnCours)
 		{
-			foreach (global::BattleGuide item in currentCombatScene.battleG_Opposants)
+			foreach (BattleGuide opposant in currentCombatScene.battleG_Opposants)
 			{
-				if (item.doExists() && !item.linkedGuide.nestedIN)
+				if (opposant.doExists() && !opposant.linkedGuide.nestedIN)
 				{
-					item.linkedGuide.lookAt(this);
+					opposant.linkedGuide.lookAt(this);
 					break;
 				}
 			}
@@ -1524,9 +1524,9 @@ public class LyokoGuide : LyokoElement
 		attendsBattleTurn = false;
 		if (hasComCarte())
 		{
-			int num = ActionsComCarte.identifier(nom);
-			ActionsComCarte.getByID(num).pushFront();
-			ActionsComCarte.getByID(num).AFFbattleMenu();
+			int idCarte = ActionsComCarte.identifier(nom);
+			ActionsComCarte.getByID(idCarte).pushFront();
+			ActionsComCarte.getByID(idCarte).AFFbattleMenu();
 		}
 	}
 
@@ -1588,8 +1588,8 @@ public class LyokoGuide : LyokoElement
 			ActionsF.carteVirtuelle.stopCentrageFor(base.gameObject);
 			if (hasComCarte())
 			{
-				int num = ActionsComCarte.identifier(nom);
-				ActionsComCarte.getByID(num).fermer();
+				int idCarte = ActionsComCarte.identifier(nom);
+				ActionsComCarte.getByID(idCarte).fermer();
 			}
 			else
 			{
@@ -1619,9 +1619,9 @@ public class LyokoGuide : LyokoElement
 			{
 				ActionsF.flecheLaser.appel_1_fois_par_virt = false;
 			}
-			foreach (CombatScene item in CombatScene.liste)
+			foreach (CombatScene scene in CombatScene.liste)
 			{
-				item.fixRemove(this);
+				scene.fixRemove(this);
 			}
 			polymorphisme = string.Empty;
 			paralysie = false;
@@ -1679,21 +1679,21 @@ public class LyokoGuide : LyokoElement
 		}
 		else if (!isInTransition())
 		{
-			LyokoGuide component = objectif.GetComponent<LyokoGuide>();
-			Debug.Log(nom + " tente de monter sur " + component.nom);
-			if (ActionsOvervehicule.getByName(component.nom).utilisateurListe.Count <= 1)
+			LyokoGuide vehicule = objectif.GetComponent<LyokoGuide>();
+			Debug.Log(nom + " tente de monter sur " + vehicule.nom);
+			if (ActionsOvervehicule.getByName(vehicule.nom).utilisateurListe.Count <= 1)
 			{
-				bool flag = false;
+				bool montageEnCours = false;
 				for (int i = 0; i < liste.Count; i++)
 				{
-					LyokoGuide lyokoGuide = liste[i];
-					if (lyokoGuide != this && lyokoGuide.lgTransition == LgTransitions.vehicule && lyokoGuide._currentVehicule == component && ActionsOvervehicule.getByName(component.nom).utilisateurListe.Count > 0)
+					LyokoGuide autre = liste[i];
+					if (autre != this && autre.lgTransition == LgTransitions.vehicule && autre._currentVehicule == vehicule && ActionsOvervehicule.getByName(vehicule.nom).utilisateurListe.Count > 0)
 					{
-						flag = true;
+						montageEnCours = true;
 						break;
 					}
 				}
-				if (!flag)
+				if (!montageEnCours)
 				{
 					monter_vehiculeSuite();
 				}
@@ -1730,22 +1730,22 @@ public class LyokoGuide : LyokoElement
 		if (isPassager())
 		{
 			Debug.Log(nom + "isPASSAGER - let's kill conductor objective");
-			LyokoGuide lyokoGuide = getByName(_currentVehiculeAction.getConducteur());
-			if (lyokoGuide.objectifAlternatif == this)
+			LyokoGuide conducteur = getByName(_currentVehiculeAction.getConducteur());
+			if (conducteur.objectifAlternatif == this)
 			{
-				lyokoGuide.setObjectif(null, true);
+				conducteur.setObjectif(null, true);
 			}
-			if (lyokoGuide.objectif == this)
+			if (conducteur.objectif == this)
 			{
-				lyokoGuide.setObjectif();
+				conducteur.setObjectif();
 			}
-			if (lyokoGuide._currentVehicule.objectifAlternatif == this)
+			if (conducteur._currentVehicule.objectifAlternatif == this)
 			{
-				lyokoGuide._currentVehicule.setObjectif(null, true);
+				conducteur._currentVehicule.setObjectif(null, true);
 			}
-			if (lyokoGuide._currentVehicule.objectif == this)
+			if (conducteur._currentVehicule.objectif == this)
 			{
-				lyokoGuide._currentVehicule.setObjectif();
+				conducteur._currentVehicule.setObjectif();
 			}
 		}
 		ShortcutExtensions.DOLocalRotate(graph.transform, Vector3.zero, 1f, RotateMode.Fast);
@@ -1953,9 +1953,9 @@ public class LyokoGuide : LyokoElement
 		Mcarte.setPosInsideTower(0.6f, 0, true);
 		Color32 color = currentLineColor;
 		color.a = 0;
-		Color2 val = new Color2(currentLineColor, currentLineColor);
-		Color2 val2 = new Color2(currentLineColor, color);
-		ShortcutExtensions.DOColor(lineR, val, val2, 0.4f);
+		Color2 couleursDebut = new Color2(currentLineColor, currentLineColor);
+		Color2 couleursFin = new Color2(currentLineColor, color);
+		ShortcutExtensions.DOColor(lineR, couleursDebut, couleursFin, 0.4f);
 		if (direct)
 		{
 			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, Tour.getByID(id_UNIV_tourEntrable).transform.localPosition, 0.01f, false), new TweenCallback(entrer_tourEnd));
@@ -1984,10 +1984,10 @@ public class LyokoGuide : LyokoElement
 		T_regainPV.Start();
 		if (isVehicule())
 		{
-			foreach (LyokoGuide item in nestedLG)
+			foreach (LyokoGuide membre in nestedLG)
 			{
-				item.InTour = true;
-				item.T_regainPV.Start();
+				membre.InTour = true;
+				membre.T_regainPV.Start();
 			}
 		}
 	}
@@ -2007,10 +2007,10 @@ public class LyokoGuide : LyokoElement
 		T_regainPV.Stop();
 		if (isVehicule())
 		{
-			foreach (LyokoGuide item in nestedLG)
+			foreach (LyokoGuide membre in nestedLG)
 			{
-				item.InTour = false;
-				item.T_regainPV.Stop();
+				membre.InTour = false;
+				membre.T_regainPV.Stop();
 			}
 		}
 		triggerCollider.enabled = true;
@@ -2019,8 +2019,8 @@ public class LyokoGuide : LyokoElement
 		ShortcutExtensions43.DOFade(Mpoint.GetComponent<SpriteRenderer>(), 1f, 1f);
 		Debug.Log(nom + " sort de la tour");
 		Mcarte.setBackOriginalPos2();
-		Color2 val = new Color2(currentLineColor, currentLineColor);
-		ShortcutExtensions.DOColor(lineR, val, val, 0.4f);
+		Color2 couleurs = new Color2(currentLineColor, currentLineColor);
+		ShortcutExtensions.DOColor(lineR, couleurs, couleurs, 0.4f);
 		TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, Tour.getByID(id_UNIV_tourEntrable).getCrdToGoOut(), 1f, false), new TweenCallback(sortir_tourEnd));
 	}
 
@@ -2048,36 +2048,36 @@ public class LyokoGuide : LyokoElement
 		rvoController.enabled = false;
 		Vector3 targetPos = Vector3.zero;
 		RaycastHit hitInfo = default(RaycastHit);
-		bool flag = true;
+		bool surfaceNonTrouvee = true;
 		foreach (Vector3 offset in BackToSurfaceTargetConfig.offsetList)
 		{
 			if (Physics.Raycast(base.gameObject.transform.position + offset + Vector3.down * 4f, Vector3.up, out hitInfo, 500f, LayerMask.GetMask("territoireVmap", "terrainSurvol")))
 			{
 				Debug.DrawLine(base.gameObject.transform.position + offset + Vector3.down * 4f, hitInfo.point, Color.green, 10f);
-				flag = false;
+				surfaceNonTrouvee = false;
 				targetPos = (Vector3)AstarPath.active.GetNearest(hitInfo.point).node.position;
 				Debug.Log("SURFACE HIT POINT from BELOW " + targetPos);
 				break;
 			}
 			Debug.DrawLine(base.gameObject.transform.position + offset + Vector3.down * 4f, Vector3.up * 500f, Color.red, 7f);
 		}
-		if (flag)
+		if (surfaceNonTrouvee)
 		{
-			foreach (Vector3 offset2 in BackToSurfaceTargetConfig.offsetList)
+			foreach (Vector3 offset in BackToSurfaceTargetConfig.offsetList)
 			{
-				if (Physics.Raycast(base.gameObject.transform.position + offset2 + Vector3.up * 400f, Vector3.down, out hitInfo, 400f, LayerMask.GetMask("territoireVmap", "terrainSurvol")))
+				if (Physics.Raycast(base.gameObject.transform.position + offset + Vector3.up * 400f, Vector3.down, out hitInfo, 400f, LayerMask.GetMask("territoireVmap", "terrainSurvol")))
 				{
-					Debug.DrawLine(base.gameObject.transform.position + offset2 + Vector3.up * 400f, hitInfo.point, Color.green, 10f);
-					flag = false;
+					Debug.DrawLine(base.gameObject.transform.position + offset + Vector3.up * 400f, hitInfo.point, Color.green, 10f);
+					surfaceNonTrouvee = false;
 					targetPos = (Vector3)AstarPath.active.GetNearest(hitInfo.point).node.position;
 					Debug.Log("SURFACE HIT POINT from ABOVE" + targetPos);
 					break;
 				}
-				Debug.DrawLine(base.gameObject.transform.position + offset2 + Vector3.up * 400f, Vector3.down * 400f, Color.magenta, 7f);
+				Debug.DrawLine(base.gameObject.transform.position + offset + Vector3.up * 400f, Vector3.down * 400f, Color.magenta, 7f);
 			}
 		}
 		Tour tour = null;
-		if (flag)
+		if (surfaceNonTrouvee)
 		{
 			if (getTerritoire() == VarG.carthage)
 			{
@@ -2085,17 +2085,17 @@ public class LyokoGuide : LyokoElement
 			}
 			else
 			{
-				foreach (Tour listeTour in getTerritoire().listeTours)
+				foreach (Tour tourCandidate in getTerritoire().listeTours)
 				{
-					if (!listeTour.isActivatedBy("xana"))
+					if (!tourCandidate.isActivatedBy("xana"))
 					{
 						if (tour == null)
 						{
-							tour = listeTour;
+							tour = tourCandidate;
 						}
-						else if (Vector3.Distance(base.transform.position, listeTour.transform.position) < Vector3.Distance(base.transform.position, tour.transform.position))
+						else if (Vector3.Distance(base.transform.position, tourCandidate.transform.position) < Vector3.Distance(base.transform.position, tour.transform.position))
 						{
-							tour = listeTour;
+							tour = tourCandidate;
 						}
 					}
 				}
@@ -2119,9 +2119,9 @@ public class LyokoGuide : LyokoElement
 			Debug.Log(nom + " remonte à la surface");
 			Color32 color = currentLineColor;
 			color.a = 0;
-			Color2 val = new Color2(currentLineColor, currentLineColor);
-			Color2 val2 = new Color2(currentLineColor, color);
-			ShortcutExtensions.DOColor(lineR, val, val2, 0.4f);
+			Color2 couleursDebut = new Color2(currentLineColor, currentLineColor);
+			Color2 couleursFin = new Color2(currentLineColor, color);
+			ShortcutExtensions.DOColor(lineR, couleursDebut, couleursFin, 0.4f);
 			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, base.transform.localPosition + new Vector3(0f, 10f, 0f), 2f, false), new TweenCallback(() => remonter_surfaceEnd(direct, targetPos)));
 		}
 	}
@@ -2145,9 +2145,9 @@ public class LyokoGuide : LyokoElement
 			Mcarte.setBackOriginalPos2();
 			Color32 color = currentLineColor;
 			color.a = 0;
-			Color2 val = new Color2(color, color);
-			Color2 val2 = new Color2(currentLineColor, currentLineColor);
-			ShortcutExtensions.DOColor(lineR, val, val2, 0.4f);
+			Color2 couleursDebut = new Color2(color, color);
+			Color2 couleursFin = new Color2(currentLineColor, currentLineColor);
+			ShortcutExtensions.DOColor(lineR, couleursDebut, couleursFin, 0.4f);
 		}
 		Debug.Log(nom + " est remonté à la surface");
 	}
@@ -2177,11 +2177,11 @@ public class LyokoGuide : LyokoElement
 
 	public void changerTerritoireSuite(bool direct = false, bool utiliseTunnel = false)
 	{
-		bool flag = false;
+		bool etaitSuivi = false;
 		if (ActionsF.carteVirtuelle.camStrategicRTS.FollowTarget == base.transform)
 		{
 			ActionsF.carteVirtuelle.stopCentrage();
-			flag = true;
+			etaitSuivi = true;
 		}
 		Tour t = Tour.getByID(id_UNIV_tourEntrable);
 		debugLyokoGuide("changementTerritoirepart1 tourOrigine" + t.ID_universel);
@@ -2207,7 +2207,7 @@ public class LyokoGuide : LyokoElement
 				rvoController.Teleport(t.getPassage().transform.position + new Vector3(0f, -10f, 0f));
 			}
 		}
-		if (flag)
+		if (etaitSuivi)
 		{
 			if (camp == CampEnum.jeremie)
 			{
@@ -2295,11 +2295,11 @@ public class LyokoGuide : LyokoElement
 				if (!Application.isEditor)
 				{
 					string eventName = "desactivationTour";
-					Dictionary<string, object> dictionary = new Dictionary<string, object>();
-					dictionary.Add("tour_sector", (tour.ID_de_secteur + 1).ToString() + "_" + tour.getTerritoire().Nom);
-					dictionary.Add("territoire", tour.getTerritoire().Nom);
-					dictionary.Add("par", camp.ToString());
-					Analytics.CustomEvent(eventName, dictionary);
+					Dictionary<string, object> eventData = new Dictionary<string, object>();
+					eventData.Add("tour_sector", (tour.ID_de_secteur + 1).ToString() + "_" + tour.getTerritoire().Nom);
+					eventData.Add("territoire", tour.getTerritoire().Nom);
+					eventData.Add("par", camp.ToString());
+					Analytics.CustomEvent(eventName, eventData);
 				}
 				tour.desactiver("lyoko");
 			}
@@ -2341,28 +2341,28 @@ public class LyokoGuide : LyokoElement
 			}
 			else
 			{
-				int num = 1;
+				int nbMemeNom = 1;
 				if (nestedIN)
 				{
-					foreach (LyokoGuide item in nestedIN.nestedLG)
+					foreach (LyokoGuide membre in nestedIN.nestedLG)
 					{
-						if (item.nom == nom)
+						if (membre.nom == nom)
 						{
-							num++;
+							nbMemeNom++;
 						}
 					}
 				}
 				else if (nestedLG.Count > 0)
 				{
-					foreach (LyokoGuide item2 in nestedLG)
+					foreach (LyokoGuide membre in nestedLG)
 					{
-						if (item2.nom == nom)
+						if (membre.nom == nom)
 						{
-							num++;
+							nbMemeNom++;
 						}
 					}
 				}
-				SetApparence("red_" + num, "xana", "red", "symbole_" + nom);
+				SetApparence("red_" + nbMemeNom, "xana", "red", "symbole_" + nom);
 			}
 		}
 		else if (nom == "clone_aelita")
@@ -2480,12 +2480,12 @@ public class LyokoGuide : LyokoElement
 		return result;
 	}
 
-	public static int identifierGuide(string a)
+	public static int identifierGuide(string nomLG)
 	{
 		int result = 999;
 		for (int i = 0; i < liste.Count; i++)
 		{
-			if (getByID(i).nom == a)
+			if (getByID(i).nom == nomLG)
 			{
 				result = i;
 				break;
@@ -2494,14 +2494,14 @@ public class LyokoGuide : LyokoElement
 		return result;
 	}
 
-	public static LyokoGuide getByName(string a)
+	public static LyokoGuide getByName(string nomLG)
 	{
 		LyokoGuide result = null;
-		foreach (LyokoGuide item in liste)
+		foreach (LyokoGuide lg in liste)
 		{
-			if (item.nom == a)
+			if (lg.nom == nomLG)
 			{
-				result = item;
+				result = lg;
 				break;
 			}
 		}
@@ -2636,34 +2636,34 @@ public class LyokoGuide : LyokoElement
 	public static List<LyokoGuide> GetAllLgIn(Territoire territoireSearched = null, LgTypes ofType = LgTypes.LyokoGuerrier, LyokoGuide thisLGuide = null, bool noSameGroup = false)
 	{
 		List<LyokoGuide> list = new List<LyokoGuide>();
-		foreach (LyokoGuide item in liste)
+		foreach (LyokoGuide lg in liste)
 		{
-			if (item == thisLGuide)
+			if (lg == thisLGuide)
 			{
 				continue;
 			}
 			if (noSameGroup && (thisLGuide.nestedIN || thisLGuide.nestedLG.Count > 0))
 			{
-				if (thisLGuide.nestedIN != item && thisLGuide.nestedIN != item.nestedIN)
+				if (thisLGuide.nestedIN != lg && thisLGuide.nestedIN != lg.nestedIN)
 				{
-					bool flag = false;
-					foreach (LyokoGuide item2 in thisLGuide.nestedLG)
+					bool memeGroupe = false;
+					foreach (LyokoGuide membre in thisLGuide.nestedLG)
 					{
-						if (item2 == item)
+						if (membre == lg)
 						{
-							flag = true;
+							memeGroupe = true;
 						}
 					}
-					if (!flag && item.getTerritoire() == territoireSearched && item.lgType == ofType)
+					if (!memeGroupe && lg.getTerritoire() == territoireSearched && lg.lgType == ofType)
 					{
-						list.Add(item);
+						list.Add(lg);
 					}
 				}
 				continue;
 			}
-			if (item.getTerritoire() == territoireSearched && item != thisLGuide && item.lgType == ofType)
+			if (lg.getTerritoire() == territoireSearched && lg != thisLGuide && lg.lgType == ofType)
 			{
-				list.Add(item);
+				list.Add(lg);
 			}
 		}
 		return list;
@@ -2671,90 +2671,90 @@ public class LyokoGuide : LyokoElement
 
 	public static int getTotalLG_AttaquantDefendantTours(Territoire tSearch, CampEnum side)
 	{
-		int num = 0;
-		foreach (LyokoGuide item in liste)
+		int total = 0;
+		foreach (LyokoGuide lg in liste)
 		{
-			if (item.nestedIN == null && !item.recyclable && (item.attaquerTour || item.defendreTour) && item.getTerritoire() == tSearch && item.camp == side)
+			if (lg.nestedIN == null && !lg.recyclable && (lg.attaquerTour || lg.defendreTour) && lg.getTerritoire() == tSearch && lg.camp == side)
 			{
-				num = num + 1 + item.nestedLG.Count;
+				total = total + 1 + lg.nestedLG.Count;
 			}
 		}
-		return num;
+		return total;
 	}
 
 	public static int getTotalLG_AttaquantCoeur(int numTour, LgTypes lgT, CampEnum side)
 	{
-		int num = 0;
-		foreach (LyokoGuide item in liste)
+		int total = 0;
+		foreach (LyokoGuide lg in liste)
 		{
-			if (item.nestedIN == null && !item.recyclable && item.lgType == lgT && item.attaquerCoeur && item.camp == side)
+			if (lg.nestedIN == null && !lg.recyclable && lg.lgType == lgT && lg.attaquerCoeur && lg.camp == side)
 			{
-				num = num + 1 + item.nestedLG.Count;
+				total = total + 1 + lg.nestedLG.Count;
 			}
 		}
-		return num;
+		return total;
 	}
 
 	public static int getTotalLG_AttaquantTour(int numTour, LgTypes lgT, CampEnum side)
 	{
-		int num = 0;
-		foreach (LyokoGuide item in liste)
+		int total = 0;
+		foreach (LyokoGuide lg in liste)
 		{
-			if (item.nestedIN == null && !item.recyclable && item.lgType == lgT && item.attaquerTour && item.attaquerTourIDuniv == numTour && item.camp == side)
+			if (lg.nestedIN == null && !lg.recyclable && lg.lgType == lgT && lg.attaquerTour && lg.attaquerTourIDuniv == numTour && lg.camp == side)
 			{
-				num = num + 1 + item.nestedLG.Count;
+				total = total + 1 + lg.nestedLG.Count;
 			}
 		}
-		return num;
+		return total;
 	}
 
 	public static int getTotalLG_DefendantTour(int numTour, LgTypes lgT, CampEnum side)
 	{
-		int num = 0;
-		foreach (LyokoGuide item in liste)
+		int total = 0;
+		foreach (LyokoGuide lg in liste)
 		{
-			if (item.nestedIN == null && !item.recyclable && item.lgType == lgT && item.defendreTour && item.defendreTourIDuniv == numTour && item.camp == side)
+			if (lg.nestedIN == null && !lg.recyclable && lg.lgType == lgT && lg.defendreTour && lg.defendreTourIDuniv == numTour && lg.camp == side)
 			{
-				num = num + 1 + item.nestedLG.Count;
+				total = total + 1 + lg.nestedLG.Count;
 			}
 		}
-		return num;
+		return total;
 	}
 
 	public static int getTotalLGtype_OnSector(Territoire tSearch, LgTypes lgT)
 	{
-		int num = 0;
-		foreach (LyokoGuide item in liste)
+		int total = 0;
+		foreach (LyokoGuide lg in liste)
 		{
-			if (item.nestedIN == null && !item.recyclable && item.lgType == lgT && item.getTerritoire() == tSearch)
+			if (lg.nestedIN == null && !lg.recyclable && lg.lgType == lgT && lg.getTerritoire() == tSearch)
 			{
-				num = num + 1 + item.nestedLG.Count;
+				total = total + 1 + lg.nestedLG.Count;
 			}
 		}
-		return num;
+		return total;
 	}
 
 	public List<LyokoGuide> GetAllLgProx(LgTypes ofType)
 	{
 		List<LyokoGuide> list = new List<LyokoGuide>();
-		foreach (LyokoGuide item in listeEntitiesProx)
+		foreach (LyokoGuide lg in listeEntitiesProx)
 		{
-			if (item != this && item.lgType == ofType && !item.recyclable)
+			if (lg != this && lg.lgType == ofType && !lg.recyclable)
 			{
-				list.Add(item);
+				list.Add(lg);
 			}
 		}
 		return list;
 	}
 
-	public bool verifierAP(int a)
+	public bool verifierAP(int typeAttaque)
 	{
-		int aPcost_byIndex = VarG.difficultyAtk[VarG.difficultyLEVEL].getAPcost_byIndex(a);
+		int aPcost_byIndex = VarG.difficultyAtk[VarG.difficultyLEVEL].getAPcost_byIndex(typeAttaque);
 		if (AP - aPcost_byIndex >= 0)
 		{
 			if (en_combatEnCours)
 			{
-				currentCombatScene.typeCombatSelection = a;
+				currentCombatScene.typeCombatSelection = typeAttaque;
 				return true;
 			}
 			return false;
@@ -2762,11 +2762,11 @@ public class LyokoGuide : LyokoElement
 		return false;
 	}
 
-	public void ajouterAP(int a)
+	public void ajouterAP(int nbAP)
 	{
 		if (lgType == LgTypes.LyokoGuerrier && hasComCarte() && AP < 8)
 		{
-			AP += a;
+			AP += nbAP;
 			if (AP > 8)
 			{
 				AP = 8;
@@ -2775,9 +2775,9 @@ public class LyokoGuide : LyokoElement
 		}
 	}
 
-	public void soustraireAP(int a)
+	public void soustraireAP(int typeAttaque)
 	{
-		int aPcost_byIndex = VarG.difficultyAtk[VarG.difficultyLEVEL].getAPcost_byIndex(a);
+		int aPcost_byIndex = VarG.difficultyAtk[VarG.difficultyLEVEL].getAPcost_byIndex(typeAttaque);
 		AP -= aPcost_byIndex;
 	}
 
@@ -2806,9 +2806,9 @@ public class LyokoGuide : LyokoElement
 	public bool tourActiveProche()
 	{
 		bool result = false;
-		foreach (Tour listeToursActive in Tour.getListeToursActives())
+		foreach (Tour tour in Tour.getListeToursActives())
 		{
-			if (id_UNIV_tourEntrable == listeToursActive.ID_universel)
+			if (id_UNIV_tourEntrable == tour.ID_universel)
 			{
 				result = true;
 				break;
@@ -2817,37 +2817,37 @@ public class LyokoGuide : LyokoElement
 		return result;
 	}
 
-	public void setObjectif(LyokoElement a = null, bool alternatif = false)
+	public void setObjectif(LyokoElement cible = null, bool alternatif = false)
 	{
-		if (a != null)
+		if (cible != null)
 		{
 			if (nestedIN == null)
 			{
-				bool flag = false;
-				if (a.GetComponent<LyokoGuide>())
+				bool cibleValide = false;
+				if (cible.GetComponent<LyokoGuide>())
 				{
-					if (!a.GetComponent<LyokoGuide>().recyclable)
+					if (!cible.GetComponent<LyokoGuide>().recyclable)
 					{
-						flag = true;
+						cibleValide = true;
 					}
 				}
 				else
 				{
-					flag = true;
+					cibleValide = true;
 				}
-				if (flag)
+				if (cibleValide)
 				{
 					if (alternatif)
 					{
-						objectifAlternatif = a;
+						objectifAlternatif = cible;
 					}
 					else
 					{
-						objectif = a;
+						objectif = cible;
 					}
-					if (a)
+					if (cible)
 					{
-						AI.target = a.gameObject.transform;
+						AI.target = cible.gameObject.transform;
 					}
 					else
 					{

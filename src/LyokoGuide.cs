@@ -173,8 +173,7 @@ public class LyokoGuide : LyokoElement
 		if (debugLyokoGuideV)
 		{
 			string message = string.Empty;
-			object[] array = rest;
-			foreach (object element in array)
+			foreach (object element in rest)
 			{
 				message = message + element.ToString() + " ";
 			}
@@ -216,12 +215,11 @@ public class LyokoGuide : LyokoElement
 	{
 		if (!Application.isEditor)
 		{
-			string eventName = "createLyokoGuide";
 			Dictionary<string, object> eventData = new Dictionary<string, object>();
 			eventData.Add("nom", REF_string);
 			eventData.Add("territoire", CRD_Extract.getTerritoire().Nom);
 			eventData.Add("NBcopies", NBcopies);
-			Analytics.CustomEvent(eventName, eventData);
+			Analytics.CustomEvent("createLyokoGuide", eventData);
 		}
 		if (CRD_Extract.getTour() == null)
 		{
@@ -236,7 +234,6 @@ public class LyokoGuide : LyokoElement
 			}
 		}
 		RefLyokoLife refLyokoLife = RefLyokoLife.get(REF_string);
-		LyokoGuide lyokoGuide = null;
 		if (refLyokoLife.nom == "meduse")
 		{
 			VarG.meduseFonction.uniqueCree = true;
@@ -254,17 +251,15 @@ public class LyokoGuide : LyokoElement
 		}
 		if (listeRecyclable.Count >= 1)
 		{
-			LyokoGuide lyokoGuide2 = listeRecyclable[0];
-			lyokoGuide2.remplacer(REF_string, CRD_Extract, NBcopies);
-			lyokoGuide = lyokoGuide2;
-			return lyokoGuide;
+			LyokoGuide recycle = listeRecyclable[0];
+			recycle.remplacer(REF_string, CRD_Extract, NBcopies);
+			return recycle;
 		}
 		GameObject gameObject = Object.Instantiate(Resources.Load("Autres/LyokoGuidePrefab")) as GameObject;
 		LyokoGuide nouveauGuide = gameObject.GetComponent<LyokoGuide>();
 		OptimizationManager.LyokoGuideToOptim(nouveauGuide);
 		nouveauGuide.determiner(REF_string, CRD_Extract, NBcopies);
-		lyokoGuide = nouveauGuide;
-		return lyokoGuide;
+		return nouveauGuide;
 	}
 
 	public void remplacer(string REF_string, CRDManager CRD_Extract, int NBcopies = 0, bool autoLocateForLg = true)
@@ -617,8 +612,7 @@ public class LyokoGuide : LyokoElement
 		{
 			if (defendreTour || attaquerTour)
 			{
-				List<LyokoGuide> allLgProx = GetAllLgProx(LgTypes.Monstre);
-				foreach (LyokoGuide voisin in allLgProx)
+				foreach (LyokoGuide voisin in GetAllLgProx(LgTypes.Monstre))
 				{
 					if (this != voisin && voisin.camp == CampEnum.xana && !voisin.recyclable && nestedLG.Count == 0 && nestedLG.Count == 0 && voisin.nestedIN == null && !voisin.enChute && !voisin.en_combatEnCours && !voisin.isInTransition() && ((voisin.defendreTourIDuniv == defendreTourIDuniv && defendreTour && voisin.defendreTour) || (voisin.attaquerTourIDuniv == attaquerTourIDuniv && attaquerTour && voisin.attaquerTour)))
 					{
@@ -1287,8 +1281,7 @@ public class LyokoGuide : LyokoElement
 
 	public bool vehiculePossible(string a)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	public void annulerChute()
@@ -1588,8 +1581,7 @@ public class LyokoGuide : LyokoElement
 			ActionsF.carteVirtuelle.stopCentrageFor(base.gameObject);
 			if (hasComCarte())
 			{
-				int idCarte = ActionsComCarte.identifier(nom);
-				ActionsComCarte.getByID(idCarte).fermer();
+				ActionsComCarte.getByID(ActionsComCarte.identifier(nom)).fermer();
 			}
 			else
 			{
@@ -2294,12 +2286,11 @@ public class LyokoGuide : LyokoElement
 				MSG.aff2(nom + " " + MSG.getWord("adesactiver"));
 				if (!Application.isEditor)
 				{
-					string eventName = "desactivationTour";
 					Dictionary<string, object> eventData = new Dictionary<string, object>();
 					eventData.Add("tour_sector", (tour.ID_de_secteur + 1).ToString() + "_" + tour.getTerritoire().Nom);
 					eventData.Add("territoire", tour.getTerritoire().Nom);
 					eventData.Add("par", camp.ToString());
-					Analytics.CustomEvent(eventName, eventData);
+					Analytics.CustomEvent("desactivationTour", eventData);
 				}
 				tour.desactiver("lyoko");
 			}
@@ -2589,8 +2580,7 @@ public class LyokoGuide : LyokoElement
 
 	public bool isLG_accessibleInCarthage(LyokoGuide lgHeros)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	public void stopHarcelement()

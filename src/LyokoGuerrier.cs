@@ -51,14 +51,14 @@ public class LyokoGuerrier {
 		costumesNames.AddMany("SAISON3", "SAISON4");
 	}
 
-	public static void allCostumesTo(int a) {
-		LyokoGuerrier.costumeID = a;
+	public static void allCostumesTo(int id) {
+		LyokoGuerrier.costumeID = id;
 	}
 
 	public static string get_ADN_stateName(int type) {
-		List<string> a = new List<string>();
-		a.AddMany("", "", MSG.getWord("ADNstate_supersmoke"), MSG.getWord("ADNstate_poison"), MSG.getWord("ADNstate_gel"), MSG.getWord("ADNstate_confus"), MSG.getWord("ADNstate_triplicata"), MSG.getWord("state_inconscient"));
-		return a [type];
+		List<string> noms = new List<string>();
+		noms.AddMany("", "", MSG.getWord("ADNstate_supersmoke"), MSG.getWord("ADNstate_poison"), MSG.getWord("ADNstate_gel"), MSG.getWord("ADNstate_confus"), MSG.getWord("ADNstate_triplicata"), MSG.getWord("state_inconscient"));
+		return noms [type];
 	}
 
 
@@ -91,9 +91,9 @@ public class LyokoGuerrier {
 				acs.updateTimerFromLG();
 			}
 		}
-		foreach(ActionsCarteScann acs2 in ActionsCarteScann.listeDevirt) {
-			if (acs2.LGselect == this && acs2.isVisible()) {
-				acs2.updateTimerFromLG();
+		foreach(ActionsCarteScann acs in ActionsCarteScann.listeDevirt) {
+			if (acs.LGselect == this && acs.isVisible()) {
+				acs.updateTimerFromLG();
 			}
 		}
 	}
@@ -445,14 +445,14 @@ public class LyokoGuerrier {
 	}
 
 	public int getGuideID() {
-		int out1 = 999;
+		int id = 999;
 		for(int i=0;i<LyokoGuide.liste.Count;i++) {
 			if(LyokoGuide.getByID(i).nom == this.nom) {
-				out1 = i;
+				id = i;
 				break;
 			}
 		}
-		return out1;
+		return id;
 	}
 
 	public void incrementAttaqueSpeciale() {
@@ -607,18 +607,18 @@ public class LyokoGuerrier {
 	}
 
 	public void scanner() {// met le guerrier dans la liste des guerrier scannez
-		int a = 0;
+		int i = 0;
 		if(VarG.scannliste.Count > 0) {
 			foreach(string s in VarG.scannliste) {
 				if(s == "") {
-					VarG.scannliste[a] = this.nom;
+					VarG.scannliste[i] = this.nom;
 					break;
 				}
-				if(a < 3) {
+				if(i < 3) {
 					VarG.scannliste.AddMany(this.nom);
 					break;
 				}
-				a++;
+				i++;
 			}
 		} else {
 			VarG.scannliste.AddMany(this.nom);
@@ -712,14 +712,14 @@ public class LyokoGuerrier {
 	}
 
 	public static LyokoGuerrier getByName(string nomLG) {
-		LyokoGuerrier out1 = null;
-		foreach(LyokoGuerrier a in LyokoGuerrier.liste) {
-			if(a.nom == nomLG) {
-				out1 = a;
+		LyokoGuerrier resultat = null;
+		foreach(LyokoGuerrier lg in LyokoGuerrier.liste) {
+			if(lg.nom == nomLG) {
+				resultat = lg;
 				break;
 			}
 		}
-		return out1;
+		return resultat;
 	}
 	
 	public static bool isLyokoGuerrier(string nomLG) {

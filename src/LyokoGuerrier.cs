@@ -631,8 +631,7 @@ public class LyokoGuerrier {
 				b = -1;//la liste retriee, on la reprend du debut
 			}
 		}
-		int scanernd = ActionsF.scanners.return_scannerid(this.nom);
-		Scanner.getScanner(scanernd).activer_scann(this.nom);
+		Scanner.getScanner(ActionsF.scanners.return_scannerid(this.nom)).activer_scann(this.nom);
 	}
 
 	public void getOutScanList() {// plus scanner

@@ -655,7 +655,7 @@ public class LyokoGuide : LyokoElement
 				{
 					continue;
 				}
-				if ((int)Vector3.Distance(base.transform.position, cible.transform.position) < 600)
+				if ((int)Vector3.Distance(transform.position, cible.transform.position) < 600)
 				{
 					if (((nom == "megatank" || nom == "tarentule") && nestedLG.Count >= 1) || ((nom == "manta" || nom == "krabe" || nom == "block") && nestedLG.Count >= 2) || ((nom == "frolion" || nom == "kankrelat" || nom == "rampant") && nestedLG.Count >= 3))
 					{
@@ -800,7 +800,7 @@ public class LyokoGuide : LyokoElement
 			bool tourProche = false;
 			foreach (Tour tour in getTerritoire().listeTours)
 			{
-				if (Vector3.Distance(base.transform.position, tour.transform.position) < 25f)
+				if (Vector3.Distance(transform.position, tour.transform.position) < 25f)
 				{
 					id_UNIV_tourEntrable = tour.ID_universel;
 					saveIDtourTemp = id_UNIV_tourEntrable;
@@ -824,7 +824,7 @@ public class LyokoGuide : LyokoElement
 						listeEntitiesProx.Remove(autre);
 						continue;
 					}
-					if (!listeEntitiesProx.Contains(autre) && Vector3.Distance(base.transform.position, autre.transform.position) < 12f)
+					if (!listeEntitiesProx.Contains(autre) && Vector3.Distance(transform.position, autre.transform.position) < 12f)
 					{
 						listeEntitiesProx.Add(autre);
 					}
@@ -832,14 +832,14 @@ public class LyokoGuide : LyokoElement
 					{
 						continue;
 					}
-					if (Vector3.Distance(base.transform.position, autre.transform.position) <= 12f)
+					if (Vector3.Distance(transform.position, autre.transform.position) <= 12f)
 					{
 						if (camp != CampEnum.xana && autre.camp == CampEnum.xana && !en_combatEnCours && !(autre.nestedIN != null))
 						{
 							bool horsZoneCombat = true;
 							foreach (ActionsCombat combat in ActionsCombat.liste)
 							{
-								if (!combat.recyclable && Vector3.Distance(base.transform.position, combat.graph.battleZone.transform.position) < combat.graph.battleZone.transform.localScale.x)
+								if (!combat.recyclable && Vector3.Distance(transform.position, combat.graph.battleZone.transform.position) < combat.graph.battleZone.transform.localScale.x)
 								{
 									horsZoneCombat = false;
 									break;
@@ -882,7 +882,7 @@ public class LyokoGuide : LyokoElement
 					{
 						foreach (ActionsCombat combat in ActionsCombat.liste)
 						{
-							if (!combat.recyclable && Vector3.Distance(base.transform.position, combat.graph.battleZone.transform.position) < combat.graph.battleZone.transform.localScale.x)
+							if (!combat.recyclable && Vector3.Distance(transform.position, combat.graph.battleZone.transform.position) < combat.graph.battleZone.transform.localScale.x)
 							{
 								Debug.Log(nom + " en_combatEnCours " + en_combatEnCours);
 								combat.graph.combatScene.addBattleGuide(this, true);
@@ -901,7 +901,7 @@ public class LyokoGuide : LyokoElement
 		{
 			if (lgType == LgTypes.LyokoGuerrier)
 			{
-				if (Physics.Raycast(base.gameObject.transform.position + Vector3.up * 50f, Vector3.down, 200f, LayerMask.GetMask("territoireVmap", "terrainFix")))
+				if (Physics.Raycast(gameObject.transform.position + Vector3.up * 50f, Vector3.down, 200f, LayerMask.GetMask("territoireVmap", "terrainFix")))
 				{
 					if (chuteBlipFX.activeSelf)
 					{
@@ -929,7 +929,7 @@ public class LyokoGuide : LyokoElement
 		{
 			if (base.transform.localPosition.y < getTerritoire().mer.transform.localPosition.y)
 			{
-				Debug.Log("transform.localPosition.y " + base.transform.localPosition.y);
+				Debug.Log("transform.localPosition.y " + transform.localPosition.y);
 				Debug.Log("territoire.mer.transform.localPosition.y " + getTerritoire().mer.transform.localPosition.y);
 				rvoController.gravity = false;
 				Debug.Log("lyokoGuide > dévirtualisation par Chute" + graph.gameObject.layer);
@@ -2057,15 +2057,15 @@ public class LyokoGuide : LyokoElement
 		{
 			foreach (Vector3 offset in BackToSurfaceTargetConfig.offsetList)
 			{
-				if (Physics.Raycast(base.gameObject.transform.position + offset + Vector3.up * 400f, Vector3.down, out hitInfo, 400f, LayerMask.GetMask("territoireVmap", "terrainSurvol")))
+				if (Physics.Raycast(gameObject.transform.position + offset + Vector3.up * 400f, Vector3.down, out hitInfo, 400f, LayerMask.GetMask("territoireVmap", "terrainSurvol")))
 				{
-					Debug.DrawLine(base.gameObject.transform.position + offset + Vector3.up * 400f, hitInfo.point, Color.green, 10f);
+					Debug.DrawLine(gameObject.transform.position + offset + Vector3.up * 400f, hitInfo.point, Color.green, 10f);
 					surfaceNonTrouvee = false;
 					targetPos = (Vector3)AstarPath.active.GetNearest(hitInfo.point).node.position;
 					Debug.Log("SURFACE HIT POINT from ABOVE" + targetPos);
 					break;
 				}
-				Debug.DrawLine(base.gameObject.transform.position + offset + Vector3.up * 400f, Vector3.down * 400f, Color.magenta, 7f);
+				Debug.DrawLine(gameObject.transform.position + offset + Vector3.up * 400f, Vector3.down * 400f, Color.magenta, 7f);
 			}
 		}
 		Tour tour = null;
@@ -2085,7 +2085,7 @@ public class LyokoGuide : LyokoElement
 						{
 							tour = tourCandidate;
 						}
-						else if (Vector3.Distance(base.transform.position, tourCandidate.transform.position) < Vector3.Distance(base.transform.position, tour.transform.position))
+						else if (Vector3.Distance(transform.position, tourCandidate.transform.position) < Vector3.Distance(transform.position, tour.transform.position))
 						{
 							tour = tourCandidate;
 						}
@@ -2170,7 +2170,7 @@ public class LyokoGuide : LyokoElement
 	public void changerTerritoireSuite(bool direct = false, bool utiliseTunnel = false)
 	{
 		bool etaitSuivi = false;
-		if (ActionsF.carteVirtuelle.camStrategicRTS.FollowTarget == base.transform)
+		if (ActionsF.carteVirtuelle.camStrategicRTS.FollowTarget == transform)
 		{
 			ActionsF.carteVirtuelle.stopCentrage();
 			etaitSuivi = true;

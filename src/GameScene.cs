@@ -614,17 +614,17 @@ public class GameScene : MonoBehaviour
     public static void tagAerianPathsSuite()
     {
         Debug.Log("TAG_aerianPathsSuite");
-        Vector3 v3 = Vector3.zero;
+        Vector3 position = Vector3.zero;
         int total = 0;
         foreach (RecastGraph graph in AstarPath.active.astarData.FindGraphsOfType(typeof(RecastGraph)))
         {
             
            graph.GetNodes(node =>
            {
-               v3 = (Vector3)node.position;
+               position = (Vector3)node.position;
                
               RaycastHit hit;
-               if (Physics.Raycast(v3 + Vector3.up * 5f,Vector3.down,out hit, 10f, LayerMask.GetMask("territoireVmap")))
+               if (Physics.Raycast(position + Vector3.up * 5f,Vector3.down,out hit, 10f, LayerMask.GetMask("territoireVmap")))
                {
                    node.Tag = 0;
                }

@@ -172,13 +172,12 @@ public class LyokoGuide : LyokoElement
 	{
 		if (debugLyokoGuideV)
 		{
-			string text = string.Empty;
-			object[] array = rest;
-			foreach (object obj in array)
+			string message = string.Empty;
+			foreach (object element in rest)
 			{
-				text = text + obj.ToString() + " ";
+				message = message + element.ToString() + " ";
 			}
-			Debug.Log((object)("--LGuide--" + nom + ":" + text));
+			Debug.Log("--LGuide--" + nom + ":" + message);
 		}
 	}
 
@@ -203,9 +202,9 @@ public class LyokoGuide : LyokoElement
 		return currentCombatScene;
 	}
 
-	public static LyokoGuide getByID(int a)
+	public static LyokoGuide getByID(int id)
 	{
-		return liste[a];
+		return liste[id];
 	}
 
 	public void Update()
@@ -216,27 +215,25 @@ public class LyokoGuide : LyokoElement
 	{
 		if (!Application.isEditor)
 		{
-			string eventName = "createLyokoGuide";
-			Dictionary<string, object> dictionary = new Dictionary<string, object>();
-			dictionary.Add("nom", REF_string);
-			dictionary.Add("territoire", CRD_Extract.getTerritoire().Nom);
-			dictionary.Add("NBcopies", NBcopies);
-			Analytics.CustomEvent(eventName, (IDictionary<string, object>)dictionary);
+			Dictionary<string, object> eventData = new Dictionary<string, object>();
+			eventData.Add("nom", REF_string);
+			eventData.Add("territoire", CRD_Extract.getTerritoire().Nom);
+			eventData.Add("NBcopies", NBcopies);
+			Analytics.CustomEvent("createLyokoGuide", eventData);
 		}
-		if ((Object)CRD_Extract.getTour() == (Object)null)
+		if (CRD_Extract.getTour() == null)
 		{
-			foreach (Tour listeTour in CRD_Extract.getTerritoire().listeTours)
+			foreach (Tour tour in CRD_Extract.getTerritoire().listeTours)
 			{
-				if (listeTour.isCollidingWith(CRD_Extract.getXYZvirt()))
+				if (tour.isCollidingWith(CRD_Extract.getXYZvirt()))
 				{
-					CRD_Extract = CRDManager.c(CRD_Extract.getTerritoire(), listeTour.ID_de_secteur + 1);
-					Debug.Log((object)("create " + REF_string + ": erreur le perso arrive dans la tour, coordonnées redirigées à l'exterieur de la tour"));
+					CRD_Extract = CRDManager.c(CRD_Extract.getTerritoire(), tour.ID_de_secteur + 1);
+					Debug.Log("create " + REF_string + ": erreur le perso arrive dans la tour, coordonnées redirigées à l'exterieur de la tour");
 					break;
 				}
 			}
 		}
 		RefLyokoLife refLyokoLife = RefLyokoLife.get(REF_string);
-		LyokoGuide lyokoGuide = null;
 		if (refLyokoLife.nom == "meduse")
 		{
 			VarG.meduseFonction.uniqueCree = true;
@@ -254,17 +251,15 @@ public class LyokoGuide : LyokoElement
 		}
 		if (listeRecyclable.Count >= 1)
 		{
-			LyokoGuide lyokoGuide2 = listeRecyclable[0];
-			lyokoGuide2.remplacer(REF_string, CRD_Extract, NBcopies);
-			lyokoGuide = lyokoGuide2;
-			return lyokoGuide;
+			LyokoGuide recycle = listeRecyclable[0];
+			recycle.remplacer(REF_string, CRD_Extract, NBcopies);
+			return recycle;
 		}
 		GameObject gameObject = Object.Instantiate(Resources.Load("Autres/LyokoGuidePrefab")) as GameObject;
-		LyokoGuide component = gameObject.GetComponent<LyokoGuide>();
-		OptimizationManager.LyokoGuideToOptim(component);
-		component.determiner(REF_string, CRD_Extract, NBcopies);
-		lyokoGuide = component;
-		return lyokoGuide;
+		LyokoGuide nouveauGuide = gameObject.GetComponent<LyokoGuide>();
+		OptimizationManager.LyokoGuideToOptim(nouveauGuide);
+		nouveauGuide.determiner(REF_string, CRD_Extract, NBcopies);
+		return nouveauGuide;
 	}
 
 	public void remplacer(string REF_string, CRDManager CRD_Extract, int NBcopies = 0, bool autoLocateForLg = true)
@@ -274,44 +269,44 @@ public class LyokoGuide : LyokoElement
 
 	public Vector3 getCrdToVirt()
 	{
-		LyokoGuide component = GetComponent<LyokoGuide>();
-		if ((bool)(Object)nestedIN)
+		LyokoGuide carrier = GetComponent<LyokoGuide>();
+		if (nestedIN)
 		{
-			component = nestedIN;
+			carrier = nestedIN;
 		}
 		RaycastHit hitInfo = default(RaycastHit);
-		Vector3 zero = Vector3.zero;
-		bool flag = true;
+		Vector3 crdVirt = Vector3.zero;
+		bool placeFree = true;
 		foreach (Vector3 offset in VirtTargetConfig.offsetList)
 		{
 			if (Physics.Raycast(base.gameObject.transform.position + offset + Vector3.up * 5f, Vector3.down, out hitInfo, 50f, LayerMask.GetMask("territoireVmap", "terrainSurvol")))
 			{
 				Debug.DrawLine(base.gameObject.transform.position + offset + Vector3.up * 5f, hitInfo.point, Color.green, 10f);
-				flag = true;
-				foreach (LyokoGuide item in liste)
+				placeFree = true;
+				foreach (LyokoGuide lg in liste)
 				{
-					if (!item.recyclable && (Object)item.getTerritoire() == (Object)getTerritoire())
+					if (!lg.recyclable && lg.getTerritoire() == getTerritoire())
 					{
-						if ((int)Vector3.Distance(hitInfo.point, item.transform.position) < 2)
+						if ((int)Vector3.Distance(hitInfo.point, lg.transform.position) < 2)
 						{
-							flag = false;
+							placeFree = false;
 							break;
 						}
-						if ((int)Vector3.Distance(hitInfo.point - LyokoGuide.virtOffset, item.transform.position) < 2)
+						if ((int)Vector3.Distance(hitInfo.point - LyokoGuide.virtOffset, lg.transform.position) < 2)
 						{
-							flag = false;
+							placeFree = false;
 							break;
 						}
-						if ((int)Vector3.Distance(hitInfo.point + LyokoGuide.virtOffset, item.transform.position) < 2)
+						if ((int)Vector3.Distance(hitInfo.point + LyokoGuide.virtOffset, lg.transform.position) < 2)
 						{
-							flag = false;
+							placeFree = false;
 							break;
 						}
 					}
 				}
-				if (flag)
+				if (placeFree)
 				{
-					zero = getTerritoire().transform.InverseTransformPoint(hitInfo.point);
+					crdVirt = getTerritoire().transform.InverseTransformPoint(hitInfo.point);
 					break;
 				}
 			}
@@ -320,44 +315,44 @@ public class LyokoGuide : LyokoElement
 				Debug.DrawLine(base.gameObject.transform.position + offset + Vector3.up * 5f, Vector3.down * 50f, Color.grey, 7f);
 			}
 		}
-		if (!flag)
+		if (!placeFree)
 		{
-			bool flag2 = true;
+			bool outsideNoVirt = true;
 			for (int i = 0; i < 1000; i++)
 			{
-				flag2 = true;
-				zero = new Vector3((float)Mathf.FloorToInt((float)Random.Range(-400, 400)), 0f, (float)Mathf.FloorToInt((float)Random.Range(-250, 250)));
-				foreach (Tour listeTour in getTerritoire().listeTours)
+				outsideNoVirt = true;
+				crdVirt = new Vector3(Mathf.FloorToInt(Random.Range(-400, 400)), 0f, Mathf.FloorToInt(Random.Range(-250, 250)));
+				foreach (Tour tour in getTerritoire().listeTours)
 				{
-					if (listeTour.isActivatedBy("xana") && listeTour.isInNoVirt(getTerritoire().transform.TransformPoint(zero)))
+					if (tour.isActivatedBy("xana") && tour.isInNoVirt(getTerritoire().transform.TransformPoint(crdVirt)))
 					{
-						flag2 = false;
+						outsideNoVirt = false;
 						break;
 					}
 				}
-				if (flag2)
+				if (outsideNoVirt)
 				{
-					Debug.Log((object)("randomVirt found after " + i + " attempts"));
+					Debug.Log("randomVirt found after " + i + " attempts");
 					break;
 				}
 			}
-			zero += Vector3.up * 400f;
+			crdVirt += Vector3.up * 400f;
 		}
-		Debug.DrawLine(component.gameObject.transform.position + Vector3.up * 30f, getTerritoire().transform.TransformPoint(zero), Color.red, 5f);
-		foreach (Tour listeTour2 in component.getTerritoire().listeTours)
+		Debug.DrawLine(carrier.gameObject.transform.position + Vector3.up * 30f, getTerritoire().transform.TransformPoint(crdVirt), Color.red, 5f);
+		foreach (Tour tour in carrier.getTerritoire().listeTours)
 		{
-			if (listeTour2.isCollidingWith(component.transform))
+			if (tour.isCollidingWith(carrier.transform))
 			{
-				zero = listeTour2.getCrdToVirt();
+				crdVirt = tour.getCrdToVirt();
 				break;
 			}
 		}
-		return zero;
+		return crdVirt;
 	}
 
 	public Vector3 getPosToVirt()
 	{
-		if ((bool)(Object)nestedIN)
+		if (nestedIN)
 		{
 			return nestedIN.graph.transform.localPosition;
 		}
@@ -367,7 +362,7 @@ public class LyokoGuide : LyokoElement
 	private void determiner(string REF_string, CRDManager CRD_Extract, int NBcopies = 0, bool autoLocateForLg = true)
 	{
 		enCreationDestruction = true;
-		if ((bool)(Object)Mcarte)
+		if (Mcarte)
 		{
 			Mcarte.gameObject.transform.rotation = Quaternion.identity;
 		}
@@ -424,7 +419,7 @@ public class LyokoGuide : LyokoElement
 				}
 			}
 			VarG.virtliste.Add(nom);
-			if ((Object)refLyokoLife.UHD != (Object)null)
+			if (refLyokoLife.UHD != null)
 			{
 				refLyokoLife.add3D_UHD(this);
 			}
@@ -450,7 +445,7 @@ public class LyokoGuide : LyokoElement
 		}
 		liste.Add(this);
 		AI.speed = refLyokoLife.vitesse;
-		Debug.Log((object)("create " + nom + " " + CRD_Extract.getXYZloc() + " " + CRD_Extract.getXYZvirt() + " " + getTerritoire().transform.TransformPoint(CRD_Extract.getXYZvirt())));
+		Debug.Log("create " + nom + " " + CRD_Extract.getXYZloc() + " " + CRD_Extract.getXYZvirt() + " " + getTerritoire().transform.TransformPoint(CRD_Extract.getXYZvirt()));
 		if (lgType == LgTypes.Overv)
 		{
 			rvoController.vol = true;
@@ -477,23 +472,23 @@ public class LyokoGuide : LyokoElement
 		base.name = "lyokoGuide_" + nom;
 		for (int i = 0; i < NBcopies; i++)
 		{
-			LyokoGuide lyokoGuide = create(nom, CRD_Extract);
-			Grouping.grouper(this, lyokoGuide);
+			LyokoGuide copie = create(nom, CRD_Extract);
+			Grouping.grouper(this, copie);
 		}
 		StartCoroutine("CoroutineAnimApparition");
-		int num = 0;
+		int nbMonstres = 0;
 		if (camp == CampEnum.xana)
 		{
-			foreach (LyokoGuide item in liste)
+			foreach (LyokoGuide lg in liste)
 			{
-				if (!item.recyclable && (Object)item.getTerritoire() == (Object)CRD_Extract.getTerritoire() && item.camp == CampEnum.xana)
+				if (!lg.recyclable && lg.getTerritoire() == CRD_Extract.getTerritoire() && lg.camp == CampEnum.xana)
 				{
-					num++;
+					nbMonstres++;
 				}
 			}
-			if (num > 6)
+			if (nbMonstres > 6)
 			{
-				Debug.LogError((object)("Nombre max de monstre par territoire surpassé! ajoute malgré tout : " + nom + ", territoire : " + getTerritoire().Nom));
+				Debug.LogError("Nombre max de monstre par territoire surpassé! ajoute malgré tout : " + nom + ", territoire : " + getTerritoire().Nom);
 			}
 		}
 		else if (camp == CampEnum.jeremie && lgType == LgTypes.LyokoGuerrier)
@@ -509,7 +504,7 @@ public class LyokoGuide : LyokoElement
 
 	public void enableRVO()
 	{
-		if ((Object)nestedIN == (Object)null && !(bool)(Object)_currentVehicule)
+		if (nestedIN == null && !_currentVehicule)
 		{
 			rvoController.enabled = true;
 		}
@@ -613,21 +608,20 @@ public class LyokoGuide : LyokoElement
 
 	public void checkHarcelement()
 	{
-		if (camp == CampEnum.xana && !recyclable && (Object)nestedIN == (Object)null && !enChute && !en_combatEnCours && !isInTransition())
+		if (camp == CampEnum.xana && !recyclable && nestedIN == null && !enChute && !en_combatEnCours && !isInTransition())
 		{
 			if (defendreTour || attaquerTour)
 			{
-				List<LyokoGuide> allLgProx = GetAllLgProx(LgTypes.Monstre);
-				foreach (LyokoGuide item in allLgProx)
+				foreach (LyokoGuide voisin in GetAllLgProx(LgTypes.Monstre))
 				{
-					if (this != item && item.camp == CampEnum.xana && !item.recyclable && nestedLG.Count == 0 && nestedLG.Count == 0 && item.nestedIN == null && !item.enChute && !item.en_combatEnCours && !item.isInTransition() && ((item.defendreTourIDuniv == defendreTourIDuniv && defendreTour && item.defendreTour) || (item.attaquerTourIDuniv == attaquerTourIDuniv && attaquerTour && item.attaquerTour)))
+					if (this != voisin && voisin.camp == CampEnum.xana && !voisin.recyclable && nestedLG.Count == 0 && nestedLG.Count == 0 && voisin.nestedIN == null && !voisin.enChute && !voisin.en_combatEnCours && !voisin.isInTransition() && ((voisin.defendreTourIDuniv == defendreTourIDuniv && defendreTour && voisin.defendreTour) || (voisin.attaquerTourIDuniv == attaquerTourIDuniv && attaquerTour && voisin.attaquerTour)))
 					{
-						Grouping.grouper(this, item);
+						Grouping.grouper(this, voisin);
 					}
 				}
 			}
 		}
-		if (!(camp == CampEnum.xana) || !(!recyclable) || (Object)nestedIN != (Object)null || enChute || en_combatEnCours || isInTransition())
+		if (!(camp == CampEnum.xana) || !(!recyclable) || nestedIN != null || enChute || en_combatEnCours || isInTransition())
 		{
 			return;
 		}
@@ -636,7 +630,7 @@ public class LyokoGuide : LyokoElement
 			if (LyokoGuerrier.getByName(harcelerWhichLG).isVirt())
 			{
 				LyokoGuide guide = LyokoGuerrier.getByName(harcelerWhichLG).getGuide();
-				if (guide.camp == camp || (Object)guide.territoire != (Object)territoire)
+				if (guide.camp == camp || guide.territoire != territoire)
 				{
 					debugLyokoGuide(nom, "arrete d'harceler", harcelerWhichLG);
 					stopHarcelement();
@@ -650,37 +644,37 @@ public class LyokoGuide : LyokoElement
 		}
 		if ((attaquerTour || defendreTour) && !isMeduseGardienOccuper() && !(nom == "kolosse"))
 		{
-			foreach (LyokoGuerrier item2 in LyokoGuerrier.liste)
+			foreach (LyokoGuerrier guerrier in LyokoGuerrier.liste)
 			{
-				if (!item2.isVirt() || item2.isInconscient() || item2.controleXana)
+				if (!guerrier.isVirt() || guerrier.isInconscient() || guerrier.controleXana)
 				{
 					continue;
 				}
-				LyokoGuide guide2 = item2.getGuide();
-				if (guide2.paralysie || guide2.enChute || !((Object)getTerritoire() == (Object)guide2.getTerritoire()))
+				LyokoGuide cible = guerrier.getGuide();
+				if (cible.paralysie || cible.enChute || !(getTerritoire() == cible.getTerritoire()))
 				{
 					continue;
 				}
-				if ((int)Vector3.Distance(base.transform.position, guide2.transform.position) < 600)
+				if ((int)Vector3.Distance(transform.position, cible.transform.position) < 600)
 				{
 					if (((nom == "megatank" || nom == "tarentule") && nestedLG.Count >= 1) || ((nom == "manta" || nom == "krabe" || nom == "block") && nestedLG.Count >= 2) || ((nom == "frolion" || nom == "kankrelat" || nom == "rampant") && nestedLG.Count >= 3))
 					{
 						if (nestedLG.Count >= 3)
 						{
-							LyokoGuide lyokoGuide = nestedLG[0];
-							LyokoGuide lyokoGuide2 = nestedLG[1];
-							Grouping.degrouper(lyokoGuide);
-							Grouping.degrouper(lyokoGuide2);
-							Grouping.grouper(lyokoGuide, lyokoGuide2);
+							LyokoGuide premier = nestedLG[0];
+							LyokoGuide second = nestedLG[1];
+							Grouping.degrouper(premier);
+							Grouping.degrouper(second);
+							Grouping.grouper(premier, second);
 							debugLyokoGuide("degroupage et regroupage réussi en 2/2");
-							lyokoGuide.ordonnerHarcelement(guide2.nom);
+							premier.ordonnerHarcelement(cible.nom);
 						}
 						else
 						{
-							LyokoGuide lyokoGuide3 = nestedLG[0];
-							Grouping.degrouper(lyokoGuide3);
+							LyokoGuide membre = nestedLG[0];
+							Grouping.degrouper(membre);
 							debugLyokoGuide("degroupage réussi! un monstre qui se trouvait dans un groupe attaquant ou défendant une tour s'est dégrouper pour attaquer un LG proche");
-							lyokoGuide3.ordonnerHarcelement(guide2.nom);
+							membre.ordonnerHarcelement(cible.nom);
 						}
 					}
 				}
@@ -694,39 +688,39 @@ public class LyokoGuide : LyokoElement
 		{
 			return;
 		}
-		List<LyokoGuide> list = new List<LyokoGuide>();
-		foreach (LyokoGuerrier item3 in LyokoGuerrier.liste)
+		List<LyokoGuide> cibles = new List<LyokoGuide>();
+		foreach (LyokoGuerrier guerrier in LyokoGuerrier.liste)
 		{
-			if (item3.isVirt() && !item3.getGuide().paralysie && !item3.controleXana && !item3.isInconscient() && !item3.getGuide().en_combatEnCours && !item3.getGuide().enChute && (Object)getTerritoire() == (Object)item3.getGuide().getTerritoire() && !(Vector3.Distance(Tour.getByID(defendreTourIDuniv).transform.position, item3.getGuide().transform.position) > 50f))
+			if (guerrier.isVirt() && !guerrier.getGuide().paralysie && !guerrier.controleXana && !guerrier.isInconscient() && !guerrier.getGuide().en_combatEnCours && !guerrier.getGuide().enChute && getTerritoire() == guerrier.getGuide().getTerritoire() && !(Vector3.Distance(Tour.getByID(defendreTourIDuniv).transform.position, guerrier.getGuide().transform.position) > 50f))
 			{
-				if (item3.nom == "aelita")
+				if (guerrier.nom == "aelita")
 				{
-					list.Clear();
-					list.Add(item3.getGuide());
+					cibles.Clear();
+					cibles.Add(guerrier.getGuide());
 					break;
 				}
-				list.Add(item3.getGuide());
+				cibles.Add(guerrier.getGuide());
 			}
 		}
-		if (list.Count <= 0)
+		if (cibles.Count <= 0)
 		{
 			return;
 		}
-		for (int j = 0; j < list.Count; j++)
+		for (int j = 0; j < cibles.Count; j++)
 		{
-			bool flag = false;
-			foreach (LyokoGuide item4 in liste)
+			bool dejaHarcele = false;
+			foreach (LyokoGuide lg in liste)
 			{
-				if (item4.harcelerWhichLG == list[j].nom)
+				if (lg.harcelerWhichLG == cibles[j].nom)
 				{
-					flag = true;
+					dejaHarcele = true;
 					debugLyokoGuide("LG enought harcelement > pas besoin d'un groupe de défenseurs de tours qui se détacherait");
 					break;
 				}
 			}
-			if (!flag)
+			if (!dejaHarcele)
 			{
-				ordonnerHarcelement(list[j]);
+				ordonnerHarcelement(cibles[j]);
 			}
 		}
 	}
@@ -795,103 +789,103 @@ public class LyokoGuide : LyokoElement
 			}
 			if (listeEntitiesProx.Count > 0)
 			{
-				for (int num = listeEntitiesProx.Count - 1; num >= 0; num--)
+				for (int i = listeEntitiesProx.Count - 1; i >= 0; i--)
 				{
-					if ((bool)(Object)listeEntitiesProx[num] && listeEntitiesProx[num].recyclable)
+					if (listeEntitiesProx[i] && listeEntitiesProx[i].recyclable)
 					{
-						listeEntitiesProx.Remove(listeEntitiesProx[num]);
+						listeEntitiesProx.Remove(listeEntitiesProx[i]);
 					}
 				}
 			}
-			bool flag = false;
-			foreach (Tour listeTour in getTerritoire().listeTours)
+			bool tourProche = false;
+			foreach (Tour tour in getTerritoire().listeTours)
 			{
-				if (Vector3.Distance(base.transform.position, listeTour.transform.position) < 25f)
+				if (Vector3.Distance(transform.position, tour.transform.position) < 25f)
 				{
-					id_UNIV_tourEntrable = listeTour.ID_universel;
+					id_UNIV_tourEntrable = tour.ID_universel;
 					saveIDtourTemp = id_UNIV_tourEntrable;
-					flag = true;
+					tourProche = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!tourProche)
 			{
 				id_UNIV_tourEntrable = -1;
 				saveIDtourTemp = -1;
 			}
-			if ((Object)nestedIN == (Object)null || isVehicule() || camp == CampEnum.xana)
+			if (nestedIN == null || isVehicule() || camp == CampEnum.xana)
 			{
-				bool flag2 = false;
-				for (int num2 = 0; num2 < liste.Count; num2++)
+				bool collisionMonstre = false;
+				for (int i = 0; i < liste.Count; i++)
 				{
-					LyokoGuide lyokoGuide = liste[num2];
-					if (!(this != lyokoGuide) || lyokoGuide.recyclable || !((Object)lyokoGuide.getTerritoire() == (Object)getTerritoire()))
+					LyokoGuide autre = liste[i];
+					if (!(this != autre) || autre.recyclable || !(autre.getTerritoire() == getTerritoire()))
 					{
-						listeEntitiesProx.Remove(lyokoGuide);
+						listeEntitiesProx.Remove(autre);
 						continue;
 					}
-					if (!listeEntitiesProx.Contains(lyokoGuide) && Vector3.Distance(base.transform.position, lyokoGuide.transform.position) < 12f)
+					if (!listeEntitiesProx.Contains(autre) && Vector3.Distance(transform.position, autre.transform.position) < 12f)
 					{
-						listeEntitiesProx.Add(lyokoGuide);
+						listeEntitiesProx.Add(autre);
 					}
-					if (!listeEntitiesProx.Contains(lyokoGuide))
+					if (!listeEntitiesProx.Contains(autre))
 					{
 						continue;
 					}
-					if (Vector3.Distance(base.transform.position, lyokoGuide.transform.position) <= 12f)
+					if (Vector3.Distance(transform.position, autre.transform.position) <= 12f)
 					{
-						if (camp != CampEnum.xana && lyokoGuide.camp == CampEnum.xana && !en_combatEnCours && !((Object)lyokoGuide.nestedIN != (Object)null))
+						if (camp != CampEnum.xana && autre.camp == CampEnum.xana && !en_combatEnCours && !(autre.nestedIN != null))
 						{
-							bool flag3 = true;
-							foreach (ActionsCombat item in ActionsCombat.liste)
+							bool horsZoneCombat = true;
+							foreach (ActionsCombat combat in ActionsCombat.liste)
 							{
-								if (!item.recyclable && Vector3.Distance(base.transform.position, item.graph.battleZone.transform.position) < item.graph.battleZone.transform.localScale.x)
+								if (!combat.recyclable && Vector3.Distance(transform.position, combat.graph.battleZone.transform.position) < combat.graph.battleZone.transform.localScale.x)
 								{
-									flag3 = false;
+									horsZoneCombat = false;
 									break;
 								}
 							}
-							if (flag3)
+							if (horsZoneCombat)
 							{
-								flag2 = true;
-								collideWithMonster(lyokoGuide);
+								collisionMonstre = true;
+								collideWithMonster(autre);
 							}
 						}
 					}
 					else
 					{
-						listeEntitiesProx.Remove(lyokoGuide);
+						listeEntitiesProx.Remove(autre);
 					}
 				}
-				if (!flag2 && !en_combatEnCours && !InTour && !isInTransition() && !enChute)
+				if (!collisionMonstre && !en_combatEnCours && !InTour && !isInTransition() && !enChute)
 				{
-					bool flag4 = false;
-					if ((bool)(Object)_currentVehicule)
+					bool peutRejoindre = false;
+					if (_currentVehicule)
 					{
 						if (!_currentVehicule.InTour && !_currentVehicule.isInTransition())
 						{
-							flag4 = true;
+							peutRejoindre = true;
 						}
 					}
 					else if (isVehicule() && nestedLG.Count > 0)
 					{
 						if (!nestedLG[0].en_combatEnCours)
 						{
-							flag4 = true;
+							peutRejoindre = true;
 						}
 					}
 					else
 					{
-						flag4 = true;
+						peutRejoindre = true;
 					}
-					if (flag4)
+					if (peutRejoindre)
 					{
-						foreach (ActionsCombat item2 in ActionsCombat.liste)
+						foreach (ActionsCombat combat in ActionsCombat.liste)
 						{
-							if (!item2.recyclable && Vector3.Distance(base.transform.position, item2.graph.battleZone.transform.position) < item2.graph.battleZone.transform.localScale.x)
+							if (!combat.recyclable && Vector3.Distance(transform.position, combat.graph.battleZone.transform.position) < combat.graph.battleZone.transform.localScale.x)
 							{
-								Debug.Log((object)(nom + " en_combatEnCours " + en_combatEnCours));
-								item2.graph.combatScene.addBattleGuide(this, true);
+								Debug.Log(nom + " en_combatEnCours " + en_combatEnCours);
+								combat.graph.combatScene.addBattleGuide(this, true);
 								break;
 							}
 						}
@@ -899,7 +893,7 @@ public class LyokoGuide : LyokoElement
 				}
 			}
 		}
-		if (camp == CampEnum.xana && !en_combatEnCours && (Object)nestedIN == (Object)null)
+		if (camp == CampEnum.xana && !en_combatEnCours && nestedIN == null)
 		{
 			checkHarcelement();
 		}
@@ -907,7 +901,7 @@ public class LyokoGuide : LyokoElement
 		{
 			if (lgType == LgTypes.LyokoGuerrier)
 			{
-				if (Physics.Raycast(base.gameObject.transform.position + Vector3.up * 50f, Vector3.down, 200f, LayerMask.GetMask("territoireVmap", "terrainFix")))
+				if (Physics.Raycast(gameObject.transform.position + Vector3.up * 50f, Vector3.down, 200f, LayerMask.GetMask("territoireVmap", "terrainFix")))
 				{
 					if (chuteBlipFX.activeSelf)
 					{
@@ -922,7 +916,7 @@ public class LyokoGuide : LyokoElement
 		}
 		else if (!isInTransition())
 		{
-			if (AI.TargetReached || (Object)AI.target == (Object)null || !(Vector3.Distance(graph.transform.localPosition, rvoController.lastPosition) > 3f))
+			if (AI.TargetReached || AI.target == null || !(Vector3.Distance(graph.transform.localPosition, rvoController.lastPosition) > 3f))
 			{
 				enDeplacement = false;
 			}
@@ -935,10 +929,10 @@ public class LyokoGuide : LyokoElement
 		{
 			if (base.transform.localPosition.y < getTerritoire().mer.transform.localPosition.y)
 			{
-				Debug.Log((object)("transform.localPosition.y " + base.transform.localPosition.y));
-				Debug.Log((object)("territoire.mer.transform.localPosition.y " + getTerritoire().mer.transform.localPosition.y));
+				Debug.Log("transform.localPosition.y " + transform.localPosition.y);
+				Debug.Log("territoire.mer.transform.localPosition.y " + getTerritoire().mer.transform.localPosition.y);
 				rvoController.gravity = false;
-				Debug.Log((object)("lyokoGuide > dévirtualisation par Chute" + graph.gameObject.layer));
+				Debug.Log("lyokoGuide > dévirtualisation par Chute" + graph.gameObject.layer);
 				ChuteFX.create(base.transform.localPosition, getTerritoire(), graph.gameObject.layer);
 				if (lgType == LgTypes.LyokoGuerrier)
 				{
@@ -950,20 +944,20 @@ public class LyokoGuide : LyokoElement
 				}
 			}
 		}
-		if (!en_combatEnCours && (Object)objectif != (Object)null && lgType != LgTypes.Monstre && (Object)nestedIN == (Object)null && objectif.elementType == ElementTypes.LyokoGuide)
+		if (!en_combatEnCours && objectif != null && lgType != LgTypes.Monstre && nestedIN == null && objectif.elementType == ElementTypes.LyokoGuide)
 		{
-			LyokoGuide component = objectif.GetComponent<LyokoGuide>();
-			if (!component.enDestruction && !component.recyclable)
+			LyokoGuide guideObjectif = objectif.GetComponent<LyokoGuide>();
+			if (!guideObjectif.enDestruction && !guideObjectif.recyclable)
 			{
-				if (getTerritoire().tType == TypesTerritoire.virtuel && (Object)component.getTerritoire() != (Object)getTerritoire() && component.getTerritoire().tType == TypesTerritoire.virtuel)
+				if (getTerritoire().tType == TypesTerritoire.virtuel && guideObjectif.getTerritoire() != getTerritoire() && guideObjectif.getTerritoire().tType == TypesTerritoire.virtuel)
 				{
-					if (!(bool)(Object)objectifAlternatif)
+					if (!objectifAlternatif)
 					{
-						if (getTerritoire().listeTours[0].getPassageNom() == component.getTerritoire().Nom)
+						if (getTerritoire().listeTours[0].getPassageNom() == guideObjectif.getTerritoire().Nom)
 						{
 							setObjectif(getTerritoire().listeTours[0], true);
 						}
-						else if (getTerritoire().listeTours[9].getPassageNom() == component.getTerritoire().Nom)
+						else if (getTerritoire().listeTours[9].getPassageNom() == guideObjectif.getTerritoire().Nom)
 						{
 							setObjectif(getTerritoire().listeTours[9], true);
 						}
@@ -973,16 +967,16 @@ public class LyokoGuide : LyokoElement
 						}
 					}
 				}
-				else if ((bool)(Object)objectifAlternatif)
+				else if (objectifAlternatif)
 				{
 					deleteObjectifAlternatif(true);
 				}
-				if (InTour && !(bool)(Object)objectifAlternatif && ((Object)component.getTerritoire() != (Object)getTerritoire() || !component.InTour || component.id_UNIV_tourEntrable != id_UNIV_tourEntrable))
+				if (InTour && !objectifAlternatif && (guideObjectif.getTerritoire() != getTerritoire() || !guideObjectif.InTour || guideObjectif.id_UNIV_tourEntrable != id_UNIV_tourEntrable))
 				{
 					sortir_tour();
-					Debug.Log((object)("objectif " + objectif.nom));
+					Debug.Log("objectif " + objectif.nom);
 				}
-				if ((Object)component.getTerritoire() == (Object)getTerritoire() && component.InTour && !InTour && component.id_UNIV_tourEntrable == id_UNIV_tourEntrable && !isInTransition())
+				if (guideObjectif.getTerritoire() == getTerritoire() && guideObjectif.InTour && !InTour && guideObjectif.id_UNIV_tourEntrable == id_UNIV_tourEntrable && !isInTransition())
 				{
 					stopMove(false);
 					entrer_tour();
@@ -992,15 +986,15 @@ public class LyokoGuide : LyokoElement
 			{
 				deleteObjectif();
 			}
-			if ((Object)objectifAlternatif != (Object)null && objectifAlternatif.elementType == ElementTypes.Tour)
+			if (objectifAlternatif != null && objectifAlternatif.elementType == ElementTypes.Tour)
 			{
-				Tour component2 = objectifAlternatif.GetComponent<Tour>();
-				if (AI.TargetReached || (InTour && component2.ID_universel == id_UNIV_tourEntrable))
+				Tour tourAlternative = objectifAlternatif.GetComponent<Tour>();
+				if (AI.TargetReached || (InTour && tourAlternative.ID_universel == id_UNIV_tourEntrable))
 				{
-					Debug.Log((object)(nom + " targetReached " + (((Object)objectif != (Object)null) ? objectif.nom : string.Empty)));
-					if ((bool)(Object)objectifAlternatif)
+					Debug.Log(nom + " targetReached " + ((objectif != null) ? objectif.nom : string.Empty));
+					if (objectifAlternatif)
 					{
-						Debug.Log((object)(nom + " targetAlternatifReached " + objectifAlternatif.nom));
+						Debug.Log(nom + " targetAlternatifReached " + objectifAlternatif.nom);
 					}
 					if (!isInTransition())
 					{
@@ -1027,8 +1021,8 @@ public class LyokoGuide : LyokoElement
 
 	private void collideWithMonster(LyokoGuide lgTest)
 	{
-		Debug.Log((object)("*****************" + nom + " collideWithMonster " + lgTest.nom));
-		if (lgTest.en_combatEnCours || InTour || enCreationDestruction || isInTransition() || inTransporteur || inSkidbladnir || PV <= 0 || enChute || paralysie || lgTest.InTour || lgTest.enChute || lgTest.enCreationDestruction || lgTest.isInTransition() || (Object)lgTest.nestedIN != (Object)null)
+		Debug.Log("*****************" + nom + " collideWithMonster " + lgTest.nom);
+		if (lgTest.en_combatEnCours || InTour || enCreationDestruction || isInTransition() || inTransporteur || inSkidbladnir || PV <= 0 || enChute || paralysie || lgTest.InTour || lgTest.enChute || lgTest.enCreationDestruction || lgTest.isInTransition() || lgTest.nestedIN != null)
 		{
 			return;
 		}
@@ -1052,7 +1046,7 @@ public class LyokoGuide : LyokoElement
 					lgTest.devirtualiser();
 					ActionsF.clonageLG.endClone(false);
 				}
-				else if ((bool)(Object)_currentVehicule)
+				else if (_currentVehicule)
 				{
 					descendre_vehicule();
 				}
@@ -1061,7 +1055,7 @@ public class LyokoGuide : LyokoElement
 					if (Camps.xana.detruireTerritoire_Par_Xanatification)
 					{
 						VarG.meduseFonction.modePouvoir = 1;
-						if (nom != "aelita" && (Object)getTerritoire() != (Object)VarG.carthage)
+						if (nom != "aelita" && getTerritoire() != VarG.carthage)
 						{
 							debugLyokoGuide("aucun lyokoguerrier n'est controlable pour détruire le territoire");
 							debugLyokoGuide(">>la méduse xanatifie donc dans le seul but d'envoyer les lyokoguerriers attaquer le territoire");
@@ -1125,7 +1119,7 @@ public class LyokoGuide : LyokoElement
 				}
 				else
 				{
-					Debug.Log((object)(lgTest.nom + " n'est pas en chute et se fait donc attaquer : en chute : " + lgTest.enChute));
+					Debug.Log(lgTest.nom + " n'est pas en chute et se fait donc attaquer : en chute : " + lgTest.enChute);
 					ActionsCombat.battleCollide(this, lgTest);
 				}
 			}
@@ -1137,9 +1131,9 @@ public class LyokoGuide : LyokoElement
 		return superVitesseJauge;
 	}
 
-	public void set_superVitesse(float a)
+	public void set_superVitesse(float valeur)
 	{
-		superVitesseJauge = a;
+		superVitesseJauge = valeur;
 		if (superVitesseJauge <= 0f)
 		{
 			superVitesseJauge = 0f;
@@ -1148,7 +1142,7 @@ public class LyokoGuide : LyokoElement
 
 	public void upSuperVitesseValues()
 	{
-		if ((bool)(Object)_currentVehicule)
+		if (_currentVehicule)
 		{
 			AI.speed = RefLyokoLife.get(_currentVehicule.nom).vitesse;
 			AI.turningSpeed = RefLyokoLife.get(_currentVehicule.nom).vitesse;
@@ -1226,11 +1220,11 @@ public class LyokoGuide : LyokoElement
 		polymorphisme = nomPolymorphat;
 		if (en_combatEnCours)
 		{
-			foreach (global::BattleGuide item in currentCombatScene.AllBattleGuides)
+			foreach (BattleGuide battleGuide in currentCombatScene.AllBattleGuides)
 			{
-				if (item.nom == "clone_polymorphe")
+				if (battleGuide.nom == "clone_polymorphe")
 				{
-					item.cg.polymorpher();
+					battleGuide.cg.polymorpher();
 					break;
 				}
 			}
@@ -1287,8 +1281,7 @@ public class LyokoGuide : LyokoElement
 
 	public bool vehiculePossible(string a)
 	{
-		bool result = false;
-		return result;
+		return false;
 	}
 
 	public void annulerChute()
@@ -1309,7 +1302,7 @@ public class LyokoGuide : LyokoElement
 	{
 		if (!enChute && lgType != LgTypes.Overv)
 		{
-			if ((Object)ActionsF.carteVirtuelle.camStrategicRTS.FollowTarget == (Object)this)
+			if (ActionsF.carteVirtuelle.camStrategicRTS.FollowTarget == this)
 			{
 				GameScene.objectiveLine.SetNull();
 			}
@@ -1331,7 +1324,7 @@ public class LyokoGuide : LyokoElement
 
 	public bool isConducteur()
 	{
-		if ((bool)(Object)_currentVehicule && _currentVehiculeAction.utilisateurListe.Count > 0 && _currentVehiculeAction.utilisateurListe[0] == nom)
+		if (_currentVehicule && _currentVehiculeAction.utilisateurListe.Count > 0 && _currentVehiculeAction.utilisateurListe[0] == nom)
 		{
 			return true;
 		}
@@ -1340,7 +1333,7 @@ public class LyokoGuide : LyokoElement
 
 	public bool isPassager()
 	{
-		if ((bool)(Object)_currentVehicule && _currentVehiculeAction.utilisateurListe.Count > 0 && _currentVehiculeAction.utilisateurListe[0] != nom)
+		if (_currentVehicule && _currentVehiculeAction.utilisateurListe.Count > 0 && _currentVehiculeAction.utilisateurListe[0] != nom)
 		{
 			return true;
 		}
@@ -1382,7 +1375,7 @@ public class LyokoGuide : LyokoElement
 		debugLyokoGuide(nom + " engageCombat");
 		currentCombatScene = CS;
 		stopMove();
-		if ((bool)(Object)_currentVehicule && !_currentVehicule.en_combatEnCours)
+		if (_currentVehicule && !_currentVehicule.en_combatEnCours)
 		{
 			_currentVehicule.stopMove();
 		}
@@ -1392,7 +1385,7 @@ public class LyokoGuide : LyokoElement
 		objectiveSaveBeforeBattle.Add(objectifAlternatif);
 		rvoController.enabled = false;
 		Vector3 crd = CS.actionCombat.graph.battleZone.getCrdToMove(rvoController.vol);
-		if ((Object)nestedIN == (Object)null && crd != new Vector3(9999f, 9999f, 9999f))
+		if (nestedIN == null && crd != new Vector3(9999f, 9999f, 9999f))
 		{
 			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, crd, 2f, false), new TweenCallback(opposantsLookAt));
 		}
@@ -1403,11 +1396,11 @@ public class LyokoGuide : LyokoElement
 		rvoController.lastPosition = base.transform.localPosition;
 		if (en_combatEnCours)
 		{
-			foreach (global::BattleGuide item in currentCombatScene.battleG_Opposants)
+			foreach (BattleGuide opposant in currentCombatScene.battleG_Opposants)
 			{
-				if (item.doExists() && !(bool)(Object)item.linkedGuide.nestedIN)
+				if (opposant.doExists() && !opposant.linkedGuide.nestedIN)
 				{
-					item.linkedGuide.lookAt(this);
+					opposant.linkedGuide.lookAt(this);
 					break;
 				}
 			}
@@ -1416,7 +1409,7 @@ public class LyokoGuide : LyokoElement
 
 	private void lookAt(LyokoGuide t)
 	{
-		if ((bool)(Object)t.nestedIN)
+		if (t.nestedIN)
 		{
 			base.transform.rotation = Quaternion.LookRotation(t.nestedIN.transform.position - base.transform.position);
 		}
@@ -1442,11 +1435,11 @@ public class LyokoGuide : LyokoElement
 			ModeDefense = false;
 			currentCombatScene = null;
 			blocageATT = 0;
-			if (objectiveSaveBeforeBattle.Count >= 1 && (bool)(Object)objectiveSaveBeforeBattle[0])
+			if (objectiveSaveBeforeBattle.Count >= 1 && objectiveSaveBeforeBattle[0])
 			{
 				setObjectif(objectiveSaveBeforeBattle[0]);
 			}
-			if (objectiveSaveBeforeBattle.Count >= 2 && (bool)(Object)objectiveSaveBeforeBattle[1])
+			if (objectiveSaveBeforeBattle.Count >= 2 && objectiveSaveBeforeBattle[1])
 			{
 				setObjectif(objectiveSaveBeforeBattle[1], true);
 			}
@@ -1458,15 +1451,15 @@ public class LyokoGuide : LyokoElement
 	public void autoSet_EndReachDistance()
 	{
 		LyokoElement lyokoElement = null;
-		if ((Object)objectifAlternatif != (Object)null)
+		if (objectifAlternatif != null)
 		{
 			lyokoElement = objectifAlternatif;
 		}
-		else if ((Object)objectif != (Object)null)
+		else if (objectif != null)
 		{
 			lyokoElement = objectif;
 		}
-		if ((Object)lyokoElement != (Object)null)
+		if (lyokoElement != null)
 		{
 			if (lyokoElement.elementType == ElementTypes.Tour)
 			{
@@ -1524,9 +1517,9 @@ public class LyokoGuide : LyokoElement
 		attendsBattleTurn = false;
 		if (hasComCarte())
 		{
-			int num = ActionsComCarte.identifier(nom);
-			ActionsComCarte.getByID(num).pushFront();
-			ActionsComCarte.getByID(num).AFFbattleMenu();
+			int idCarte = ActionsComCarte.identifier(nom);
+			ActionsComCarte.getByID(idCarte).pushFront();
+			ActionsComCarte.getByID(idCarte).AFFbattleMenu();
 		}
 	}
 
@@ -1537,7 +1530,7 @@ public class LyokoGuide : LyokoElement
 			ActionsF.visuelUHD.setVisual(false, false, true);
 		}
 		RefLyokoLife refLyokoLife = RefLyokoLife.get(nom);
-		if ((Object)refLyokoLife.UHD != (Object)null)
+		if (refLyokoLife.UHD != null)
 		{
 			refLyokoLife.remove3D_UHD();
 		}
@@ -1545,7 +1538,7 @@ public class LyokoGuide : LyokoElement
 		enDestruction = true;
 		if (LyokoGuerrier.isLyokoGuerrier(nom) && !confirmForLyokoGuerrier)
 		{
-			Debug.LogError((object)"devirtualisation appelée direct par un LG impossible. Passe par une fonction de type devirtR(); ou LyokoGuerrierName.setInDevirt(false, false, false);");
+			Debug.LogError("devirtualisation appelée direct par un LG impossible. Passe par une fonction de type devirtR(); ou LyokoGuerrierName.setInDevirt(false, false, false);");
 		}
 		else
 		{
@@ -1554,7 +1547,7 @@ public class LyokoGuide : LyokoElement
 				LyokoGuerrier.getByName(nom).lastSavedPV = PV;
 				LyokoGuerrier.getByName(nom).lastSavedAP = AP;
 			}
-			if ((Object)diffVirtInfo_lastVirt == (Object)this)
+			if (diffVirtInfo_lastVirt == this)
 			{
 				diffVirtInfo_lastVirt = null;
 			}
@@ -1577,7 +1570,7 @@ public class LyokoGuide : LyokoElement
 			}
 			else
 			{
-				Debug.LogError((object)"on a contourner un truc et la devirt se produit deux fois, ce n'est pas normal");
+				Debug.LogError("on a contourner un truc et la devirt se produit deux fois, ce n'est pas normal");
 				base.gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
 				base.gameObject.SetActive(false);
 				rvoController.gravity = false;
@@ -1588,12 +1581,11 @@ public class LyokoGuide : LyokoElement
 			ActionsF.carteVirtuelle.stopCentrageFor(base.gameObject);
 			if (hasComCarte())
 			{
-				int num = ActionsComCarte.identifier(nom);
-				ActionsComCarte.getByID(num).fermer();
+				ActionsComCarte.getByID(ActionsComCarte.identifier(nom)).fermer();
 			}
 			else
 			{
-				Debug.Log((object)(nom + " has no com card to close"));
+				Debug.Log(nom + " has no com card to close");
 			}
 			if (VarG.meduseFonction.LGunderControl != null && VarG.meduseFonction.LGunderControl == LyokoGuerrier.getByName(nom))
 			{
@@ -1619,9 +1611,9 @@ public class LyokoGuide : LyokoElement
 			{
 				ActionsF.flecheLaser.appel_1_fois_par_virt = false;
 			}
-			foreach (CombatScene item in CombatScene.liste)
+			foreach (CombatScene scene in CombatScene.liste)
 			{
-				item.fixRemove(this);
+				scene.fixRemove(this);
 			}
 			polymorphisme = string.Empty;
 			paralysie = false;
@@ -1679,28 +1671,28 @@ public class LyokoGuide : LyokoElement
 		}
 		else if (!isInTransition())
 		{
-			LyokoGuide component = objectif.GetComponent<LyokoGuide>();
-			Debug.Log((object)(nom + " tente de monter sur " + component.nom));
-			if (ActionsOvervehicule.getByName(component.nom).utilisateurListe.Count <= 1)
+			LyokoGuide vehicule = objectif.GetComponent<LyokoGuide>();
+			Debug.Log(nom + " tente de monter sur " + vehicule.nom);
+			if (ActionsOvervehicule.getByName(vehicule.nom).utilisateurListe.Count <= 1)
 			{
-				bool flag = false;
+				bool montageEnCours = false;
 				for (int i = 0; i < liste.Count; i++)
 				{
-					LyokoGuide lyokoGuide = liste[i];
-					if (lyokoGuide != this && lyokoGuide.lgTransition == LgTransitions.vehicule && lyokoGuide._currentVehicule == component && ActionsOvervehicule.getByName(component.nom).utilisateurListe.Count > 0)
+					LyokoGuide autre = liste[i];
+					if (autre != this && autre.lgTransition == LgTransitions.vehicule && autre._currentVehicule == vehicule && ActionsOvervehicule.getByName(vehicule.nom).utilisateurListe.Count > 0)
 					{
-						flag = true;
+						montageEnCours = true;
 						break;
 					}
 				}
-				if (!flag)
+				if (!montageEnCours)
 				{
 					monter_vehiculeSuite();
 				}
 			}
 			else
 			{
-				Debug.Log((object)"trop d'utilisateurs");
+				Debug.Log("trop d'utilisateurs");
 			}
 		}
 		else
@@ -1714,7 +1706,7 @@ public class LyokoGuide : LyokoElement
 		annulerChute();
 		_currentVehicule = (LyokoGuide)objectif;
 		_currentVehiculeAction = ActionsOvervehicule.getByName(_currentVehicule.nom);
-		Debug.Log((object)(nom + " MONTE SUR" + _currentVehicule.nom));
+		Debug.Log(nom + " MONTE SUR" + _currentVehicule.nom);
 		enDeplacement = true;
 		lgTransition = LgTransitions.vehicule;
 		rvoController.gravity = false;
@@ -1729,23 +1721,23 @@ public class LyokoGuide : LyokoElement
 		setObjectif(null);
 		if (isPassager())
 		{
-			Debug.Log((object)(nom + "isPASSAGER - let's kill conductor objective"));
-			LyokoGuide lyokoGuide = getByName(_currentVehiculeAction.getConducteur());
-			if ((Object)lyokoGuide.objectifAlternatif == (Object)this)
+			Debug.Log(nom + "isPASSAGER - let's kill conductor objective");
+			LyokoGuide conducteur = getByName(_currentVehiculeAction.getConducteur());
+			if (conducteur.objectifAlternatif == this)
 			{
-				lyokoGuide.setObjectif(null, true);
+				conducteur.setObjectif(null, true);
 			}
-			if ((Object)lyokoGuide.objectif == (Object)this)
+			if (conducteur.objectif == this)
 			{
-				lyokoGuide.setObjectif();
+				conducteur.setObjectif();
 			}
-			if ((Object)lyokoGuide._currentVehicule.objectifAlternatif == (Object)this)
+			if (conducteur._currentVehicule.objectifAlternatif == this)
 			{
-				lyokoGuide._currentVehicule.setObjectif(null, true);
+				conducteur._currentVehicule.setObjectif(null, true);
 			}
-			if ((Object)lyokoGuide._currentVehicule.objectif == (Object)this)
+			if (conducteur._currentVehicule.objectif == this)
 			{
-				lyokoGuide._currentVehicule.setObjectif();
+				conducteur._currentVehicule.setObjectif();
 			}
 		}
 		ShortcutExtensions.DOLocalRotate(graph.transform, Vector3.zero, 1f, RotateMode.Fast);
@@ -1758,7 +1750,7 @@ public class LyokoGuide : LyokoElement
 
 	public void descendre_vehicule(bool direct = false)
 	{
-		if (!recyclable && (bool)(Object)_currentVehicule && lgTransition != LgTransitions.vehicule)
+		if (!recyclable && _currentVehicule && lgTransition != LgTransitions.vehicule)
 		{
 			rvoController.enabled = false;
 			Mcarte.transform.SetParent(base.transform);
@@ -1766,7 +1758,7 @@ public class LyokoGuide : LyokoElement
 			bool tourD = false;
 			if (_currentVehicule.InTour)
 			{
-				Debug.Log((object)"descendreVehiculeWasInTour");
+				Debug.Log("descendreVehiculeWasInTour");
 				id_UNIV_tourEntrable = _currentVehicule.id_UNIV_tourEntrable;
 				entrer_tour(true);
 				tourD = true;
@@ -1846,7 +1838,7 @@ public class LyokoGuide : LyokoElement
 
 	private void monter_tourSuite(bool direct = false)
 	{
-		Debug.Log((object)("monterTourSuite direct: " + direct));
+		Debug.Log("monterTourSuite direct: " + direct);
 		lgTransition = LgTransitions.tourUp;
 		if (direct)
 		{
@@ -1874,7 +1866,7 @@ public class LyokoGuide : LyokoElement
 
 	private void descendre_tourSuite(bool direct = false)
 	{
-		Debug.Log((object)("descendreTourSuite direct: " + direct));
+		Debug.Log("descendreTourSuite direct: " + direct);
 		lgTransition = LgTransitions.tourUp;
 		if (direct)
 		{
@@ -1894,13 +1886,13 @@ public class LyokoGuide : LyokoElement
 
 	public void entrer_tour(bool direct = false, bool manual = false)
 	{
-		if (manual && (Object)objectif != (Object)null)
+		if (manual && objectif != null)
 		{
 			if (objectif.elementType == ElementTypes.LyokoGuide)
 			{
 				deleteObjectif();
 			}
-			if ((Object)objectif == (Object)Tour.getByID(id_UNIV_tourEntrable))
+			if (objectif == Tour.getByID(id_UNIV_tourEntrable))
 			{
 				deleteObjectif();
 			}
@@ -1941,7 +1933,7 @@ public class LyokoGuide : LyokoElement
 
 	private void entrer_tourSuite(bool direct = false)
 	{
-		Debug.Log((object)("entrerTourSuite direct: " + direct));
+		Debug.Log("entrerTourSuite direct: " + direct);
 		enDeplacement = true;
 		lgTransition = LgTransitions.tour;
 		triggerCollider.enabled = false;
@@ -1953,9 +1945,9 @@ public class LyokoGuide : LyokoElement
 		Mcarte.setPosInsideTower(0.6f, 0, true);
 		Color32 color = currentLineColor;
 		color.a = 0;
-		Color2 val = new Color2((Color)currentLineColor, (Color)currentLineColor);
-		Color2 val2 = new Color2((Color)currentLineColor, (Color)color);
-		ShortcutExtensions.DOColor(lineR, val, val2, 0.4f);
+		Color2 couleursDebut = new Color2(currentLineColor, currentLineColor);
+		Color2 couleursFin = new Color2(currentLineColor, color);
+		ShortcutExtensions.DOColor(lineR, couleursDebut, couleursFin, 0.4f);
 		if (direct)
 		{
 			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, Tour.getByID(id_UNIV_tourEntrable).transform.localPosition, 0.01f, false), new TweenCallback(entrer_tourEnd));
@@ -1984,17 +1976,17 @@ public class LyokoGuide : LyokoElement
 		T_regainPV.Start();
 		if (isVehicule())
 		{
-			foreach (LyokoGuide item in nestedLG)
+			foreach (LyokoGuide membre in nestedLG)
 			{
-				item.InTour = true;
-				item.T_regainPV.Start();
+				membre.InTour = true;
+				membre.T_regainPV.Start();
 			}
 		}
 	}
 
 	public void sortir_tour(bool direct = false, bool manual = false)
 	{
-		if (manual && (Object)objectif != (Object)null && objectif.elementType == ElementTypes.LyokoGuide)
+		if (manual && objectif != null && objectif.elementType == ElementTypes.LyokoGuide)
 		{
 			deleteObjectif();
 		}
@@ -2007,20 +1999,20 @@ public class LyokoGuide : LyokoElement
 		T_regainPV.Stop();
 		if (isVehicule())
 		{
-			foreach (LyokoGuide item in nestedLG)
+			foreach (LyokoGuide membre in nestedLG)
 			{
-				item.InTour = false;
-				item.T_regainPV.Stop();
+				membre.InTour = false;
+				membre.T_regainPV.Stop();
 			}
 		}
 		triggerCollider.enabled = true;
 		AI.enabled = true;
 		rvoController.gravity = true;
 		ShortcutExtensions43.DOFade(Mpoint.GetComponent<SpriteRenderer>(), 1f, 1f);
-		Debug.Log((object)(nom + " sort de la tour"));
+		Debug.Log(nom + " sort de la tour");
 		Mcarte.setBackOriginalPos2();
-		Color2 val = new Color2((Color)currentLineColor, (Color)currentLineColor);
-		ShortcutExtensions.DOColor(lineR, val, val, 0.4f);
+		Color2 couleurs = new Color2(currentLineColor, currentLineColor);
+		ShortcutExtensions.DOColor(lineR, couleurs, couleurs, 0.4f);
 		TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, Tour.getByID(id_UNIV_tourEntrable).getCrdToGoOut(), 1f, false), new TweenCallback(sortir_tourEnd));
 	}
 
@@ -2048,64 +2040,64 @@ public class LyokoGuide : LyokoElement
 		rvoController.enabled = false;
 		Vector3 targetPos = Vector3.zero;
 		RaycastHit hitInfo = default(RaycastHit);
-		bool flag = true;
+		bool surfaceNonTrouvee = true;
 		foreach (Vector3 offset in BackToSurfaceTargetConfig.offsetList)
 		{
 			if (Physics.Raycast(base.gameObject.transform.position + offset + Vector3.down * 4f, Vector3.up, out hitInfo, 500f, LayerMask.GetMask("territoireVmap", "terrainSurvol")))
 			{
 				Debug.DrawLine(base.gameObject.transform.position + offset + Vector3.down * 4f, hitInfo.point, Color.green, 10f);
-				flag = false;
+				surfaceNonTrouvee = false;
 				targetPos = (Vector3)AstarPath.active.GetNearest(hitInfo.point).node.position;
-				Debug.Log((object)("SURFACE HIT POINT from BELOW " + targetPos));
+				Debug.Log("SURFACE HIT POINT from BELOW " + targetPos);
 				break;
 			}
 			Debug.DrawLine(base.gameObject.transform.position + offset + Vector3.down * 4f, Vector3.up * 500f, Color.red, 7f);
 		}
-		if (flag)
+		if (surfaceNonTrouvee)
 		{
-			foreach (Vector3 offset2 in BackToSurfaceTargetConfig.offsetList)
+			foreach (Vector3 offset in BackToSurfaceTargetConfig.offsetList)
 			{
-				if (Physics.Raycast(base.gameObject.transform.position + offset2 + Vector3.up * 400f, Vector3.down, out hitInfo, 400f, LayerMask.GetMask("territoireVmap", "terrainSurvol")))
+				if (Physics.Raycast(gameObject.transform.position + offset + Vector3.up * 400f, Vector3.down, out hitInfo, 400f, LayerMask.GetMask("territoireVmap", "terrainSurvol")))
 				{
-					Debug.DrawLine(base.gameObject.transform.position + offset2 + Vector3.up * 400f, hitInfo.point, Color.green, 10f);
-					flag = false;
+					Debug.DrawLine(gameObject.transform.position + offset + Vector3.up * 400f, hitInfo.point, Color.green, 10f);
+					surfaceNonTrouvee = false;
 					targetPos = (Vector3)AstarPath.active.GetNearest(hitInfo.point).node.position;
-					Debug.Log((object)("SURFACE HIT POINT from ABOVE" + targetPos));
+					Debug.Log("SURFACE HIT POINT from ABOVE" + targetPos);
 					break;
 				}
-				Debug.DrawLine(base.gameObject.transform.position + offset2 + Vector3.up * 400f, Vector3.down * 400f, Color.magenta, 7f);
+				Debug.DrawLine(gameObject.transform.position + offset + Vector3.up * 400f, Vector3.down * 400f, Color.magenta, 7f);
 			}
 		}
 		Tour tour = null;
-		if (flag)
+		if (surfaceNonTrouvee)
 		{
-			if ((Object)getTerritoire() == (Object)VarG.carthage)
+			if (getTerritoire() == VarG.carthage)
 			{
 				targetPos = new Vector3(VarG.carthage.getEmplacementByName("interface").transform.position.x, VarG.carthage.getEmplacementByName("interface").transform.position.y, VarG.carthage.getEmplacementByName("interface").transform.position.z);
 			}
 			else
 			{
-				foreach (Tour listeTour in getTerritoire().listeTours)
+				foreach (Tour tourCandidate in getTerritoire().listeTours)
 				{
-					if (!listeTour.isActivatedBy("xana"))
+					if (!tourCandidate.isActivatedBy("xana"))
 					{
-						if ((Object)tour == (Object)null)
+						if (tour == null)
 						{
-							tour = listeTour;
+							tour = tourCandidate;
 						}
-						else if (Vector3.Distance(base.transform.position, listeTour.transform.position) < Vector3.Distance(base.transform.position, tour.transform.position))
+						else if (Vector3.Distance(transform.position, tourCandidate.transform.position) < Vector3.Distance(transform.position, tour.transform.position))
 						{
-							tour = listeTour;
+							tour = tourCandidate;
 						}
 					}
 				}
-				if ((Object)tour != (Object)null)
+				if (tour != null)
 				{
 					targetPos = getTerritoire().transform.TransformPoint(tour.getCrdToGoOut());
 				}
 				else
 				{
-					Debug.LogWarning((object)"aucuneTourTrouvée pour remonter à la surface!!");
+					Debug.LogWarning("aucuneTourTrouvée pour remonter à la surface!!");
 				}
 			}
 		}
@@ -2116,12 +2108,12 @@ public class LyokoGuide : LyokoElement
 		else
 		{
 			ShortcutExtensions43.DOFade(Mpoint.GetComponent<SpriteRenderer>(), 0f, 1f);
-			Debug.Log((object)(nom + " remonte à la surface"));
+			Debug.Log(nom + " remonte à la surface");
 			Color32 color = currentLineColor;
 			color.a = 0;
-			Color2 val = new Color2((Color)currentLineColor, (Color)currentLineColor);
-			Color2 val2 = new Color2((Color)currentLineColor, (Color)color);
-			ShortcutExtensions.DOColor(lineR, val, val2, 0.4f);
+			Color2 couleursDebut = new Color2(currentLineColor, currentLineColor);
+			Color2 couleursFin = new Color2(currentLineColor, color);
+			ShortcutExtensions.DOColor(lineR, couleursDebut, couleursFin, 0.4f);
 			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, base.transform.localPosition + new Vector3(0f, 10f, 0f), 2f, false), new TweenCallback(() => remonter_surfaceEnd(direct, targetPos)));
 		}
 	}
@@ -2135,7 +2127,7 @@ public class LyokoGuide : LyokoElement
 		rvoController.gravity = true;
 		enableRVO();
 		lgTransition = LgTransitions.nothing;
-		if (!(bool)(Object)_currentVehicule)
+		if (!_currentVehicule)
 		{
 			rvoController.Teleport(posTarget);
 		}
@@ -2145,16 +2137,16 @@ public class LyokoGuide : LyokoElement
 			Mcarte.setBackOriginalPos2();
 			Color32 color = currentLineColor;
 			color.a = 0;
-			Color2 val = new Color2((Color)color, (Color)color);
-			Color2 val2 = new Color2((Color)currentLineColor, (Color)currentLineColor);
-			ShortcutExtensions.DOColor(lineR, val, val2, 0.4f);
+			Color2 couleursDebut = new Color2(color, color);
+			Color2 couleursFin = new Color2(currentLineColor, currentLineColor);
+			ShortcutExtensions.DOColor(lineR, couleursDebut, couleursFin, 0.4f);
 		}
-		Debug.Log((object)(nom + " est remonté à la surface"));
+		Debug.Log(nom + " est remonté à la surface");
 	}
 
 	public void changerTerritoire(bool direct = false, bool manual = false, bool utiliseTunnel = false)
 	{
-		if (manual && (Object)objectif != (Object)null && objectif.elementType == ElementTypes.LyokoGuide)
+		if (manual && objectif != null && objectif.elementType == ElementTypes.LyokoGuide)
 		{
 			deleteObjectif();
 		}
@@ -2177,11 +2169,11 @@ public class LyokoGuide : LyokoElement
 
 	public void changerTerritoireSuite(bool direct = false, bool utiliseTunnel = false)
 	{
-		bool flag = false;
-		if ((Object)ActionsF.carteVirtuelle.camStrategicRTS.FollowTarget == (Object)base.transform)
+		bool etaitSuivi = false;
+		if (ActionsF.carteVirtuelle.camStrategicRTS.FollowTarget == transform)
 		{
 			ActionsF.carteVirtuelle.stopCentrage();
-			flag = true;
+			etaitSuivi = true;
 		}
 		Tour t = Tour.getByID(id_UNIV_tourEntrable);
 		debugLyokoGuide("changementTerritoirepart1 tourOrigine" + t.ID_universel);
@@ -2197,7 +2189,7 @@ public class LyokoGuide : LyokoElement
 			rvoController.enabled = false;
 			graph.transform.SetParent(getTerritoire().graph.transform);
 			graph.layer = getTerritoire().graph.layer;
-			Debug.Log((object)("tourOrigine.getPassage().transform.localPosition" + t.getPassage().transform.localPosition));
+			Debug.Log("tourOrigine.getPassage().transform.localPosition" + t.getPassage().transform.localPosition);
 			if (direct)
 			{
 				rvoController.Teleport(t.getPassage().transform.position);
@@ -2207,7 +2199,7 @@ public class LyokoGuide : LyokoElement
 				rvoController.Teleport(t.getPassage().transform.position + new Vector3(0f, -10f, 0f));
 			}
 		}
-		if (flag)
+		if (etaitSuivi)
 		{
 			if (camp == CampEnum.jeremie)
 			{
@@ -2224,7 +2216,7 @@ public class LyokoGuide : LyokoElement
 		}
 		else
 		{
-			Debug.Log((object)("this.graph.transform.localPosition" + graph.transform.localPosition));
+			Debug.Log("this.graph.transform.localPosition" + graph.transform.localPosition);
 			TweenSettingsExtensions.OnComplete<Tweener>(ShortcutExtensions.DOLocalMove(graph.transform, t.getPassage().transform.localPosition, 2f, false), new TweenCallback(changerTerritoireEnd));
 		}
 	}
@@ -2259,7 +2251,7 @@ public class LyokoGuide : LyokoElement
 		}
 		if (code == ActionTour.recupDonnees)
 		{
-			Debug.Log((object)"willRetrieveData");
+			Debug.Log("willRetrieveData");
 			isRetrievingData = true;
 			if (ActionsF.transition.etat != 1)
 			{
@@ -2294,12 +2286,11 @@ public class LyokoGuide : LyokoElement
 				MSG.aff2(nom + " " + MSG.getWord("adesactiver"));
 				if (!Application.isEditor)
 				{
-					string eventName = "desactivationTour";
-					Dictionary<string, object> dictionary = new Dictionary<string, object>();
-					dictionary.Add("tour_sector", (tour.ID_de_secteur + 1).ToString() + "_" + tour.getTerritoire().Nom);
-					dictionary.Add("territoire", tour.getTerritoire().Nom);
-					dictionary.Add("par", camp.ToString());
-					Analytics.CustomEvent(eventName, (IDictionary<string, object>)dictionary);
+					Dictionary<string, object> eventData = new Dictionary<string, object>();
+					eventData.Add("tour_sector", (tour.ID_de_secteur + 1).ToString() + "_" + tour.getTerritoire().Nom);
+					eventData.Add("territoire", tour.getTerritoire().Nom);
+					eventData.Add("par", camp.ToString());
+					Analytics.CustomEvent("desactivationTour", eventData);
 				}
 				tour.desactiver("lyoko");
 			}
@@ -2341,28 +2332,28 @@ public class LyokoGuide : LyokoElement
 			}
 			else
 			{
-				int num = 1;
-				if ((bool)(Object)nestedIN)
+				int nbMemeNom = 1;
+				if (nestedIN)
 				{
-					foreach (LyokoGuide item in nestedIN.nestedLG)
+					foreach (LyokoGuide membre in nestedIN.nestedLG)
 					{
-						if (item.nom == nom)
+						if (membre.nom == nom)
 						{
-							num++;
+							nbMemeNom++;
 						}
 					}
 				}
 				else if (nestedLG.Count > 0)
 				{
-					foreach (LyokoGuide item2 in nestedLG)
+					foreach (LyokoGuide membre in nestedLG)
 					{
-						if (item2.nom == nom)
+						if (membre.nom == nom)
 						{
-							num++;
+							nbMemeNom++;
 						}
 					}
 				}
-				SetApparence("red_" + num, "xana", "red", "symbole_" + nom);
+				SetApparence("red_" + nbMemeNom, "xana", "red", "symbole_" + nom);
 			}
 		}
 		else if (nom == "clone_aelita")
@@ -2433,7 +2424,7 @@ public class LyokoGuide : LyokoElement
 		{
 			sameWithAlpha.a = 0;
 		}
-		lineR.SetColors((Color)baseColor, (Color)sameWithAlpha);
+		lineR.SetColors(baseColor, sameWithAlpha);
 		currentLineColor = baseColor;
 	}
 
@@ -2450,7 +2441,7 @@ public class LyokoGuide : LyokoElement
 
 	public void startMove()
 	{
-		if ((Object)nestedIN == (Object)null)
+		if (nestedIN == null)
 		{
 			AI.canMove = true;
 			enDeplacement = true;
@@ -2480,12 +2471,12 @@ public class LyokoGuide : LyokoElement
 		return result;
 	}
 
-	public static int identifierGuide(string a)
+	public static int identifierGuide(string nomLG)
 	{
 		int result = 999;
 		for (int i = 0; i < liste.Count; i++)
 		{
-			if (getByID(i).nom == a)
+			if (getByID(i).nom == nomLG)
 			{
 				result = i;
 				break;
@@ -2494,14 +2485,14 @@ public class LyokoGuide : LyokoElement
 		return result;
 	}
 
-	public static LyokoGuide getByName(string a)
+	public static LyokoGuide getByName(string nomLG)
 	{
 		LyokoGuide result = null;
-		foreach (LyokoGuide item in liste)
+		foreach (LyokoGuide lg in liste)
 		{
-			if (item.nom == a)
+			if (lg.nom == nomLG)
 			{
-				result = item;
+				result = lg;
 				break;
 			}
 		}
@@ -2526,7 +2517,7 @@ public class LyokoGuide : LyokoElement
 
 	public void ordonnerHarcelement(LyokoGuide lg_a_harceler)
 	{
-		if (!isMeduseGardienOccuper() && (Object)nestedIN == (Object)null)
+		if (!isMeduseGardienOccuper() && nestedIN == null)
 		{
 			debugLyokoGuide("s'est fait ordonné d'harceler" + lg_a_harceler);
 			stopAttaqueTour();
@@ -2538,7 +2529,7 @@ public class LyokoGuide : LyokoElement
 
 	public void ordonnerHarcelement(string lg_a_harceler)
 	{
-		if (!isMeduseGardienOccuper() && (Object)nestedIN == (Object)null)
+		if (!isMeduseGardienOccuper() && nestedIN == null)
 		{
 			debugLyokoGuide("s'est fait ordonné d'harceler" + lg_a_harceler);
 			stopAttaqueTour();
@@ -2555,7 +2546,7 @@ public class LyokoGuide : LyokoElement
 
 	public void ordonnerAttaqueCoeur()
 	{
-		if (!isMeduseGardienOccuper() && (Object)nestedIN == (Object)null)
+		if (!isMeduseGardienOccuper() && nestedIN == null)
 		{
 			stopHarcelement();
 			attaquerCoeur = true;
@@ -2564,7 +2555,7 @@ public class LyokoGuide : LyokoElement
 
 	public void ordonnerDefenseTour(int numTour_IDuniv)
 	{
-		if (!isMeduseGardienOccuper() && (Object)nestedIN == (Object)null)
+		if (!isMeduseGardienOccuper() && nestedIN == null)
 		{
 			debugLyokoGuide(nom + "s'est fait ordonné de defendre la tour" + (numTour_IDuniv + 1));
 			stopHarcelement();
@@ -2577,7 +2568,7 @@ public class LyokoGuide : LyokoElement
 
 	public void ordonnerAttaqueTour(int numTour_IDuniv)
 	{
-		if (!isMeduseGardienOccuper() && (Object)nestedIN == (Object)null)
+		if (!isMeduseGardienOccuper() && nestedIN == null)
 		{
 			stopHarcelement();
 			stopDefenseTour();
@@ -2589,8 +2580,7 @@ public class LyokoGuide : LyokoElement
 
 	public bool isLG_accessibleInCarthage(LyokoGuide lgHeros)
 	{
-		bool result = true;
-		return result;
+		return true;
 	}
 
 	public void stopHarcelement()
@@ -2618,7 +2608,7 @@ public class LyokoGuide : LyokoElement
 	public static List<LyokoGuide> GetAllFighters_FromIdenticBattle(LyokoGuide fightingLG, bool opposite)
 	{
 		List<LyokoGuide> list = new List<LyokoGuide>();
-		if ((bool)(Object)fightingLG.currentCombatScene)
+		if (fightingLG.currentCombatScene)
 		{
 			CampEnum campEnum = CampEnum.xana;
 			campEnum = ((fightingLG.camp == CampEnum.xana && opposite) || (fightingLG.camp == CampEnum.jeremie && !opposite) ? CampEnum.jeremie : CampEnum.xana);
@@ -2636,34 +2626,34 @@ public class LyokoGuide : LyokoElement
 	public static List<LyokoGuide> GetAllLgIn(Territoire territoireSearched = null, LgTypes ofType = LgTypes.LyokoGuerrier, LyokoGuide thisLGuide = null, bool noSameGroup = false)
 	{
 		List<LyokoGuide> list = new List<LyokoGuide>();
-		foreach (LyokoGuide item in liste)
+		foreach (LyokoGuide lg in liste)
 		{
-			if (item == thisLGuide)
+			if (lg == thisLGuide)
 			{
 				continue;
 			}
-			if (noSameGroup && ((bool)thisLGuide.nestedIN || thisLGuide.nestedLG.Count > 0))
+			if (noSameGroup && (thisLGuide.nestedIN || thisLGuide.nestedLG.Count > 0))
 			{
-				if (thisLGuide.nestedIN != item && thisLGuide.nestedIN != item.nestedIN)
+				if (thisLGuide.nestedIN != lg && thisLGuide.nestedIN != lg.nestedIN)
 				{
-					bool flag = false;
-					foreach (LyokoGuide item2 in thisLGuide.nestedLG)
+					bool memeGroupe = false;
+					foreach (LyokoGuide membre in thisLGuide.nestedLG)
 					{
-						if (item2 == item)
+						if (membre == lg)
 						{
-							flag = true;
+							memeGroupe = true;
 						}
 					}
-					if (!flag && item.getTerritoire() == territoireSearched && item.lgType == ofType)
+					if (!memeGroupe && lg.getTerritoire() == territoireSearched && lg.lgType == ofType)
 					{
-						list.Add(item);
+						list.Add(lg);
 					}
 				}
 				continue;
 			}
-			if (item.getTerritoire() == territoireSearched && item != thisLGuide && item.lgType == ofType)
+			if (lg.getTerritoire() == territoireSearched && lg != thisLGuide && lg.lgType == ofType)
 			{
-				list.Add(item);
+				list.Add(lg);
 			}
 		}
 		return list;
@@ -2671,90 +2661,90 @@ public class LyokoGuide : LyokoElement
 
 	public static int getTotalLG_AttaquantDefendantTours(Territoire tSearch, CampEnum side)
 	{
-		int num = 0;
-		foreach (LyokoGuide item in liste)
+		int total = 0;
+		foreach (LyokoGuide lg in liste)
 		{
-			if ((Object)item.nestedIN == (Object)null && !item.recyclable && (item.attaquerTour || item.defendreTour) && item.getTerritoire() == tSearch && item.camp == side)
+			if (lg.nestedIN == null && !lg.recyclable && (lg.attaquerTour || lg.defendreTour) && lg.getTerritoire() == tSearch && lg.camp == side)
 			{
-				num = num + 1 + item.nestedLG.Count;
+				total = total + 1 + lg.nestedLG.Count;
 			}
 		}
-		return num;
+		return total;
 	}
 
 	public static int getTotalLG_AttaquantCoeur(int numTour, LgTypes lgT, CampEnum side)
 	{
-		int num = 0;
-		foreach (LyokoGuide item in liste)
+		int total = 0;
+		foreach (LyokoGuide lg in liste)
 		{
-			if ((Object)item.nestedIN == (Object)null && !item.recyclable && item.lgType == lgT && item.attaquerCoeur && item.camp == side)
+			if (lg.nestedIN == null && !lg.recyclable && lg.lgType == lgT && lg.attaquerCoeur && lg.camp == side)
 			{
-				num = num + 1 + item.nestedLG.Count;
+				total = total + 1 + lg.nestedLG.Count;
 			}
 		}
-		return num;
+		return total;
 	}
 
 	public static int getTotalLG_AttaquantTour(int numTour, LgTypes lgT, CampEnum side)
 	{
-		int num = 0;
-		foreach (LyokoGuide item in liste)
+		int total = 0;
+		foreach (LyokoGuide lg in liste)
 		{
-			if ((Object)item.nestedIN == (Object)null && !item.recyclable && item.lgType == lgT && item.attaquerTour && item.attaquerTourIDuniv == numTour && item.camp == side)
+			if (lg.nestedIN == null && !lg.recyclable && lg.lgType == lgT && lg.attaquerTour && lg.attaquerTourIDuniv == numTour && lg.camp == side)
 			{
-				num = num + 1 + item.nestedLG.Count;
+				total = total + 1 + lg.nestedLG.Count;
 			}
 		}
-		return num;
+		return total;
 	}
 
 	public static int getTotalLG_DefendantTour(int numTour, LgTypes lgT, CampEnum side)
 	{
-		int num = 0;
-		foreach (LyokoGuide item in liste)
+		int total = 0;
+		foreach (LyokoGuide lg in liste)
 		{
-			if ((Object)item.nestedIN == (Object)null && !item.recyclable && item.lgType == lgT && item.defendreTour && item.defendreTourIDuniv == numTour && item.camp == side)
+			if (lg.nestedIN == null && !lg.recyclable && lg.lgType == lgT && lg.defendreTour && lg.defendreTourIDuniv == numTour && lg.camp == side)
 			{
-				num = num + 1 + item.nestedLG.Count;
+				total = total + 1 + lg.nestedLG.Count;
 			}
 		}
-		return num;
+		return total;
 	}
 
 	public static int getTotalLGtype_OnSector(Territoire tSearch, LgTypes lgT)
 	{
-		int num = 0;
-		foreach (LyokoGuide item in liste)
+		int total = 0;
+		foreach (LyokoGuide lg in liste)
 		{
-			if ((Object)item.nestedIN == (Object)null && !item.recyclable && item.lgType == lgT && item.getTerritoire() == tSearch)
+			if (lg.nestedIN == null && !lg.recyclable && lg.lgType == lgT && lg.getTerritoire() == tSearch)
 			{
-				num = num + 1 + item.nestedLG.Count;
+				total = total + 1 + lg.nestedLG.Count;
 			}
 		}
-		return num;
+		return total;
 	}
 
 	public List<LyokoGuide> GetAllLgProx(LgTypes ofType)
 	{
 		List<LyokoGuide> list = new List<LyokoGuide>();
-		foreach (LyokoGuide item in listeEntitiesProx)
+		foreach (LyokoGuide lg in listeEntitiesProx)
 		{
-			if ((Object)item != (Object)this && item.lgType == ofType && !item.recyclable)
+			if (lg != this && lg.lgType == ofType && !lg.recyclable)
 			{
-				list.Add(item);
+				list.Add(lg);
 			}
 		}
 		return list;
 	}
 
-	public bool verifierAP(int a)
+	public bool verifierAP(int typeAttaque)
 	{
-		int aPcost_byIndex = VarG.difficultyAtk[VarG.difficultyLEVEL].getAPcost_byIndex(a);
+		int aPcost_byIndex = VarG.difficultyAtk[VarG.difficultyLEVEL].getAPcost_byIndex(typeAttaque);
 		if (AP - aPcost_byIndex >= 0)
 		{
 			if (en_combatEnCours)
 			{
-				currentCombatScene.typeCombatSelection = a;
+				currentCombatScene.typeCombatSelection = typeAttaque;
 				return true;
 			}
 			return false;
@@ -2762,11 +2752,11 @@ public class LyokoGuide : LyokoElement
 		return false;
 	}
 
-	public void ajouterAP(int a)
+	public void ajouterAP(int nbAP)
 	{
 		if (lgType == LgTypes.LyokoGuerrier && hasComCarte() && AP < 8)
 		{
-			AP += a;
+			AP += nbAP;
 			if (AP > 8)
 			{
 				AP = 8;
@@ -2775,9 +2765,9 @@ public class LyokoGuide : LyokoElement
 		}
 	}
 
-	public void soustraireAP(int a)
+	public void soustraireAP(int typeAttaque)
 	{
-		int aPcost_byIndex = VarG.difficultyAtk[VarG.difficultyLEVEL].getAPcost_byIndex(a);
+		int aPcost_byIndex = VarG.difficultyAtk[VarG.difficultyLEVEL].getAPcost_byIndex(typeAttaque);
 		AP -= aPcost_byIndex;
 	}
 
@@ -2806,9 +2796,9 @@ public class LyokoGuide : LyokoElement
 	public bool tourActiveProche()
 	{
 		bool result = false;
-		foreach (Tour listeToursActive in Tour.getListeToursActives())
+		foreach (Tour tour in Tour.getListeToursActives())
 		{
-			if (id_UNIV_tourEntrable == listeToursActive.ID_universel)
+			if (id_UNIV_tourEntrable == tour.ID_universel)
 			{
 				result = true;
 				break;
@@ -2817,37 +2807,37 @@ public class LyokoGuide : LyokoElement
 		return result;
 	}
 
-	public void setObjectif(LyokoElement a = null, bool alternatif = false)
+	public void setObjectif(LyokoElement cible = null, bool alternatif = false)
 	{
-		if ((Object)a != (Object)null)
+		if (cible != null)
 		{
-			if ((Object)nestedIN == (Object)null)
+			if (nestedIN == null)
 			{
-				bool flag = false;
-				if ((bool)(Object)a.GetComponent<LyokoGuide>())
+				bool cibleValide = false;
+				if (cible.GetComponent<LyokoGuide>())
 				{
-					if (!a.GetComponent<LyokoGuide>().recyclable)
+					if (!cible.GetComponent<LyokoGuide>().recyclable)
 					{
-						flag = true;
+						cibleValide = true;
 					}
 				}
 				else
 				{
-					flag = true;
+					cibleValide = true;
 				}
-				if (flag)
+				if (cibleValide)
 				{
 					if (alternatif)
 					{
-						objectifAlternatif = a;
+						objectifAlternatif = cible;
 					}
 					else
 					{
-						objectif = a;
+						objectif = cible;
 					}
-					if ((bool)(Object)a)
+					if (cible)
 					{
-						AI.target = a.gameObject.transform;
+						AI.target = cible.gameObject.transform;
 					}
 					else
 					{
@@ -2878,7 +2868,7 @@ public class LyokoGuide : LyokoElement
 
 	public void deleteObjectif()
 	{
-		if ((Object)objectif != (Object)null)
+		if (objectif != null)
 		{
 			objectif = null;
 			stopMove();
@@ -2887,7 +2877,7 @@ public class LyokoGuide : LyokoElement
 
 	private void deleteObjectifAlternatif(bool getBackOriginalObjectif = false)
 	{
-		if ((Object)objectifAlternatif != (Object)null)
+		if (objectifAlternatif != null)
 		{
 			objectifAlternatif = null;
 		}

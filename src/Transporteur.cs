@@ -24,24 +24,20 @@ public class Transporteur
             {
                 if (!Transporteur.actif)
                 {
-                    bool flag = false;
+                    bool lgTrouve = false;
                     Transporteur.lgToSurface.Clear();
                     if (territoire != VarG.carthage)
                     {
-                        using (List<LyokoGuerrier>.Enumerator enumerator = LyokoGuerrier.liste.GetEnumerator())
+                        foreach (LyokoGuerrier lg in LyokoGuerrier.liste)
                         {
-                            while (enumerator.MoveNext())
+                            if (lg.isVirt() && lg.isReadyForTransporteur() && !lg.isInTransporteur() && lg.getGuide().getTerritoire() == VarG.carthage)
                             {
-                                LyokoGuerrier current = enumerator.Current;
-                                if (current.isVirt() && current.isReadyForTransporteur() && !current.isInTransporteur() && current.getGuide().getTerritoire() == VarG.carthage)
-                                {
-                                    flag = true;
-                                    current.getGuide().getInTransporteur();
-                                    Transporteur.lgToSurface.Add(current);
-                                }
+                                lgTrouve = true;
+                                lg.getGuide().getInTransporteur();
+                                Transporteur.lgToSurface.Add(lg);
                             }
                         }
-                        if (flag)
+                        if (lgTrouve)
                         {
                             Transporteur.actif = true;
                             ActionsF.transporteur.envoyer(VarG.carthage, territoire, false);
@@ -54,20 +50,16 @@ public class Transporteur
                     }
                     else
                     {
-                        flag = false;
-                        using (List<LyokoGuerrier>.Enumerator enumerator2 = LyokoGuerrier.liste.GetEnumerator())
+                        lgTrouve = false;
+                        foreach (LyokoGuerrier lg in LyokoGuerrier.liste)
                         {
-                            while (enumerator2.MoveNext())
+                            if (lg.isVirt() && lg.isReadyForTransporteur() && !lg.isInTransporteur() && lg.isOnTerritoireDeSurface())
                             {
-                                LyokoGuerrier current2 = enumerator2.Current;
-                                if (current2.isVirt() && current2.isReadyForTransporteur() && !current2.isInTransporteur() && current2.isOnTerritoireDeSurface())
-                                {
-                                    flag = true;
-                                    break;
-                                }
+                                lgTrouve = true;
+                                break;
                             }
                         }
-                        if (flag)
+                        if (lgTrouve)
                         {
                             Transporteur.actif = true;
                             Transporteur.searchLG_atLimite();
@@ -98,33 +90,25 @@ public class Transporteur
     public static void searchLG_atLimite()
     {
         Transporteur.lgToCarthage.Clear();
-        bool flag = false;
+        bool lgTrouve = false;
         Territoire territoire = null;
-        using (List<LyokoGuerrier>.Enumerator enumerator = LyokoGuerrier.liste.GetEnumerator())
+        foreach (LyokoGuerrier lg in LyokoGuerrier.liste)
         {
-            while (enumerator.MoveNext())
+            if (lg.isVirt() && lg.isReadyForTransporteur() && !lg.isInTransporteur() && lg.isOnTerritoireDeSurface())
             {
-                LyokoGuerrier current = enumerator.Current;
-                if (current.isVirt() && current.isReadyForTransporteur() && !current.isInTransporteur() && current.isOnTerritoireDeSurface())
-                {
-                    flag = true;
-                    territoire = current.getGuide().getTerritoire();
-                    break;
-                }
+                lgTrouve = true;
+                territoire = lg.getGuide().getTerritoire();
+                break;
             }
         }
-        if (flag)
+        if (lgTrouve)
         {
-            using (List<LyokoGuerrier>.Enumerator enumerator2 = LyokoGuerrier.liste.GetEnumerator())
+            foreach (LyokoGuerrier lg in LyokoGuerrier.liste)
             {
-                while (enumerator2.MoveNext())
+                if (lg.isVirt() && lg.isReadyForTransporteur() && !lg.isInTransporteur() && lg.getGuide().getTerritoire() == territoire)
                 {
-                    LyokoGuerrier current2 = enumerator2.Current;
-                    if (current2.isVirt() && current2.isReadyForTransporteur() && !current2.isInTransporteur() && current2.getGuide().getTerritoire() == territoire)
-                    {
-                        current2.getGuide().getInTransporteur();
-                        Transporteur.lgToCarthage.Add(current2);
-                    }
+                    lg.getGuide().getInTransporteur();
+                    Transporteur.lgToCarthage.Add(lg);
                 }
             }
             ActionsF.transporteur.envoyer(territoire, VarG.carthage, true);
@@ -150,21 +134,13 @@ public class Transporteur
     public static void arriver(Territoire secteur, bool finish = false)
     {
         Transporteur.entreDeux = false;
-        using (List<LyokoGuerrier>.Enumerator enumerator = Transporteur.lgToCarthage.GetEnumerator())
+        foreach (LyokoGuerrier lg in Transporteur.lgToCarthage)
         {
-            while (enumerator.MoveNext())
-            {
-                LyokoGuerrier current = enumerator.Current;
-                current.getGuide().getOutTransporteur(secteur);
-            }
+            lg.getGuide().getOutTransporteur(secteur);
         }
-        using (List<LyokoGuerrier>.Enumerator enumerator2 = Transporteur.lgToSurface.GetEnumerator())
+        foreach (LyokoGuerrier lg in Transporteur.lgToSurface)
         {
-            while (enumerator2.MoveNext())
-            {
-                LyokoGuerrier current2 = enumerator2.Current;
-                current2.getGuide().getOutTransporteur(secteur);
-            }
+            lg.getGuide().getOutTransporteur(secteur);
         }
         ActionsF.transporteur.majDot();
         if (finish)

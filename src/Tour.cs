@@ -220,13 +220,9 @@ public class Tour : LyokoElement
 
     public static void razAllTours(bool fromRVLP = false)
     {
-        using (List<Tour>.Enumerator enumerator = Tour.liste.GetEnumerator())
+        foreach (Tour t in Tour.liste)
         {
-            while (enumerator.MoveNext())
-            {
-                Tour current = enumerator.Current;
-                current.raz();
-            }
+            t.raz();
         }
         if (!fromRVLP)
         {
@@ -236,13 +232,9 @@ public class Tour : LyokoElement
 
     public static void desactiverAll()
     {
-        using (List<Tour>.Enumerator enumerator = Tour.liste.GetEnumerator())
+        foreach (Tour t in Tour.liste)
         {
-            while (enumerator.MoveNext())
-            {
-                Tour current = enumerator.Current;
-                current.desactiver("lyoko");
-            }
+            t.desactiver("lyoko");
         }
     }
 
@@ -263,24 +255,20 @@ public class Tour : LyokoElement
     public static bool isThereActive(string camp_particulier = "")
     {
         bool result = false;
-        using (List<Tour>.Enumerator enumerator = Tour.liste.GetEnumerator())
+        foreach (Tour t in Tour.liste)
         {
-            while (enumerator.MoveNext())
+            if (camp_particulier == string.Empty)
             {
-                Tour current = enumerator.Current;
-                if (camp_particulier == string.Empty)
-                {
-                    if (current.activation != "lyoko")
-                    {
-                        result = true;
-                        break;
-                    }
-                }
-                else if (current.activation == camp_particulier)
+                if (t.activation != "lyoko")
                 {
                     result = true;
                     break;
                 }
+            }
+            else if (t.activation == camp_particulier)
+            {
+                result = true;
+                break;
             }
         }
         return result;
@@ -289,16 +277,12 @@ public class Tour : LyokoElement
     public static int returnActive(string camp_particulier = "")
     {
         int result = -1;
-        using (List<Tour>.Enumerator enumerator = Tour.liste.GetEnumerator())
+        foreach (Tour t in Tour.liste)
         {
-            while (enumerator.MoveNext())
+            if (t.activation == camp_particulier)
             {
-                Tour current = enumerator.Current;
-                if (current.activation == camp_particulier)
-                {
-                    result = current.ID_universel;
-                    break;
-                }
+                result = t.ID_universel;
+                break;
             }
         }
         return result;
@@ -367,13 +351,9 @@ public class Tour : LyokoElement
 
     public static void updateTimers()
     {
-        using (List<Tour>.Enumerator enumerator = Tour.listeDispo.GetEnumerator())
+        foreach (Tour t in Tour.listeDispo)
         {
-            while (enumerator.MoveNext())
-            {
-                Tour current = enumerator.Current;
-                current.updateTimer();
-            }
+            t.updateTimer();
         }
     }
 
@@ -541,15 +521,11 @@ public class Tour : LyokoElement
             this.hp = 0;
             this.desactiver("lyoko");
             this.lancerRegeneration();
-            using (List<LyokoGuide>.Enumerator enumerator = LyokoGuide.liste.GetEnumerator())
+            foreach (LyokoGuide guide in LyokoGuide.liste)
             {
-                while (enumerator.MoveNext())
+                if (guide.InTour && guide.id_UNIV_tourEntrable == this.ID_universel)
                 {
-                    LyokoGuide current = enumerator.Current;
-                    if (current.InTour && current.id_UNIV_tourEntrable == this.ID_universel)
-                    {
-                        current.sortir_tour(false, false);
-                    }
+                    guide.sortir_tour(false, false);
                 }
             }
         }
@@ -563,16 +539,12 @@ public class Tour : LyokoElement
     public static Tour getTourBy_IDsecteurterritoireName(uint IDDESECTEUR, string territoireNAME)
     {
         Tour result = null;
-        using (List<Tour>.Enumerator enumerator = Tour.liste.GetEnumerator())
+        foreach (Tour t in Tour.liste)
         {
-            while (enumerator.MoveNext())
+            if ((long)t.ID_de_secteur == (long)IDDESECTEUR && Territoire.getNom(t.type_secteur) == territoireNAME)
             {
-                Tour current = enumerator.Current;
-                if ((long)current.ID_de_secteur == (long)IDDESECTEUR && Territoire.getNom(current.type_secteur) == territoireNAME)
-                {
-                    result = current;
-                    break;
-                }
+                result = t;
+                break;
             }
         }
         return result;
@@ -581,15 +553,11 @@ public class Tour : LyokoElement
     public static List<Tour> getListeToursActives()
     {
         List<Tour> list = new List<Tour>();
-        using (List<Tour>.Enumerator enumerator = Tour.liste.GetEnumerator())
+        foreach (Tour t in Tour.liste)
         {
-            while (enumerator.MoveNext())
+            if (t.activation != "lyoko")
             {
-                Tour current = enumerator.Current;
-                if (current.activation != "lyoko")
-                {
-                    list.Add(current);
-                }
+                list.Add(t);
             }
         }
         return list;
@@ -616,15 +584,11 @@ public class Tour : LyokoElement
         this.raz();
         base.GetComponent<MeshRenderer>().material.SetVector("_centralspot2", new Vector4(1f, transform.parent.transform.localPosition.y + this.transform.localPosition.y, 1f, 1f));
         base.GetComponent<MeshRenderer>().material.DOFloat(65f, "_radius2", 10f);
-        using (List<LyokoGuide>.Enumerator enumerator = LyokoGuide.liste.GetEnumerator())
+        foreach (LyokoGuide guide in LyokoGuide.liste)
         {
-            while (enumerator.MoveNext())
+            if (guide.InTour && guide.id_UNIV_tourEntrable == this.ID_universel)
             {
-                LyokoGuide current = enumerator.Current;
-                if (current.InTour && current.id_UNIV_tourEntrable == this.ID_universel)
-                {
-                    current.sortir_tour(false, false);
-                }
+                guide.sortir_tour(false, false);
             }
         }
         this.indispo = true;
@@ -667,19 +631,15 @@ public class Tour : LyokoElement
         List<Territoire> list = new List<Territoire>();
         Territoire territoire = null;
         Tour result = null;
-        using (List<Territoire>.Enumerator enumerator = VarG.MV_lyoko.listeTerritoires.GetEnumerator())
+        foreach (Territoire ter in VarG.MV_lyoko.listeTerritoires)
         {
-            while (enumerator.MoveNext())
+            if (!ter.getIndispo() && ter != VarG.carthage)
             {
-                Territoire current = enumerator.Current;
-                if (!current.getIndispo() && current != VarG.carthage)
+                if (ter == this.getTerritoire())
                 {
-                    if (current == this.getTerritoire())
-                    {
-                        num = list.Count;
-                    }
-                    list.Add(current);
+                    num = list.Count;
                 }
+                list.Add(ter);
             }
         }
         if (list.Count > 1)

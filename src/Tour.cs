@@ -129,48 +129,48 @@ public class Tour : LyokoElement
         Vector3 position = this.zoneVirt.transform.position;
         Vector3 result = Vector3.zero;
         RaycastHit raycastHit;
-        bool flag2 = true;
+        bool placeFree = true;
         using (List<Vector3>.Enumerator enumerator = VirtTargetConfig.offsetList.GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
-                Vector3 current = enumerator.Current;
+                Vector3 offset = enumerator.Current;
 
-                if (Physics.Raycast(position + current + Vector3.up * 5f, Vector3.down, out raycastHit, 50f, LayerMask.GetMask(new string[]
+                if (Physics.Raycast(position + offset + Vector3.up * 5f, Vector3.down, out raycastHit, 50f, LayerMask.GetMask(new string[]
                 {
                     "territoireVmap",
                     "terrainSurvol"
                 })))
                 {
-                    Debug.DrawLine(position + current + Vector3.up * 5f, raycastHit.point, Color.green, 10f);
-                    flag2 = true;
+                    Debug.DrawLine(position + offset + Vector3.up * 5f, raycastHit.point, Color.green, 10f);
+                    placeFree = true;
                     using (List<LyokoGuide>.Enumerator enumerator2 = LyokoGuide.liste.GetEnumerator())
                     {
                         while (enumerator2.MoveNext())
                         {
-                            LyokoGuide current2 = enumerator2.Current;
+                            LyokoGuide guide = enumerator2.Current;
 
-                            if (!current2.recyclable && current2.getTerritoire() == this.getTerritoire())
+                            if (!guide.recyclable && guide.getTerritoire() == this.getTerritoire())
                             {
-                                if ((int)Vector3.Distance(raycastHit.point, current2.transform.position) < 2)
+                                if ((int)Vector3.Distance(raycastHit.point, guide.transform.position) < 2)
                                 {
-                                    flag2 = false;
+                                    placeFree = false;
                                     break;
                                 }
-                                if ((int)Vector3.Distance(raycastHit.point - LyokoGuide.virtOffset, current2.transform.position) < 2)
+                                if ((int)Vector3.Distance(raycastHit.point - LyokoGuide.virtOffset, guide.transform.position) < 2)
                                 {
-                                    flag2 = false;
+                                    placeFree = false;
                                     break;
                                 }
-                                if ((int)Vector3.Distance(raycastHit.point + LyokoGuide.virtOffset, current2.transform.position) < 2)
+                                if ((int)Vector3.Distance(raycastHit.point + LyokoGuide.virtOffset, guide.transform.position) < 2)
                                 {
-                                    flag2 = false;
+                                    placeFree = false;
                                     break;
                                 }
                             }
                         }
                     }
-                    if (flag2)
+                    if (placeFree)
                     {
                         result = this.getTerritoire().transform.InverseTransformPoint(raycastHit.point);
                         break;
@@ -179,7 +179,7 @@ public class Tour : LyokoElement
                 }
                 else
                 {
-                    Debug.DrawLine(position + current + Vector3.up * 5f, Vector3.down * 50f, Color.grey, 7f);
+                    Debug.DrawLine(position + offset + Vector3.up * 5f, Vector3.down * 50f, Color.grey, 7f);
                 }
             }
         }
@@ -513,9 +513,9 @@ public class Tour : LyokoElement
         return Territoire.getNom(this.getPassage().type_secteur);
     }
 
-    public void subirDegats(int a)
+    public void subirDegats(int degats)
     {
-        this.hp -= a;
+        this.hp -= degats;
         if (this.hp <= 0)
         {
             this.hp = 0;
@@ -627,8 +627,8 @@ public class Tour : LyokoElement
 
     public Tour getPassage()
     {
-        int num = 0;
-        List<Territoire> list = new List<Territoire>();
+        int indexTerritoire = 0;
+        List<Territoire> territoiresDispo = new List<Territoire>();
         Territoire territoire = null;
         Tour result = null;
         foreach (Territoire ter in VarG.MV_lyoko.listeTerritoires)
@@ -637,33 +637,33 @@ public class Tour : LyokoElement
             {
                 if (ter == this.getTerritoire())
                 {
-                    num = list.Count;
+                    indexTerritoire = territoiresDispo.Count;
                 }
-                list.Add(ter);
+                territoiresDispo.Add(ter);
             }
         }
-        if (list.Count > 1)
+        if (territoiresDispo.Count > 1)
         {
             if (this.ID_de_secteur == 0)
             {
-                if (num == list.Count - 1)
+                if (indexTerritoire == territoiresDispo.Count - 1)
                 {
-                    territoire = list[0];
+                    territoire = territoiresDispo[0];
                 }
                 else
                 {
-                    territoire = list[num + 1];
+                    territoire = territoiresDispo[indexTerritoire + 1];
                 }
             }
             else if (this.ID_de_secteur == 9)
             {
-                if (num == 0)
+                if (indexTerritoire == 0)
                 {
-                    territoire = list[list.Count - 1];
+                    territoire = territoiresDispo[territoiresDispo.Count - 1];
                 }
                 else
                 {
-                    territoire = list[num - 1];
+                    territoire = territoiresDispo[indexTerritoire - 1];
                 }
             }
         }

@@ -193,11 +193,10 @@ public class Tour : LyokoElement
 
     public Vector3 getCrdToGoOut()
     {
-        Vector3 vector = this.zoneVirt.transform.localPosition + base.gameObject.transform.localPosition;
-        float num = (float)Mathf.Floor(UnityEngine.Random.Range(vector.x - 4f, vector.x + 4f));
-        float num2 = (float)Mathf.Floor(UnityEngine.Random.Range(vector.z - 4f, vector.z + 4f));
-        float y = vector.y;
-        return new Vector3(num, y, num2);
+        Vector3 centre = this.zoneVirt.transform.localPosition + base.gameObject.transform.localPosition;
+        float x = (float)Mathf.Floor(UnityEngine.Random.Range(centre.x - 4f, centre.x + 4f));
+        float z = (float)Mathf.Floor(UnityEngine.Random.Range(centre.z - 4f, centre.z + 4f));
+        return new Vector3(x, centre.y, z);
     }
 
     public void zoneNoVirtAFF(bool onOff = true)

@@ -194,8 +194,8 @@ public class Tour : LyokoElement
     public Vector3 getCrdToGoOut()
     {
         Vector3 centre = this.zoneVirt.transform.localPosition + base.gameObject.transform.localPosition;
-        float x = (float)Mathf.Floor(UnityEngine.Random.Range(centre.x - 4f, centre.x + 4f));
-        float z = (float)Mathf.Floor(UnityEngine.Random.Range(centre.z - 4f, centre.z + 4f));
+        float x = Mathf.Floor(UnityEngine.Random.Range(centre.x - 4f, centre.x + 4f));
+        float z = Mathf.Floor(UnityEngine.Random.Range(centre.z - 4f, centre.z + 4f));
         return new Vector3(x, centre.y, z);
     }
 
@@ -540,7 +540,7 @@ public class Tour : LyokoElement
         Tour result = null;
         foreach (Tour t in Tour.liste)
         {
-            if ((long)t.ID_de_secteur == (long)IDDESECTEUR && Territoire.getNom(t.type_secteur) == territoireNAME)
+            if (t.ID_de_secteur == IDDESECTEUR && Territoire.getNom(t.type_secteur) == territoireNAME)
             {
                 result = t;
                 break;

@@ -26,17 +26,17 @@ etat = 2 devirt
 
 	
 //##############################################
-	public Scanner(int a)
+	public Scanner(int numero)
 	{
 		puissance=0;
 		etat=0;
-		id = a ;
+		id = numero ;
 		id_int = string.Empty;
 		this.energieProfile = new EnergieNeeder("scanner", id, string.Empty);
 		this.brancher(true);
 		
 		liste.Add(this);
-		if (a <= 2) this.scanographe = GameScene.scanographes3D[a];
+		if (numero <= 2) this.scanographe = GameScene.scanographes3D[numero];
 	}
 //##############################################
 	public void raz()
@@ -172,9 +172,9 @@ etat = 2 devirt
 
 
 
-	public void activer_transf(string a)
+	public void activer_transf(string nomLG)
 	{
-		id_int = a;
+		id_int = nomLG;
 		etat = 1;
 
 		puissance = 100;
@@ -186,9 +186,9 @@ etat = 2 devirt
         
     }
 
-    public void activer_scann(string a)
+    public void activer_scann(string nomLG)
     {
-        id_int = a;
+        id_int = nomLG;
         etat = 2;
 
         MSG.aff2(MSG.getWord("scanner") + " " + MSG.getWord("activ") + " : " + id_int);
@@ -200,9 +200,9 @@ etat = 2 devirt
     {
         foreach (Scanner S in Scanner.liste)
         {
-            foreach (string a in VarG.scannliste)
+            foreach (string nomLG in VarG.scannliste)
             {
-                if (S.id_int == a)
+                if (S.id_int == nomLG)
                 {
                     S.vider();
                     break;
@@ -228,9 +228,9 @@ etat = 2 devirt
         this.scanographe.ouvrir();
     }
 
-    public void activer_devirt(string a)
+    public void activer_devirt(string nomLG)
 	{
-        id_int = a;
+        id_int = nomLG;
         etat = 2;
 
         puissance = 100;

@@ -29,9 +29,9 @@ public class ScannerObject : MonoBehaviour
         liste.Clear();
     }
 
-	public void SetMatchingScanner(int a)
+	public void SetMatchingScanner(int numero)
 	{
-		scannerMatch = Scanner.getScanner(a);
+		scannerMatch = Scanner.getScanner(numero);
 	}
 
 	public void UpdateJauges(bool direct=false)

@@ -50,8 +50,8 @@ public class TrapsGuides : MonoBehaviour
             Debug.Log("fermerLabyrinthe");
             coroutineTimerClef.Stop();
             labyrintheOuvert = false;
-            foreach (var anim in MurLabyrinthe.liste)
-                anim.fermer();
+            foreach (var mur in MurLabyrinthe.liste)
+                mur.fermer();
         }
     }
 

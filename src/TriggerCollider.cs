@@ -25,9 +25,9 @@ public class TriggerCollider : MonoBehaviour {
 	
 	public void Update () {
 		if(GameScene.initEnd == true && linkedLyokoElement.elementType==ElementTypes.LyokoGuide){
-			float b1 = Vector3.Distance(ActionsF.carteVirtuelle.camStrategic.transform.position, this.transform.position);
-			float b2 = b1*0.1f;if(b2<0.6f){b2=0.6f;}if(b2>3){b2=3;}
-			this.transform.localScale = new Vector3(b2,b2,1f);
+			float distance = Vector3.Distance(ActionsF.carteVirtuelle.camStrategic.transform.position, this.transform.position);
+			float echelle = distance*0.1f;if(echelle<0.6f){echelle=0.6f;}if(echelle>3){echelle=3;}
+			this.transform.localScale = new Vector3(echelle,echelle,1f);
 		}
 	}
 }

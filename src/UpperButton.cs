@@ -119,14 +119,14 @@ public class UpperButton : MonoBehaviour
             }
             if (name == "screen")
             {
-                string text = DateTime.Now.ToShortDateString() + "_" + DateTime.Now.ToShortTimeString() + DateTime.Now.Second.ToString();
-                text = text.Replace("_", "-");
-                text = text.Replace("/", "_");
-                text = text.Replace(":", "_");
-                text = text.Replace(" ", string.Empty);
-                text = text.Replace(",", string.Empty);
-                Debug.Log("toTime" + text);
-                Application.CaptureScreenshot(Path.Combine(VarG.screenshotPath, "IFSCL" + VarG.numeroversion.ToString() + "_" + text + ".png"));
+                string horodatage = DateTime.Now.ToShortDateString() + "_" + DateTime.Now.ToShortTimeString() + DateTime.Now.Second.ToString();
+                horodatage = horodatage.Replace("_", "-");
+                horodatage = horodatage.Replace("/", "_");
+                horodatage = horodatage.Replace(":", "_");
+                horodatage = horodatage.Replace(" ", string.Empty);
+                horodatage = horodatage.Replace(",", string.Empty);
+                Debug.Log("toTime" + horodatage);
+                Application.CaptureScreenshot(Path.Combine(VarG.screenshotPath, "IFSCL" + VarG.numeroversion.ToString() + "_" + horodatage + ".png"));
                 GameScene.filtreScreenshot.SetActive(true);
                 return;
             }

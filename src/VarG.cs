@@ -193,13 +193,13 @@ public class VarG : MonoBehaviour
         screenshotPath = System.IO.Path.Combine(savePath, "SCREENSHOTS");
         xmlPath = System.IO.Path.Combine(savePath, "XML");
 
-        bool b = true;
-        foreach (var n in numeroversion.ToString()) {
-            if (!b) {
+        bool premier = true;
+        foreach (var caractere in numeroversion.ToString()) {
+            if (!premier) {
                 followTxtVersion += ".";
-            } else b = false;
+            } else premier = false;
 
-            followTxtVersion += n;
+            followTxtVersion += caractere;
         }
 	}
 

@@ -22,11 +22,11 @@ public class VoixAppel {
     }
 
     public bool isAcontreVoix(VoixAppel a){
-        bool b = false;
+        bool contre = false;
 
         foreach(string n in contreVoixAppel_ID){
             if(n == a.getNom()){
-                b = true;
+                contre = true;
                 break;
             }
         }
@@ -34,16 +34,16 @@ public class VoixAppel {
         //les voix de grade  zero ne sap^pelle pas sauf si l'attaquant et le defenseur sapppellt mutl..
         if(grade == 2 || grade == 3)
         if(a.grade == 0){
-            b = true;
+            contre = true;
         }
 
         //les autres voix peuvent se contredire sauf si l'attaquant appelle mutl
         if(a.grade == 0)
         if(grade == 2 || grade == 2){
-            b = true;
+            contre = true;
         }
 
-        return b;
+        return contre;
     }
 
 	

@@ -84,9 +84,9 @@ public class Xana : Camps
 		if (T_activation.incrementReach())
 		{
 			T_activation.Stop();
-			int num = tourEnAttente;
+			int numTour = tourEnAttente;
 			tourEnAttente = -1;
-			activerMaintenant(num, attaquesEnAttente);
+			activerMaintenant(numTour, attaquesEnAttente);
 		}
 		if (T_initiative.incrementReach() && SavedPreferences.tutoOnboardingFinished.currentValue == 1 && tourEnAttente == -1 && !hasTourActive())
 		{

@@ -39,7 +39,7 @@ public class ScannChoiceLG : MonoBehaviour
 		if (lg != null && lg.isVirt() == true )
 		{
             GetComponent<UnityEngine.UI.RawImage>().material = virtCompleteMaterial;
-			this.GetComponent<UnityEngine.UI.RawImage>().color = (Color)virtCompleteColor;
+			this.GetComponent<UnityEngine.UI.RawImage>().color = virtCompleteColor;
 			activer_virtComplete = true;
 		}
 		else
@@ -48,11 +48,11 @@ public class ScannChoiceLG : MonoBehaviour
             GetComponent<UnityEngine.UI.RawImage>().material = virtCompleteMaterial;
 			if (lg.frontiereProfil.effacementActif)
 			{
-				this.GetComponent<UnityEngine.UI.RawImage>().color = (Color)frontiereColor;
+				this.GetComponent<UnityEngine.UI.RawImage>().color = frontiereColor;
 			}
 			else
 			{
-				this.GetComponent<UnityEngine.UI.RawImage>().color = (Color)virtCompleteColor;
+				this.GetComponent<UnityEngine.UI.RawImage>().color = virtCompleteColor;
 			}
 			activer_virtComplete = true;
 		}

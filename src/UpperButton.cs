@@ -7,8 +7,6 @@ using UnityEngine.UI;
 public class UpperButton : MonoBehaviour
 {
     public Text texte;
-    private static Dictionary<string, int> gn;
-    private static Dictionary<string, int> gp;
 
     public void MajName()
     {

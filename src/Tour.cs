@@ -41,7 +41,7 @@ public class Tour : LyokoElement
         elementType = ElementTypes.Tour;
         this.miniCarteT.line.gameObject.SetActive(true);
         this.spectre = new SpectreDeTour(this);
-        base.name = "tour" + (idDeTerritoire + 1).ToString();
+        name = "tour" + (idDeTerritoire + 1).ToString();
         this.nomTraduit = MSG.getWord("tour") + " " + (idDeTerritoire + 1).ToString();
         this.type_secteur = idTerritoire;
         this.setTerritoire(Territoire.getByID(idTerritoire));
@@ -62,8 +62,8 @@ public class Tour : LyokoElement
         this.energieProfile = new EnergieNeeder("tour", this.ID_universel, string.Empty);
         this.miniCarteT.SetTour(this);
         this.majGraph(false);
-        base.GetComponent<MeshRenderer>().material.SetVector("_centralspot", new Vector4(1f, transform.parent.transform.localPosition.y + this.transform.localPosition.y, 1f, 1f));
-        base.GetComponent<MeshRenderer>().material.SetVector("_centralspot2", new Vector4(1f, transform.parent.transform.localPosition.y + this.transform.localPosition.y, 1f, 1f));
+        GetComponent<MeshRenderer>().material.SetVector("_centralspot", new Vector4(1f, transform.parent.transform.localPosition.y + this.transform.localPosition.y, 1f, 1f));
+        GetComponent<MeshRenderer>().material.SetVector("_centralspot2", new Vector4(1f, transform.parent.transform.localPosition.y + this.transform.localPosition.y, 1f, 1f));
 
         return this;
     }
@@ -90,7 +90,7 @@ public class Tour : LyokoElement
 
     public bool isCollidingWith(Vector3 v3)
     {
-        if (Vector3.Distance(base.transform.position, v3) <= 4f)
+        if (Vector3.Distance(transform.position, v3) <= 4f)
         {
             return true;
         }
@@ -99,7 +99,7 @@ public class Tour : LyokoElement
 
     public bool isCollidingWith(Transform target)
     {
-        if (Vector3.Distance(base.transform.position, target.position) <= 4f)
+        if (Vector3.Distance(transform.position, target.position) <= 4f)
         {
             return true;
         }
@@ -108,7 +108,7 @@ public class Tour : LyokoElement
 
     public bool isInNoVirt(Vector3 positionNoLocal)
     {
-        if (Vector3.Distance(base.transform.position, positionNoLocal) <= this.zoneNoVirtDistance.transform.localScale.x)
+        if (Vector3.Distance(transform.position, positionNoLocal) <= this.zoneNoVirtDistance.transform.localScale.x)
         {
             return true;
         }
@@ -117,7 +117,7 @@ public class Tour : LyokoElement
 
     public bool isInNoVirt(Transform target)
     {
-        if (Vector3.Distance(base.transform.position, target.position) <= this.zoneNoVirtDistance.transform.localScale.x)
+        if (Vector3.Distance(transform.position, target.position) <= this.zoneNoVirtDistance.transform.localScale.x)
         {
             return true;
         }
@@ -188,12 +188,12 @@ public class Tour : LyokoElement
 
     public Vector3 getPosToVirt()
     {
-        return base.transform.localPosition;
+        return transform.localPosition;
     }
 
     public Vector3 getCrdToGoOut()
     {
-        Vector3 centre = this.zoneVirt.transform.localPosition + base.gameObject.transform.localPosition;
+        Vector3 centre = this.zoneVirt.transform.localPosition + gameObject.transform.localPosition;
         float x = Mathf.Floor(UnityEngine.Random.Range(centre.x - 4f, centre.x + 4f));
         float z = Mathf.Floor(UnityEngine.Random.Range(centre.z - 4f, centre.z + 4f));
         return new Vector3(x, centre.y, z);
@@ -568,8 +568,8 @@ public class Tour : LyokoElement
         {
             this.indispo = false;
             Tour.listeDispo.Add(this);
-            base.GetComponent<MeshRenderer>().material.SetVector("_centralspot2", new Vector4(1f, transform.parent.transform.localPosition.y + this.transform.localPosition.y, 1f, 1f));
-            base.GetComponent<MeshRenderer>().material.DOFloat(50f, "_radius2", 15f);
+            GetComponent<MeshRenderer>().material.SetVector("_centralspot2", new Vector4(1f, transform.parent.transform.localPosition.y + this.transform.localPosition.y, 1f, 1f));
+            GetComponent<MeshRenderer>().material.DOFloat(50f, "_radius2", 15f);
         }
     }
 
@@ -581,8 +581,8 @@ public class Tour : LyokoElement
     public void detruire()
     {
         this.raz();
-        base.GetComponent<MeshRenderer>().material.SetVector("_centralspot2", new Vector4(1f, transform.parent.transform.localPosition.y + this.transform.localPosition.y, 1f, 1f));
-        base.GetComponent<MeshRenderer>().material.DOFloat(65f, "_radius2", 10f);
+        GetComponent<MeshRenderer>().material.SetVector("_centralspot2", new Vector4(1f, transform.parent.transform.localPosition.y + this.transform.localPosition.y, 1f, 1f));
+        GetComponent<MeshRenderer>().material.DOFloat(65f, "_radius2", 10f);
         foreach (LyokoGuide guide in LyokoGuide.liste)
         {
             if (guide.InTour && guide.id_UNIV_tourEntrable == this.ID_universel)

@@ -29,25 +29,25 @@ public class TransfCase : MonoBehaviour
 
     public void illumineOff()
     {
-        base.GetComponent<Image>().color = GameScene.colorParameters.btnTransBase;
+        GetComponent<Image>().color = GameScene.colorParameters.btnTransBase;
         this.animator.Play("transfCaseAnmIdle", -1, 1f);
     }
 
     public void illumineTransf()
     {
-        base.GetComponent<Image>().color = GameScene.colorParameters.btnTransTransf;
+        GetComponent<Image>().color = GameScene.colorParameters.btnTransTransf;
         this.animator.Play("transfCaseAnm");
     }
 
     public void illumineScann()
     {
-        base.GetComponent<Image>().color = GameScene.colorParameters.btnTransScann;
+        GetComponent<Image>().color = GameScene.colorParameters.btnTransScann;
         this.animator.Play("transfCaseAnmIdle", -1, 1f);
     }
 
     public void illumineVirt()
     {
-        base.GetComponent<Image>().color = GameScene.colorParameters.btnTransTransf;
+        GetComponent<Image>().color = GameScene.colorParameters.btnTransTransf;
         this.animator.Play("transfCaseAnmIdle", -1, 1f);
     }
 

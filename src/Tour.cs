@@ -88,9 +88,9 @@ public class Tour : LyokoElement
         base.OnMouseExitRaycast();
     }
 
-    public bool isCollidingWith(Vector3 v3)
+    public bool isCollidingWith(Vector3 position)
     {
-        if (Vector3.Distance(transform.position, v3) <= 4f)
+        if (Vector3.Distance(transform.position, position) <= 4f)
         {
             return true;
         }

@@ -551,15 +551,15 @@ public class Tour : LyokoElement
 
     public static List<Tour> getListeToursActives()
     {
-        List<Tour> list = new List<Tour>();
+        List<Tour> actives = new List<Tour>();
         foreach (Tour t in Tour.liste)
         {
             if (t.activation != "lyoko")
             {
-                list.Add(t);
+                actives.Add(t);
             }
         }
-        return list;
+        return actives;
     }
 
     public void recreate()

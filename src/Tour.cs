@@ -41,7 +41,7 @@ public class Tour : LyokoElement
         elementType = ElementTypes.Tour;
         this.miniCarteT.line.gameObject.SetActive(true);
         this.spectre = new SpectreDeTour(this);
-        base.name = "tour" + (idDeTerritoire + 1).ToString();
+        name = "tour" + (idDeTerritoire + 1).ToString();
         this.nomTraduit = MSG.getWord("tour") + " " + (idDeTerritoire + 1).ToString();
         this.type_secteur = idTerritoire;
         this.setTerritoire(Territoire.getByID(idTerritoire));
@@ -62,8 +62,8 @@ public class Tour : LyokoElement
         this.energieProfile = new EnergieNeeder("tour", this.ID_universel, string.Empty);
         this.miniCarteT.SetTour(this);
         this.majGraph(false);
-        base.GetComponent<MeshRenderer>().material.SetVector("_centralspot", new Vector4(1f, transform.parent.transform.localPosition.y + this.transform.localPosition.y, 1f, 1f));
-        base.GetComponent<MeshRenderer>().material.SetVector("_centralspot2", new Vector4(1f, transform.parent.transform.localPosition.y + this.transform.localPosition.y, 1f, 1f));
+        GetComponent<MeshRenderer>().material.SetVector("_centralspot", new Vector4(1f, transform.parent.transform.localPosition.y + this.transform.localPosition.y, 1f, 1f));
+        GetComponent<MeshRenderer>().material.SetVector("_centralspot2", new Vector4(1f, transform.parent.transform.localPosition.y + this.transform.localPosition.y, 1f, 1f));
 
         return this;
     }
@@ -88,9 +88,9 @@ public class Tour : LyokoElement
         base.OnMouseExitRaycast();
     }
 
-    public bool isCollidingWith(Vector3 v3)
+    public bool isCollidingWith(Vector3 position)
     {
-        if (Vector3.Distance(base.transform.position, v3) <= 4f)
+        if (Vector3.Distance(transform.position, position) <= 4f)
         {
             return true;
         }
@@ -99,7 +99,7 @@ public class Tour : LyokoElement
 
     public bool isCollidingWith(Transform target)
     {
-        if (Vector3.Distance(base.transform.position, target.position) <= 4f)
+        if (Vector3.Distance(transform.position, target.position) <= 4f)
         {
             return true;
         }
@@ -108,7 +108,7 @@ public class Tour : LyokoElement
 
     public bool isInNoVirt(Vector3 positionNoLocal)
     {
-        if (Vector3.Distance(base.transform.position, positionNoLocal) <= this.zoneNoVirtDistance.transform.localScale.x)
+        if (Vector3.Distance(transform.position, positionNoLocal) <= this.zoneNoVirtDistance.transform.localScale.x)
         {
             return true;
         }
@@ -117,7 +117,7 @@ public class Tour : LyokoElement
 
     public bool isInNoVirt(Transform target)
     {
-        if (Vector3.Distance(base.transform.position, target.position) <= this.zoneNoVirtDistance.transform.localScale.x)
+        if (Vector3.Distance(transform.position, target.position) <= this.zoneNoVirtDistance.transform.localScale.x)
         {
             return true;
         }
@@ -129,48 +129,48 @@ public class Tour : LyokoElement
         Vector3 position = this.zoneVirt.transform.position;
         Vector3 result = Vector3.zero;
         RaycastHit raycastHit;
-        bool flag2 = true;
+        bool placeFree = true;
         using (List<Vector3>.Enumerator enumerator = VirtTargetConfig.offsetList.GetEnumerator())
         {
             while (enumerator.MoveNext())
             {
-                Vector3 current = enumerator.Current;
+                Vector3 offset = enumerator.Current;
 
-                if (Physics.Raycast(position + current + Vector3.up * 5f, Vector3.down, out raycastHit, 50f, LayerMask.GetMask(new string[]
+                if (Physics.Raycast(position + offset + Vector3.up * 5f, Vector3.down, out raycastHit, 50f, LayerMask.GetMask(new string[]
                 {
                     "territoireVmap",
                     "terrainSurvol"
                 })))
                 {
-                    Debug.DrawLine(position + current + Vector3.up * 5f, raycastHit.point, Color.green, 10f);
-                    flag2 = true;
+                    Debug.DrawLine(position + offset + Vector3.up * 5f, raycastHit.point, Color.green, 10f);
+                    placeFree = true;
                     using (List<LyokoGuide>.Enumerator enumerator2 = LyokoGuide.liste.GetEnumerator())
                     {
                         while (enumerator2.MoveNext())
                         {
-                            LyokoGuide current2 = enumerator2.Current;
+                            LyokoGuide guide = enumerator2.Current;
 
-                            if (!current2.recyclable && current2.getTerritoire() == this.getTerritoire())
+                            if (!guide.recyclable && guide.getTerritoire() == this.getTerritoire())
                             {
-                                if ((int)Vector3.Distance(raycastHit.point, current2.transform.position) < 2)
+                                if ((int)Vector3.Distance(raycastHit.point, guide.transform.position) < 2)
                                 {
-                                    flag2 = false;
+                                    placeFree = false;
                                     break;
                                 }
-                                if ((int)Vector3.Distance(raycastHit.point - LyokoGuide.virtOffset, current2.transform.position) < 2)
+                                if ((int)Vector3.Distance(raycastHit.point - LyokoGuide.virtOffset, guide.transform.position) < 2)
                                 {
-                                    flag2 = false;
+                                    placeFree = false;
                                     break;
                                 }
-                                if ((int)Vector3.Distance(raycastHit.point + LyokoGuide.virtOffset, current2.transform.position) < 2)
+                                if ((int)Vector3.Distance(raycastHit.point + LyokoGuide.virtOffset, guide.transform.position) < 2)
                                 {
-                                    flag2 = false;
+                                    placeFree = false;
                                     break;
                                 }
                             }
                         }
                     }
-                    if (flag2)
+                    if (placeFree)
                     {
                         result = this.getTerritoire().transform.InverseTransformPoint(raycastHit.point);
                         break;
@@ -179,7 +179,7 @@ public class Tour : LyokoElement
                 }
                 else
                 {
-                    Debug.DrawLine(position + current + Vector3.up * 5f, Vector3.down * 50f, Color.grey, 7f);
+                    Debug.DrawLine(position + offset + Vector3.up * 5f, Vector3.down * 50f, Color.grey, 7f);
                 }
             }
         }
@@ -188,16 +188,15 @@ public class Tour : LyokoElement
 
     public Vector3 getPosToVirt()
     {
-        return base.transform.localPosition;
+        return transform.localPosition;
     }
 
     public Vector3 getCrdToGoOut()
     {
-        Vector3 vector = this.zoneVirt.transform.localPosition + base.gameObject.transform.localPosition;
-        float num = (float)Mathf.Floor(UnityEngine.Random.Range(vector.x - 4f, vector.x + 4f));
-        float num2 = (float)Mathf.Floor(UnityEngine.Random.Range(vector.z - 4f, vector.z + 4f));
-        float y = vector.y;
-        return new Vector3(num, y, num2);
+        Vector3 centre = this.zoneVirt.transform.localPosition + gameObject.transform.localPosition;
+        float x = Mathf.Floor(UnityEngine.Random.Range(centre.x - 4f, centre.x + 4f));
+        float z = Mathf.Floor(UnityEngine.Random.Range(centre.z - 4f, centre.z + 4f));
+        return new Vector3(x, centre.y, z);
     }
 
     public void zoneNoVirtAFF(bool onOff = true)
@@ -220,13 +219,9 @@ public class Tour : LyokoElement
 
     public static void razAllTours(bool fromRVLP = false)
     {
-        using (List<Tour>.Enumerator enumerator = Tour.liste.GetEnumerator())
+        foreach (Tour t in Tour.liste)
         {
-            while (enumerator.MoveNext())
-            {
-                Tour current = enumerator.Current;
-                current.raz();
-            }
+            t.raz();
         }
         if (!fromRVLP)
         {
@@ -236,13 +231,9 @@ public class Tour : LyokoElement
 
     public static void desactiverAll()
     {
-        using (List<Tour>.Enumerator enumerator = Tour.liste.GetEnumerator())
+        foreach (Tour t in Tour.liste)
         {
-            while (enumerator.MoveNext())
-            {
-                Tour current = enumerator.Current;
-                current.desactiver("lyoko");
-            }
+            t.desactiver("lyoko");
         }
     }
 
@@ -263,24 +254,20 @@ public class Tour : LyokoElement
     public static bool isThereActive(string camp_particulier = "")
     {
         bool result = false;
-        using (List<Tour>.Enumerator enumerator = Tour.liste.GetEnumerator())
+        foreach (Tour t in Tour.liste)
         {
-            while (enumerator.MoveNext())
+            if (camp_particulier == string.Empty)
             {
-                Tour current = enumerator.Current;
-                if (camp_particulier == string.Empty)
-                {
-                    if (current.activation != "lyoko")
-                    {
-                        result = true;
-                        break;
-                    }
-                }
-                else if (current.activation == camp_particulier)
+                if (t.activation != "lyoko")
                 {
                     result = true;
                     break;
                 }
+            }
+            else if (t.activation == camp_particulier)
+            {
+                result = true;
+                break;
             }
         }
         return result;
@@ -289,16 +276,12 @@ public class Tour : LyokoElement
     public static int returnActive(string camp_particulier = "")
     {
         int result = -1;
-        using (List<Tour>.Enumerator enumerator = Tour.liste.GetEnumerator())
+        foreach (Tour t in Tour.liste)
         {
-            while (enumerator.MoveNext())
+            if (t.activation == camp_particulier)
             {
-                Tour current = enumerator.Current;
-                if (current.activation == camp_particulier)
-                {
-                    result = current.ID_universel;
-                    break;
-                }
+                result = t.ID_universel;
+                break;
             }
         }
         return result;
@@ -367,13 +350,9 @@ public class Tour : LyokoElement
 
     public static void updateTimers()
     {
-        using (List<Tour>.Enumerator enumerator = Tour.listeDispo.GetEnumerator())
+        foreach (Tour t in Tour.listeDispo)
         {
-            while (enumerator.MoveNext())
-            {
-                Tour current = enumerator.Current;
-                current.updateTimer();
-            }
+            t.updateTimer();
         }
     }
 
@@ -533,23 +512,19 @@ public class Tour : LyokoElement
         return Territoire.getNom(this.getPassage().type_secteur);
     }
 
-    public void subirDegats(int a)
+    public void subirDegats(int degats)
     {
-        this.hp -= a;
+        this.hp -= degats;
         if (this.hp <= 0)
         {
             this.hp = 0;
             this.desactiver("lyoko");
             this.lancerRegeneration();
-            using (List<LyokoGuide>.Enumerator enumerator = LyokoGuide.liste.GetEnumerator())
+            foreach (LyokoGuide guide in LyokoGuide.liste)
             {
-                while (enumerator.MoveNext())
+                if (guide.InTour && guide.id_UNIV_tourEntrable == this.ID_universel)
                 {
-                    LyokoGuide current = enumerator.Current;
-                    if (current.InTour && current.id_UNIV_tourEntrable == this.ID_universel)
-                    {
-                        current.sortir_tour(false, false);
-                    }
+                    guide.sortir_tour(false, false);
                 }
             }
         }
@@ -563,16 +538,12 @@ public class Tour : LyokoElement
     public static Tour getTourBy_IDsecteurterritoireName(uint IDDESECTEUR, string territoireNAME)
     {
         Tour result = null;
-        using (List<Tour>.Enumerator enumerator = Tour.liste.GetEnumerator())
+        foreach (Tour t in Tour.liste)
         {
-            while (enumerator.MoveNext())
+            if (t.ID_de_secteur == IDDESECTEUR && Territoire.getNom(t.type_secteur) == territoireNAME)
             {
-                Tour current = enumerator.Current;
-                if ((long)current.ID_de_secteur == (long)IDDESECTEUR && Territoire.getNom(current.type_secteur) == territoireNAME)
-                {
-                    result = current;
-                    break;
-                }
+                result = t;
+                break;
             }
         }
         return result;
@@ -580,19 +551,15 @@ public class Tour : LyokoElement
 
     public static List<Tour> getListeToursActives()
     {
-        List<Tour> list = new List<Tour>();
-        using (List<Tour>.Enumerator enumerator = Tour.liste.GetEnumerator())
+        List<Tour> actives = new List<Tour>();
+        foreach (Tour t in Tour.liste)
         {
-            while (enumerator.MoveNext())
+            if (t.activation != "lyoko")
             {
-                Tour current = enumerator.Current;
-                if (current.activation != "lyoko")
-                {
-                    list.Add(current);
-                }
+                actives.Add(t);
             }
         }
-        return list;
+        return actives;
     }
 
     public void recreate()
@@ -601,8 +568,8 @@ public class Tour : LyokoElement
         {
             this.indispo = false;
             Tour.listeDispo.Add(this);
-            base.GetComponent<MeshRenderer>().material.SetVector("_centralspot2", new Vector4(1f, transform.parent.transform.localPosition.y + this.transform.localPosition.y, 1f, 1f));
-            base.GetComponent<MeshRenderer>().material.DOFloat(50f, "_radius2", 15f);
+            GetComponent<MeshRenderer>().material.SetVector("_centralspot2", new Vector4(1f, transform.parent.transform.localPosition.y + this.transform.localPosition.y, 1f, 1f));
+            GetComponent<MeshRenderer>().material.DOFloat(50f, "_radius2", 15f);
         }
     }
 
@@ -614,17 +581,13 @@ public class Tour : LyokoElement
     public void detruire()
     {
         this.raz();
-        base.GetComponent<MeshRenderer>().material.SetVector("_centralspot2", new Vector4(1f, transform.parent.transform.localPosition.y + this.transform.localPosition.y, 1f, 1f));
-        base.GetComponent<MeshRenderer>().material.DOFloat(65f, "_radius2", 10f);
-        using (List<LyokoGuide>.Enumerator enumerator = LyokoGuide.liste.GetEnumerator())
+        GetComponent<MeshRenderer>().material.SetVector("_centralspot2", new Vector4(1f, transform.parent.transform.localPosition.y + this.transform.localPosition.y, 1f, 1f));
+        GetComponent<MeshRenderer>().material.DOFloat(65f, "_radius2", 10f);
+        foreach (LyokoGuide guide in LyokoGuide.liste)
         {
-            while (enumerator.MoveNext())
+            if (guide.InTour && guide.id_UNIV_tourEntrable == this.ID_universel)
             {
-                LyokoGuide current = enumerator.Current;
-                if (current.InTour && current.id_UNIV_tourEntrable == this.ID_universel)
-                {
-                    current.sortir_tour(false, false);
-                }
+                guide.sortir_tour(false, false);
             }
         }
         this.indispo = true;
@@ -663,47 +626,43 @@ public class Tour : LyokoElement
 
     public Tour getPassage()
     {
-        int num = 0;
-        List<Territoire> list = new List<Territoire>();
+        int indexTerritoire = 0;
+        List<Territoire> territoiresDispo = new List<Territoire>();
         Territoire territoire = null;
         Tour result = null;
-        using (List<Territoire>.Enumerator enumerator = VarG.MV_lyoko.listeTerritoires.GetEnumerator())
+        foreach (Territoire ter in VarG.MV_lyoko.listeTerritoires)
         {
-            while (enumerator.MoveNext())
+            if (!ter.getIndispo() && ter != VarG.carthage)
             {
-                Territoire current = enumerator.Current;
-                if (!current.getIndispo() && current != VarG.carthage)
+                if (ter == this.getTerritoire())
                 {
-                    if (current == this.getTerritoire())
-                    {
-                        num = list.Count;
-                    }
-                    list.Add(current);
+                    indexTerritoire = territoiresDispo.Count;
                 }
+                territoiresDispo.Add(ter);
             }
         }
-        if (list.Count > 1)
+        if (territoiresDispo.Count > 1)
         {
             if (this.ID_de_secteur == 0)
             {
-                if (num == list.Count - 1)
+                if (indexTerritoire == territoiresDispo.Count - 1)
                 {
-                    territoire = list[0];
+                    territoire = territoiresDispo[0];
                 }
                 else
                 {
-                    territoire = list[num + 1];
+                    territoire = territoiresDispo[indexTerritoire + 1];
                 }
             }
             else if (this.ID_de_secteur == 9)
             {
-                if (num == 0)
+                if (indexTerritoire == 0)
                 {
-                    territoire = list[list.Count - 1];
+                    territoire = territoiresDispo[territoiresDispo.Count - 1];
                 }
                 else
                 {
-                    territoire = list[num - 1];
+                    territoire = territoiresDispo[indexTerritoire - 1];
                 }
             }
         }

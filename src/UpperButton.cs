@@ -7,8 +7,6 @@ using UnityEngine.UI;
 public class UpperButton : MonoBehaviour
 {
     public Text texte;
-    private static Dictionary<string, int> gn;
-    private static Dictionary<string, int> gp;
 
     public void MajName()
     {
@@ -119,14 +117,14 @@ public class UpperButton : MonoBehaviour
             }
             if (name == "screen")
             {
-                string text = DateTime.Now.ToShortDateString() + "_" + DateTime.Now.ToShortTimeString() + DateTime.Now.Second.ToString();
-                text = text.Replace("_", "-");
-                text = text.Replace("/", "_");
-                text = text.Replace(":", "_");
-                text = text.Replace(" ", string.Empty);
-                text = text.Replace(",", string.Empty);
-                Debug.Log("toTime" + text);
-                Application.CaptureScreenshot(Path.Combine(VarG.screenshotPath, "IFSCL" + VarG.numeroversion.ToString() + "_" + text + ".png"));
+                string horodatage = DateTime.Now.ToShortDateString() + "_" + DateTime.Now.ToShortTimeString() + DateTime.Now.Second.ToString();
+                horodatage = horodatage.Replace("_", "-");
+                horodatage = horodatage.Replace("/", "_");
+                horodatage = horodatage.Replace(":", "_");
+                horodatage = horodatage.Replace(" ", string.Empty);
+                horodatage = horodatage.Replace(",", string.Empty);
+                Debug.Log("toTime" + horodatage);
+                Application.CaptureScreenshot(Path.Combine(VarG.screenshotPath, "IFSCL" + VarG.numeroversion.ToString() + "_" + horodatage + ".png"));
                 GameScene.filtreScreenshot.SetActive(true);
                 return;
             }

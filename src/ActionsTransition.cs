@@ -940,7 +940,6 @@ public class ActionsTransition : ActionsF {
 							if(boutonouauto){
 								MSG.aff2(MSG.getWord("selection")+" : "+nom+" ("+MSG.getWord("virtV")+")");
 							}
-							LyokoGuide.identifierGuide(lg.nom);
 						}
 						if(lg.isFront()){
 							graph.choiceLG.transLG_anim.Play("TransLG_scanIdle");

@@ -9,7 +9,7 @@ public class ComCardTests
     readonly Game game;
     public ComCardTests(Game game) { this.game = game; }
 
-    // (5) A warrior virtualised at a tower lands by it; on his com card, Locations then Tower 10
+    // A warrior virtualised at a tower lands by it; on his com card, Locations then Tower 10
     // sends him walking there, and by the tower Actions offers to enter it, which he does.
     [Fact]
     public void AComCardSendsAWarriorToATowerThatHeThenEnters()
@@ -33,7 +33,7 @@ public class ComCardTests
         Assert.Equal(tour10.ID_universel, ulrich.id_UNIV_tourEntrable);
     }
 
-    // (24) Aelita, virtualised by a tower, enters it from her com card; XANA takes that tower (the
+    // Aelita, virtualised by a tower, enters it from her com card; XANA takes that tower (the
     // debug command attaque) while she is inside, and her Code: LYOKO deactivates it and says who did.
     [Fact]
     public void AelitaDeactivatesXanasTowerWithCodeLyoko()

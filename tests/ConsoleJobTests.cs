@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs of the console and of the supercomputer's windows (the numbers are those of jobs.md).
+// The console and the supercomputer's windows.
 [Collection("game")]
 public class ConsoleJobTests
 {
@@ -10,7 +10,7 @@ public class ConsoleJobTests
 
     static int Energy => Camps.jeremie.energieMANAGER.tauxACTUEL;
 
-    // (5) <Escape> pauses the game on the pause menu, where a typed command is not taken; its
+    // <Escape> pauses the game on the pause menu, where a typed command is not taken; its
     // Options show the options, Back the pause menu, Resume the game; the menu button pauses too.
     [Fact]
     public void ThePauseMenuShowsItsOptionsAndResumes()
@@ -37,7 +37,7 @@ public class ConsoleJobTests
         Assert.False(VarG.modePause);
     }
 
-    // (7) "f.1.scanners" puts the command on F1 and on the first upper button, which run it (an F key
+    // "f.1.scanners" puts the command on F1 and on the first upper button, which run it (an F key
     // past 8 is refused); the other upper buttons switch the fullscreen, open the search, take a
     // screenshot and bring the console.
     [Fact]
@@ -76,7 +76,7 @@ public class ConsoleJobTests
         }
     }
 
-    // (13) The energy stats show what each part takes; the transfer window aims at tower 2 of the
+    // The energy stats show what each part takes; the transfer window aims at tower 2 of the
     // ice sector (tower 12 is refused), sends it energy, which gives it to Jeremie, and takes it back.
     [Fact]
     public void EnergyIsSentToATowerAndTakenBack()
@@ -117,7 +117,7 @@ public class ConsoleJobTests
         game.Close(ActionsF.superscan);
     }
 
-    // (14) With its window open, cooling.off gives up the cooling's energy bonus and cooling.on
+    // With its window open, cooling.off gives up the cooling's energy bonus and cooling.on
     // takes it again; typed while the window is closed, they are refused.
     [Fact]
     public void TheCoolingIsSwitchedOffAndOn()
@@ -136,7 +136,7 @@ public class ConsoleJobTests
         Assert.Equal(energy, Energy);
     }
 
-    // (15) lyokoconnect opens the connection's window; .off cuts the connection (a second .off says
+    // lyokoconnect opens the connection's window; .off cuts the connection (a second .off says
     // so), .on connects again once the connection's squares are filled.
     [Fact]
     public void TheLyokoConnectionIsCutAndMadeAgain()
@@ -156,7 +156,7 @@ public class ConsoleJobTests
         Assert.Contains("- Lyoko connection activated", screen);
     }
 
-    // (17) reboot is a program of the CD drive (refused before cdprog): the screen goes black, the
+    // reboot is a program of the CD drive (refused before cdprog): the screen goes black, the
     // connection to Lyoko is cut then made again, the reboot's window shows and closes; a second
     // reboot in the same game is refused.
     [Fact]
@@ -178,7 +178,7 @@ public class ConsoleJobTests
         Assert.Contains("[txtf] Anomaly", game.Type("reboot"));
     }
 
-    // (13) Energy goes only where it can: a tower Jeremie holds takes no more, and a tower he does
+    // Energy goes only where it can: a tower Jeremie holds takes no more, and a tower he does
     // not hold gives none back.
     [Fact]
     public void EnergyIsNotSentToATowerHeldNorTakenFromAFreeOne()
@@ -199,7 +199,7 @@ public class ConsoleJobTests
         game.Close(ActionsF.superscan);
     }
 
-    // (14) A switch of the cooling is refused while the last one's animation runs.
+    // A switch of the cooling is refused while the last one's animation runs.
     [Fact]
     public void TheCoolingIsNotSwitchedWhileItsAnimationRuns()
     {
@@ -213,7 +213,7 @@ public class ConsoleJobTests
         Assert.True(ActionsF.climSc.etatclim);
     }
 
-    // (15) With the connection cut, the windows that need it close and do not open; while the game
+    // With the connection cut, the windows that need it close and do not open; while the game
     // is paused, the squares of a new connection do not fill.
     [Fact]
     public void ACutConnectionClosesItsWindowsAndAPauseHoldsTheNewOne()

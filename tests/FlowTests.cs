@@ -6,7 +6,7 @@ public class FlowTests
     readonly Game game;
     public FlowTests(Game game) { this.game = game; }
 
-    // (5) "virt" opens the transition window, whose opening starts the transition procedure;
+    // "virt" opens the transition window, whose opening starts the transition procedure;
     // while it runs, "transf" is refused and a second start does nothing; closing ends it.
     [Fact]
     public void AProcedureStartedByACommandRefusesAnotherWhileItRuns()
@@ -32,7 +32,7 @@ public class FlowTests
         Assert.False(transition.isActivated());
     }
 
-    // (5) A warrior is transferred, scanned and virtualised at a tower by the typed procedures,
+    // A warrior is transferred, scanned and virtualised at a tower by the typed procedures,
     // each step waiting for the game as a player would.
     [Fact]
     public void AWarriorIsTransferredScannedAndVirtualised()

@@ -13,8 +13,8 @@ using Xunit.Abstractions;
 [Collection("leaving")]
 public class LeavingTests
 {
-    // (27) "quit" asks the program to end (a mistyped "quitt" is an unknown command); the pause
-    // menu's Quit the game (5) ends the game and goes to the Results scene.
+    // "quit" asks the program to end (a mistyped "quitt" is an unknown command); the pause
+    // menu's Quit the game ends the game and goes to the Results scene.
     [Fact]
     public void QuitEndsTheProgramAndThePauseMenuEndsTheGame()
     {

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Jobs of the scanners and of Lyoko (the numbers are those of jobs.md).
+// The scanners and Lyoko.
 [Collection("game")]
 public class LyokoJobTests
 {
@@ -9,7 +9,7 @@ public class LyokoJobTests
 
     static int Energy => Camps.jeremie.energieMANAGER.tauxACTUEL;
 
-    // (9) In the scanners' window, scanners 1 and 2 selected are powered off (their energy comes
+    // In the scanners' window, scanners 1 and 2 selected are powered off (their energy comes
     // back), then on again; a fourth scanner is refused, and so is a selection with the window closed.
     [Fact]
     public void SelectedScannersArePoweredOffAndOn()
@@ -37,7 +37,7 @@ public class LyokoJobTests
         game.Close(ActionsF.scanners);
     }
 
-    // (11) Yumi, scanned, is put on the delayed virtualisation (a delay of 0 is refused), which
+    // Yumi, scanned, is put on the delayed virtualisation (a delay of 0 is refused), which
     // counts its 6 seconds down, then virtualises her beside the last warrior virtualised.
     [Fact]
     public void TheDelayedVirtualisationVirtualisesAfterItsDelay()
@@ -61,7 +61,7 @@ public class LyokoJobTests
         Assert.Same(LyokoGuide.diffVirtInfo_lastVirt.getTerritoire(), yumi.getGuide().getTerritoire());
     }
 
-    // (12) With the virtual map open, vmap.montagne.3 locates tower 3 of the mountain (tower 12 is
+    // With the virtual map open, vmap.montagne.3 locates tower 3 of the mountain (tower 12 is
     // refused) and vmap.ulrich locates Ulrich in the ice sector, which a sector asked meanwhile does
     // not stop; legend lists the marks of the map.
     [Fact]
@@ -86,7 +86,7 @@ public class LyokoJobTests
         game.Close(ActionsF.legend);
     }
 
-    // (26) odd.reload, once Odd is on Lyoko, opens the reload of his laser arrows, and closes it
+    // odd.reload, once Odd is on Lyoko, opens the reload of his laser arrows, and closes it
     // typed again; a second reload during the same virtualisation is refused.
     [Fact]
     public void OddsLaserArrowsAreReloadedOnceAVirtualisation()
@@ -103,7 +103,7 @@ public class LyokoJobTests
         Assert.False(ActionsF.flecheLaser.isOpen());
     }
 
-    // (9) Power goes only to selected scanners, and only with the energy to keep them.
+    // Power goes only to selected scanners, and only with the energy to keep them.
     [Fact]
     public void ScannersArePoweredOnlyWhenSelectedAndWithTheEnergy()
     {
@@ -133,7 +133,7 @@ public class LyokoJobTests
         game.Close(ActionsF.scanners);
     }
 
-    // (11) The delayed virtualisation answers once started, runs only with someone listed, and
+    // The delayed virtualisation answers once started, runs only with someone listed, and
     // diffvirt.stop ends it, its delay forgotten.
     [Fact]
     public void TheDelayedVirtualisationNeedsItsStartAndSomeoneAndStops()
@@ -150,7 +150,7 @@ public class LyokoJobTests
         game.Close(ActionsF.transition);
     }
 
-    // (12) The virtual map locates only when open (what is asked while it is closed is dropped), and
+    // The virtual map locates only when open (what is asked while it is closed is dropped), and
     // only what is on Lyoko: William, on Earth, cannot be located.
     [Fact]
     public void TheVirtualMapLocatesOnlyWhatIsOnLyoko()

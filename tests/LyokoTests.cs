@@ -6,7 +6,7 @@ public class LyokoTests
     readonly Game game;
     public LyokoTests(Game game) { this.game = game; }
 
-    // (4) A sector named in a command is found by its name (Territoire.getByName) and shown;
+    // A sector named in a command is found by its name (Territoire.getByName) and shown;
     // an unknown name is refused as an unknown command and changes nothing.
     [Fact]
     public void ASectorIsFoundByNameAndAnUnknownNameIsRefused()
@@ -26,7 +26,7 @@ public class LyokoTests
         game.Close(ActionsF.transition);
     }
 
-    // (4) XANA activates a random tower 5 s after the command "xana": the automatic superscan
+    // XANA activates a random tower 5 s after the command "xana": the automatic superscan
     // shows it on its 3-D tower with the health bar full, and XANA's monsters guard it.
     [Fact]
     public void XanaActivatesATowerTheSuperscanShowsItAndMonstersGuardIt()
@@ -48,7 +48,7 @@ public class LyokoTests
         }
     }
 
-    // (23) In a first game XANA's initiative waits for Jeremie's first pages, also when they are
+    // In a first game XANA's initiative waits for Jeremie's first pages, also when they are
     // read during the game: then, at its default level, XANA takes a tower by itself with no
     // command typed, and its code window opens and closes by itself at its clip's end.
     [Fact]

@@ -6,7 +6,7 @@ public class MenuTests
     readonly Game game;
     public MenuTests(Game game) { this.game = game; }
 
-    // (7) Clicking a ButtonLine of MenuBase changes its mode: the options' lines replace the main
+    // Clicking a ButtonLine of MenuBase changes its mode: the options' lines replace the main
     // menu's, and Back brings the main menu's back before the quick game starts.
     [Fact]
     public void ClickingOptionsShowsTheOptionsAndBackTheMainMenu()
@@ -21,7 +21,7 @@ public class MenuTests
         Assert.True(screen.IndexOf("[txtf] Command console") > back, screen);
     }
 
-    // (7) At launch the menu reads the preferences an earlier run saved (the test game's motion
+    // At launch the menu reads the preferences an earlier run saved (the test game's motion
     // blur on) instead of saving the defaults over them.
     [Fact]
     public void TheMenuReadsTheSavedPreferencesAtLaunch()

@@ -1,13 +1,13 @@
 using Xunit;
 
-// Jobs of the console and of the devirtualisation (the numbers are those of jobs.md).
+// The console and the devirtualisation.
 [Collection("game")]
 public class MoreJobTests
 {
     readonly Game game;
     public MoreJobTests(Game game) { this.game = game; }
 
-    // (6) A typed easter egg gets its reply and a mistyped command is unknown; <UpArrow> brings the
+    // A typed easter egg gets its reply and a mistyped command is unknown; <UpArrow> brings the
     // last command back into the console's input, and again the one before, which Enter runs again.
     [Fact]
     public void TheConsoleAnswersKeepsItsHistoryAndRefusesAnUnknownCommand()
@@ -22,7 +22,7 @@ public class MoreJobTests
         Assert.Equal(string.Empty, ActionsF.commandes.graph.commandes.text);
     }
 
-    // (10) Ulrich, virtualised, is put on the devirtualisation (asked with its window closed, it is
+    // Ulrich, virtualised, is put on the devirtualisation (asked with its window closed, it is
     // refused) and devirt.exe brings him back from Lyoko.
     [Fact]
     public void AWarriorVirtualisedIsDevirtualised()

@@ -6,7 +6,7 @@ public class StartTests
     readonly Game game;
     public StartTests(Game game) { this.game = game; }
 
-    // (8) Through the start, as a player: a quick game from the main menu, Jeremie's first pages,
+    // Through the start, as a player: a quick game from the main menu, Jeremie's first pages,
     // the terminal, then a command typed at the console, whose answer shows on the screen.
     [Fact]
     public void FromTheMenuAGameStartsAndATypedCommandIsAnswered()

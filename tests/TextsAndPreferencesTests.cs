@@ -7,7 +7,7 @@ public class TextsAndPreferencesTests
     readonly Game game;
     public TextsAndPreferencesTests(Game game) { this.game = game; }
 
-    // (7) MSG answers in English for known keys of the three tables, and with the game's own
+    // MSG answers in English for known keys of the three tables, and with the game's own
     // fallback text for a key that none holds.
     [Fact]
     public void TheTextsAreEnglishAndAnUnknownKeySaysNotFound()
@@ -23,7 +23,7 @@ public class TextsAndPreferencesTests
         Assert.Equal("NOTFOUNDnokey", MSG.getWName("nokey"));
     }
 
-    // (7) Preferences saved by XMLHandler are read back: a level and an F-key command changed,
+    // Preferences saved by XMLHandler are read back: a level and an F-key command changed,
     // saved, changed back, then loaded, come back as saved; the others keep their values.
     [Fact]
     public void SavedPreferencesAreLoadedBack()

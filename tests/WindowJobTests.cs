@@ -26,7 +26,7 @@ public class WindowJobTests
         return game.Said.Substring(0, game.Said.Length - before);
     }
 
-    // (8) "help" opens the help; "kiwi" opens the search with its link buttons, whose "help"
+    // "help" opens the help; "kiwi" opens the search with its link buttons, whose "help"
     // opens the help, and once it is open leaves it so (typing "help" again closes it).
     [Fact]
     public void HelpAndKiwiOpenAndKiwisHelpButtonOpensTheHelp()
@@ -52,7 +52,7 @@ public class WindowJobTests
         game.Close(ActionsF.kiwi);
     }
 
-    // (8) "help" puts on each page its picture in the game's language; a page without one gets
+    // "help" puts on each page its picture in the game's language; a page without one gets
     // the blank picture.
     [Fact]
     public void TheHelpsPagesShowTheirPictures()
@@ -74,7 +74,7 @@ public class WindowJobTests
         game.Close(ActionsF.help);
     }
 
-    // (16) With a tower of XANA active, "rvlp" opens the code console, a time under five seconds
+    // With a tower of XANA active, "rvlp" opens the code console, a time under five seconds
     // is refused, "rvlp.6" then "rvlp.exe" count down and go back in time: the tower is
     // deactivated and the console and the return's window are closed.
     [Fact]
@@ -123,7 +123,7 @@ public class WindowJobTests
         }
     }
 
-    // (18) A CD program needs the CD drive ("cdprog"): the firewall locks the interface for a
+    // A CD program needs the CD drive ("cdprog"): the firewall locks the interface for a
     // while then lets it go; the materialisation test, with Aelita not on Lyoko, fails.
     [Fact]
     public void TheCdDriveRunsTheFirewallAndTheMaterialisationTest()
@@ -149,7 +149,7 @@ public class WindowJobTests
         CloseOpenedSince(before);
     }
 
-    // (19) "link" opens the transition window, whose sectors case, clicked, shows the sectors as
+    // "link" opens the transition window, whose sectors case, clicked, shows the sectors as
     // "sector" does; "kadikeon" opens Kadikeon, whose buttons answer
     // that they are not in this version; "journalj" opens Jeremie's journal and closes it.
     [Fact]
@@ -179,7 +179,7 @@ public class WindowJobTests
         CloseOpenedSince(before);
     }
 
-    // (10) The first sector chosen in the transition window shows its materialisation code's state.
+    // The first sector chosen in the transition window shows its materialisation code's state.
     [Fact]
     public void TheFirstSectorShownTellsItsMaterialisationCode()
     {
@@ -191,7 +191,7 @@ public class WindowJobTests
         CloseOpenedSince(before);
     }
 
-    // (19) While a tutorial runs, the journal's cross asks whether to leave it: No keeps the
+    // While a tutorial runs, the journal's cross asks whether to leave it: No keeps the
     // journal open, Yes closes it and the tutorial is done, so that it does not come back.
     [Fact]
     public void TheJournalsCrossAsksBeforeLeavingATutorial()
@@ -214,7 +214,7 @@ public class WindowJobTests
         Assert.False(ActionsF.journalJeremie.isOpen());
     }
 
-    // (20) An overvehicle needs its warrior on Lyoko; once Odd is, "overv" materialises his
+    // An overvehicle needs its warrior on Lyoko; once Odd is, "overv" materialises his
     // overboard (and none for the others, not there), asked again it is refused,
     // "overboard.demater" takes it back and "overboard.odd" brings it again. Odd then comes back.
     [Fact]
@@ -260,7 +260,7 @@ public class WindowJobTests
         CloseOpenedSince(before);
     }
 
-    // (21) "superscan.vmap" needs the superscan; "superscan.3" shows the third tower, a number
+    // "superscan.vmap" needs the superscan; "superscan.3" shows the third tower, a number
     // past the last is refused, "superscan.xana" shows XANA's active tower and "superscan.vmap"
     // locates the tower shown on the virtual map.
     [Fact]
@@ -301,7 +301,7 @@ public class WindowJobTests
         }
     }
 
-    // (21) With the map open and a tower shown in the superscan, its Locate button locates the
+    // With the map open and a tower shown in the superscan, its Locate button locates the
     // tower on the map.
     [Fact]
     public void TheSuperscansLocateButtonLocatesTheShownTower()
@@ -316,7 +316,7 @@ public class WindowJobTests
         CloseOpenedSince(before);
     }
 
-    // (28) The transfer bar's buttons: the first moves the bar up as "transf" does (the scans are
+    // The transfer bar's buttons: the first moves the bar up as "transf" does (the scans are
     // reset), and back (the transfer procedure saves the list); the second switches the anomaly
     // window off and on again, the third the automatic link closing; the fourth opens the Lyoko
     // connection's window and closes it.

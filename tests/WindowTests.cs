@@ -6,7 +6,7 @@ public class WindowTests
     readonly Game game;
     public WindowTests(Game game) { this.game = game; }
 
-    // (3) A window opens through ActionsF when its command is typed, shows its title, and closes
+    // A window opens through ActionsF when its command is typed, shows its title, and closes
     // when the command is typed again.
     [Fact]
     public void TypingAWindowsCommandOpensItThenClosesIt()
@@ -24,7 +24,7 @@ public class WindowTests
         Assert.Equal(0u, ActionsF.scanners.etat);
     }
 
-    // (3) A window opened with execution(true) says when it is already open; without the debug
+    // A window opened with execution(true) says when it is already open; without the debug
     // mode its command is refused as unknown and it stays closed.
     [Fact]
     public void AWindowAlreadyOpenSaysSoAndADebugWindowNeedsTheDebugMode()
@@ -55,7 +55,7 @@ public class WindowTests
         }
     }
 
-    // (19) A window's frame: on its top bar, the left buttons minimise it and restore it, reduce
+    // A window's frame: on its top bar, the left buttons minimise it and restore it, reduce
     // its size and enlarge it back; the cross closes it, once when minimised.
     [Fact]
     public void AWindowsFrameButtonsMinimiseResizeAndCloseIt()

@@ -2,10 +2,10 @@ using System.Collections.Generic;
 using Xunit;
 
 [Collection("game")]
-public class WindowJobTests
+public class WindowActionTests
 {
     readonly Game game;
-    public WindowJobTests(Game game) { this.game = game; }
+    public WindowActionTests(Game game) { this.game = game; }
 
     // Closes the windows that were not open before, so that the game is left as found.
     void CloseOpenedSince(List<ActionsF> before)

@@ -3,10 +3,10 @@ using Xunit;
 
 // The console and the supercomputer's windows.
 [Collection("game")]
-public class ConsoleJobTests
+public class ConsoleAndSupercomputerTests
 {
     readonly Game game;
-    public ConsoleJobTests(Game game) { this.game = game; }
+    public ConsoleAndSupercomputerTests(Game game) { this.game = game; }
 
     static int Energy => Camps.jeremie.energieMANAGER.tauxACTUEL;
 

@@ -2,10 +2,10 @@ using Xunit;
 
 // The scanners and Lyoko.
 [Collection("game")]
-public class LyokoJobTests
+public class ScannersAndLyokoTests
 {
     readonly Game game;
-    public LyokoJobTests(Game game) { this.game = game; }
+    public ScannersAndLyokoTests(Game game) { this.game = game; }
 
     static int Energy => Camps.jeremie.energieMANAGER.tauxACTUEL;
 

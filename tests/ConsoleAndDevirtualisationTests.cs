@@ -2,10 +2,10 @@ using Xunit;
 
 // The console and the devirtualisation.
 [Collection("game")]
-public class MoreJobTests
+public class ConsoleAndDevirtualisationTests
 {
     readonly Game game;
-    public MoreJobTests(Game game) { this.game = game; }
+    public ConsoleAndDevirtualisationTests(Game game) { this.game = game; }
 
     // A typed easter egg gets its reply and a mistyped command is unknown; <UpArrow> brings the
     // last command back into the console's input, and again the one before, which Enter runs again.

@@ -322,7 +322,7 @@ namespace UnityEngine
             }
             coroutines.Remove(c);
             foreach (var w in coroutines.ToArray())
-                if (w.wait == (object)c && !w.done) Advance(w);
+                if (w.wait == c && !w.done) Advance(w);
         }
 
         static bool Ready(Coroutine c)

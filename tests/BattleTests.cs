@@ -56,14 +56,15 @@ public class BattleTests
     }
 
     // The debug lines put the warrior and monsters together and a battle starts; waits for the
-    // warrior's turn, which the console names.
+    // warrior's turn, which the console names. The monsters may all play first: a battle window used
+    // before starts with the side that played last in it.
     LyokoGuide TurnOf(string warrior, params string[] lines)
     {
         VarG.debug = true;
         game.Play(3f, lines);
         LyokoGuide guide = LyokoGuerrier.getByName(warrior).getGuide();
         Assert.True(guide.en_combatEnCours);
-        for (int i = 0; i < 20 && guide.attendsBattleTurn; i++)
+        for (int i = 0; i < 60 && guide.attendsBattleTurn; i++)
         {
             game.Play(0.5f);
         }

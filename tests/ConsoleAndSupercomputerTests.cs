@@ -183,6 +183,7 @@ public class ConsoleAndSupercomputerTests
     [Fact]
     public void EnergyIsNotSentToATowerHeldNorTakenFromAFreeOne()
     {
+        game.Calm();
         game.Close(ActionsF.energieTransfert);
         Tour tour = Territoire.getByName("banquise").listeTours[3];
         game.Type("energy");
